@@ -1,5 +1,5 @@
 using System.Runtime.Serialization;
-using CommonUtility;
+using TORTEZA.PrinoVex.MailExaminer.CommonUtility;
 
 namespace TORTEZA.PrinoVex.MailExaminer.StorageFramework.Table_Column.Review
 {

@@ -1781,6 +1781,9 @@ namespace TORTEZA.PrinoVex.MailExaminer.StorageFramework
                             case Like_Placeholder.START:
                                 p_ValueData = "'%" + p_ValueData + "'";
                                 break;
+                            case Like_Placeholder.NONE:
+                                p_ValueData = "'" + p_ValueData + "'";
+                                break;
                         }
 
                         /* 
@@ -1821,7 +1824,7 @@ namespace TORTEZA.PrinoVex.MailExaminer.StorageFramework
                 objConn = getConnection();
                 objCmd = getCommand(query.ToString(), objConn);
                 objConn.Open();
-                if (objCmd.ExecuteNonQuery() > 0) blnIsExecuted = true;
+                if (objCmd.ExecuteNonQuery() > 0 || query.ToString().StartsWith("CREATE ")) blnIsExecuted = true;
                 else blnIsExecuted = false;
             }
             catch (Exception ex)
@@ -2100,7 +2103,8 @@ namespace TORTEZA.PrinoVex.MailExaminer.StorageFramework
                 objConn = getConnection();
                 objConn.Open();
                 objCmd = getCommand(selectQuery.ToString(), objConn);
-                Value = objCmd.ExecuteReader(CommandBehavior.SingleRow);
+                Value = objCmd.ExecuteReader(CommandBehavior.SingleRow | CommandBehavior.CloseConnection);
+                objConn = null;
 
             }
             catch (Exception ex)
@@ -2278,6 +2282,7 @@ namespace TORTEZA.PrinoVex.MailExaminer.StorageFramework
             try
             {
                 objConn = getConnection();
+                objConn.Open();
                 objCmd = objConn.CreateCommand();
                 objCmd.CommandText = p_objParam.Query;
                 for (int i = 0; i < p_objParam.objParamValues.Length; i++)
@@ -2645,7 +2650,7 @@ namespace TORTEZA.PrinoVex.MailExaminer.StorageFramework
                             if (i == 0)
                             {
                                 sbCommand.Append(fields[i] + " = " + fields[i] + " || '" + data[i].Replace("'", "''").Replace("\0", "\\0") + "' ,");
-                                p_strWhereExpr = p_strWhereExpr + " and " + fields[i] + " NOT LIKE '%" + data[i] + "%'";
+                                p_strWhereExpr = p_strWhereExpr + " and " + fields[i] + " NOT LIKE '%" + EscapeQuotes(data[i]) + "%'";
                             }
 
                         }
@@ -2653,7 +2658,12 @@ namespace TORTEZA.PrinoVex.MailExaminer.StorageFramework
                         {
                             sbCommand.Append(fields[i] + " = replace( " + fields[i] + ",'," + data[i].Substring(1) + "','') ");
                             if (TagDescription)
-                                sbCommand.Append("," + fields[i + 1] + " = replace( " + fields[i + 1] + ",'," + data[i].Substring(1).TrimEnd(',') + "::'%',','') ");
+                            {
+                                // Drops the entry ",tag::description" up to the next comma.
+                                string l_strAt = "instr(" + fields[i + 1] + ",'," + data[i].Substring(1).TrimEnd(',') + "::')";
+                                sbCommand.Append("," + fields[i + 1] + " = replace( " + fields[i + 1] + ",substr(" + fields[i + 1] + "," + l_strAt + ",("
+                                    + l_strAt + " > 0) * instr(substr(" + fields[i + 1] + "," + l_strAt + " + 1) || ',',',')),'') ");
+                            }
                             break;
                         }
                         else
