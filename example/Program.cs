@@ -16,6 +16,7 @@ namespace Example
             }
             switch (args[0])
             {
+                case "storage": return StorageExample.Run(args[1]);
                 default:
                     Console.WriteLine("unknown job group: " + args[0]);
                     return 2;
