@@ -16,6 +16,7 @@ namespace Example
             }
             switch (args[0])
             {
+                case "writers": return WriterExample.Run(args[1]);
                 default:
                     Console.WriteLine("unknown job group: " + args[0]);
                     return 2;

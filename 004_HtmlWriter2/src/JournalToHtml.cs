@@ -174,7 +174,9 @@ namespace HtmlWriter2
                 _objFile.Dispose();
                 _arr_b = null;
 
+                string AskedFilePath = SavedFilePath;
                 GetShortFilePathIfExceedsLongPath(p_Params.ShortFolderPath, ref SavedFilePath);
+                FileNameChanged = SavedFilePath != AskedFilePath;
                 SaveAllAttachmentsToDestFolder(p_Params, null, SavedFilePath, f_diskFullInfo);
                 SavedFilePath = RemoveInvalidCharsFromFilePath(SavedFilePath);
 

@@ -99,6 +99,7 @@ namespace HtmlWriter2
                     strAppDataPath = p_Params.TempStorageFolderPath + "(" + m_bitRandom.Next() + ")";
                     p_Params.TempStorageFolderPath = null;
                     p_Params.TempStorageFolderPath = strAppDataPath;
+                    Directory.CreateDirectory(strAppDataPath);
                 }
                 #region EML to HTML CONVERSION
                 if (!string.IsNullOrEmpty(EmlFile) && File.Exists(EmlFile))
@@ -113,7 +114,7 @@ namespace HtmlWriter2
 
                     GenerateHtmlFromMailObject(p_Params, out HtmlCreated);
 
-                    if (p_Params.pdfPageDetails == null)
+                    if (p_Params.pdfPageDetails == null && ExportType != "HTML")
                     {
                         SaveAllMailObjectAttachmentsToDest(p_Params, AttchList, SavedFilePath, p_diskFullInfo);
                     }
@@ -124,7 +125,9 @@ namespace HtmlWriter2
                     return true;
                 }
 
+                string AskedFilePath = SavedFilePath;
                 GetShortFilePathIfExceedsLongPath(p_Params.ShortFolderPath, ref SavedFilePath);
+                FileNameChanged = SavedFilePath != AskedFilePath;
 
                 IsCreated = SaveAllAttachmentsToDestFolder(p_Params, AttchList, SavedFilePath, HtmlCreated, p_diskFullInfo);
                 
@@ -1467,7 +1470,8 @@ namespace HtmlWriter2
                                     }
                                     fileName = fileName.Substring(0, 96) + sFileExtension;
                                 }
-                                string Path = string.Format("{0}\\{1}", p_Params.TempStorageFolderPath, fileName);
+                                string Path = ExportType == "HTML" ? p_Params.DestinationFileNameWithoutExtension + "\\" + RemoveInvalidCharsFromFileName(att.FileName + (att.IsEmbeded ? att.Extension : ""))
+                                    : string.Format("{0}\\{1}", p_Params.TempStorageFolderPath, fileName);
                                 if (p_Params.pdfPageDetails == null)
                                 {
                                     if (i == msg.Attachments.Count - 1)
@@ -1484,11 +1488,11 @@ namespace HtmlWriter2
                                 }
                                 if (!string.IsNullOrEmpty(att.ContentID) && att.ContentID.Length > 0 && body != null)
                                 {
-                                    body = body.Replace("cid:" + att.ContentID, "'" + Path + "'");
+                                    body = body.Replace("cid:" + att.ContentID, Path);
                                 }
                                 else if (att.Hidden)
                                 {
-                                    body += string.Format("<hr><img src=\"{0}\">", "'" + Path + "'");
+                                    body += string.Format("<hr><img src=\"{0}\">", Path);
                                 }
                             }
                         }
@@ -1619,11 +1623,11 @@ namespace HtmlWriter2
             {
                 if (mail.LastModificationTime.ToString() == "01-01-0001 12.00.00 AM" || mail.LastModificationTime.ToString() == "01-01-0001 12:00:00 AM")
                 {
-                    timeSent = mail.SentOn.Date;
+                    timeSent = mail.SentOn;
                 }
                 else
                 {
-                    timeSent = mail.SentOn.Date;
+                    timeSent = mail.SentOn;
                 }
 
                 if (emlFile.EndsWith(".msg", StringComparison.OrdinalIgnoreCase))
@@ -1897,6 +1901,7 @@ namespace HtmlWriter2
                         {
                             att = emlMessage.Attachments[i];
                         }
+                        else break;
                         string mimeKitExtension = Path.GetExtension(att.Filename);
                         if (!string.IsNullOrEmpty(att.Filename))
                         {
@@ -1971,7 +1976,7 @@ namespace HtmlWriter2
                             }
                             else if (att != null && string.Compare(att.ContentType, 0, "image/", 0, "image/".Length, true) == 0)
                             {
-                                msgBody += string.Format("<hr><img src=\"{0}\">", "'" + tempAtt + "'");
+                                msgBody += string.Format("<hr><img src=\"{0}\">", tempAtt);
                             }
                         }
                     }

@@ -82,7 +82,7 @@ namespace HtmlWriter2
             try
             {
                 MailManipulator oMailManipulator = new MailManipulator();
-                oMailManipulator.convertRTF_To_HTML(p_strPropValue);
+                txtBodyTxt = oMailManipulator.convertRTF_To_HTML(p_strPropValue);
                 p_strPropValue = txtBodyTxt;
             }
             catch (Exception)
@@ -161,7 +161,9 @@ namespace HtmlWriter2
                 file.Write(info, 0, info.Length);
                 file.Dispose();
                 info = null;
+                string AskedFilePath = SavedFilePath;
                 GetShortFilePathIfExceedsLongPath(p_Params.ShortFolderPath, ref SavedFilePath);
+                FileNameChanged = SavedFilePath != AskedFilePath;
                 SaveAllAttachmentsToDestFolder(p_Params, null, SavedFilePath, f_diskFullInfo);
                 SavedFilePath = RemoveInvalidCharsFromFilePath(SavedFilePath);
                 while (f_diskFullInfo)

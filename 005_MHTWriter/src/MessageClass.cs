@@ -1,20 +1,10 @@
 using System.Web;
-using Aspose.Email.MailMessage;
-using Aspose.Email.Mail;
 using log4net;
 using System.Xml.Serialization;
-using ChilkatDotNet2;
-using Itenso.Rtf.Converter.Html;
-using Itenso.Rtf.Interpreter;
-using SysMessagingItems.Itenso.Rtf.Parser;
-using SysMessagingItems.Itenso.Rtf.Interpreter;
-using SysMessagingItems.Itenso.Rtf.Converter.Util;
+using Chilkat;
 using System.Windows.Forms;
 using System.Drawing.Imaging;
-using SysMessagingItems.Itenso.Rtf.Support;
-using SysMessagingItems.Itenso.Rtf.Parser;
-using MailExaminerCommon.MediaConverter;
-using MessagingHelper;
+using TORTEZA.MessagingHelper;
 
 namespace MHTWriter
 {
