@@ -83,7 +83,7 @@ namespace Example
             string l_strSavedFilePath;
             bool l_bFileNameChanged;
             bool l_bIsWritten = p_objWriter.Write(p_objParams, out l_strSavedFilePath, out l_bFileNameChanged, true);
-            Console.WriteLine("   " + (l_bIsWritten ? "written: " : "FAILED: ") + l_strSavedFilePath + (l_bFileNameChanged ? " (name changed)" : ""));
+            Console.WriteLine("   " + (l_bIsWritten ? "ok: " : "FAILED: ") + l_strSavedFilePath + (l_bFileNameChanged ? " (name changed)" : ""));
             return l_strSavedFilePath;
         }
 
