@@ -17,6 +17,7 @@ namespace Example
             switch (args[0])
             {
                 case "storage": return StorageExample.Run(args[1]);
+                case "writers": return WriterExample.Run(args[1]);
                 default:
                     Console.WriteLine("unknown job group: " + args[0]);
                     return 2;
