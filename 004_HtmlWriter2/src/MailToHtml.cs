@@ -1736,8 +1736,7 @@ namespace HtmlWriter2
 
                 if (From != null || From.Contains("<") || From.Contains(">"))
                 {
-                    From = From.Trim('<');
-                    From = From.Trim('>');
+                    if (From.StartsWith("<")) From = From.Trim('<', '>');
                     buf.Append("<td><dt>" + _FormatHtmlTag(From) + "</dt></td>");
                 }
                 else

@@ -28,6 +28,8 @@ namespace Tests.Writers
             Assert.Equal(5, WriterInput.LinkedFiles(l_strHtml).Count(File.Exists));
             // The Sent line keeps the time of day.
             Assert.Contains("14:35:12", File.ReadAllText(l_strHtml));
+            // The From line keeps the address's closing bracket.
+            Assert.Contains("Alice &lt;alice@example.com&gt;", File.ReadAllText(l_strHtml));
         }
 
         [Fact]
