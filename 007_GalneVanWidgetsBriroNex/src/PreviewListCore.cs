@@ -7,15 +7,10 @@ using System.Reflection;
 using System.Windows.Forms;
 using SelriVel.UI.MailPreview;
 using Microsoft.Office.Interop.Excel;
-using SharedClasses.ApplicationCacheManager;
-using GalneVan.Resources;
 using Application = Microsoft.Office.Interop.Excel.Application;
 using Rectangle = System.Drawing.Rectangle;
 using System.IO;
-using SelriVel.Tools;
-using SharedClasses.Library.PreviewControls;
-using SelriVel.UI.MailPreview.MailControl;
-using SharedClasses.Library.FileSystem;
+using static SelriVel.UI.MailPreview.MailControl;
 
 namespace GalneVan.Widgets.BriroNex
 {
