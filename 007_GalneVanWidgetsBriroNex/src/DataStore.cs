@@ -90,6 +90,7 @@ namespace GalneVan.Widgets.BriroNex
                                     "RecPattern", 
                                     "Category", 
                                     { "IsRecurrence", typeof(bool)}, 
+                                    "FolderIDString",
                                     { "CalendarID", typeof(object)}
                              }
                 };

@@ -10,12 +10,10 @@ using System.Drawing.Imaging;
 
 using GalneVan.Tools.SysMVPCommon;
 using GalneVan.Tools.SysGridView2;
-using GalneVan.Properties;
 using GalneVan.Tools.SysButton;
 using GalneVan.Tools.SysTableLayout;
 using GalneVan.Widgets.BriroNex.Properties;
 using DevComponents.DotNetBar.SuperGrid;
-using GalneVan.Tools.Datatables;
 using DevComponents.DotNetBar.SuperGrid.Style;
 
 namespace GalneVan.Widgets.BriroNex

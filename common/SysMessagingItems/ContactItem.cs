@@ -23,6 +23,8 @@ namespace TORTEZA.SysMessagingItems
         public string Email2Address { get; set; }
         public string Email3Address { get; set; }
         public string OrganizationalIDNumber { get; set; }
+        public string CompanyName { get; set; }
+        public string JobTitle { get; set; }
         public string HomeAddress { get; set; }
         public string HomeAddressCity { get; set; }
         public string HomeAddressState { get; set; }

@@ -18,7 +18,7 @@ namespace GalneVan.Widgets.BriroNex.Calendar
         public event FetchCalendarObject OnFetchingCalendar;
         public delegate object FetchCalendarObject(object p_obj);
         public event OnGetHightlightTokenDelegate OnGetHightlightToken;
-        public delegate Dictionary<string, CoreDataTree.UI.MailPreview.HighlightTokens[]> OnGetHightlightTokenDelegate();
+        public delegate Dictionary<string, SelriVel.UI.MailPreview.HighlightTokens[]> OnGetHightlightTokenDelegate();
 
         public event OnMouseRightCLick e_OnMouseRightCLick;
         public delegate void OnMouseRightCLick();

@@ -13,7 +13,7 @@ namespace GalneVan.Widgets.BriroNex.Calendar
     {
         #region DELEGATES
         public delegate object FetchCalendarListObject(object p_obj);
-        public delegate Dictionary<string, CoreDataTree.UI.MailPreview.HighlightTokens[]> OnGetHighlightTokensDelegate();
+        public delegate Dictionary<string, SelriVel.UI.MailPreview.HighlightTokens[]> OnGetHighlightTokensDelegate();
         public delegate void OnMouseRightCLick();
         #endregion
 

@@ -13,7 +13,7 @@ using System.Runtime.Serialization.Formatters.Binary;
 using System.IO;
 
 
-using CoreDataTree.UI.MailPreview;
+using SelriVel.UI.MailPreview;
 namespace GalneVan.Widgets.BriroNex.Contacts
 {
     public partial class ContactListView : UserControl
@@ -124,7 +124,7 @@ namespace GalneVan.Widgets.BriroNex.Contacts
         {
             string strFunctionName = "sysDataGridContactView_CellDoubleClick";
             Object p_objValue = null;
-            Dictionary<string, CoreDataTree.UI.MailPreview.HighlightTokens[]> p_HighlightedKeys = null;
+            Dictionary<string, SelriVel.UI.MailPreview.HighlightTokens[]> p_HighlightedKeys = null;
             try
             {
                 #region Check Row Or Column Header Clicked

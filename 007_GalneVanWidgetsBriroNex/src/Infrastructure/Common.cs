@@ -11,6 +11,9 @@ namespace GalneVan.Widgets.BriroNex
     {
         private const string CLASS_NAME = "Common";
 
+        /// <summary>The shortcut keys in force, as ResourceFetcher.LocalManager holds them.</summary>
+        internal Dictionary<string, string> m_strShortcutKeys;
+
         private static readonly string[][] m_arrCategories = new string[][] {
             new string[] { "documents", ".doc", ".docx", ".docm", ".dot", ".dotx", ".rtf", ".odt", ".txt", ".log" },
             new string[] { "spreadsheets", ".xls", ".xlsx", ".xlsm", ".xlt", ".csv", ".ods" },

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Globalization;
 using System.Resources;
 
@@ -38,6 +39,30 @@ namespace GalneVan.Widgets.BriroNex
             public static string ATTACHMENT_NAME { get { return GetString("ATTACHMENTSGRID_ATTACHMENT_NAME"); } }
             public static string MAIL_SUBJECT { get { return GetString("ATTACHMENTSGRID_MAIL_SUBJECT"); } }
             public static string ATTACHMENT_SIZE { get { return GetString("ATTACHMENTSGRID_ATTACHMENT_SIZE"); } }
+        }
+
+        public static class ContactGridColDispNames
+        {
+            public static string FULLNAME { get { return GetString("CONTACTGRID_FULLNAME"); } }
+            public static string COMPANY { get { return GetString("CONTACTGRID_COMPANY"); } }
+            public static string DESIGNATION { get { return GetString("CONTACTGRID_DESIGNATION"); } }
+            public static string EMAILADDRESS1 { get { return GetString("CONTACTGRID_EMAILADDRESS1"); } }
+            public static string EMAILADDRESS2 { get { return GetString("CONTACTGRID_EMAILADDRESS2"); } }
+            public static string EMAILADDRESS3 { get { return GetString("CONTACTGRID_EMAILADDRESS3"); } }
+            public static string HOMEPHONE1 { get { return GetString("CONTACTGRID_HOMEPHONE1"); } }
+            public static string MOBILEPHONE1 { get { return GetString("CONTACTGRID_MOBILEPHONE1"); } }
+            public static string BUSINESSPHONE1 { get { return GetString("CONTACTGRID_BUSINESSPHONE1"); } }
+        }
+
+        public static class CalendarGridColDispNames
+        {
+            public static string SUBJECT { get { return GetString("CALENDARGRID_SUBJECT"); } }
+        }
+
+        /// <summary>The host's shortcut keys, by command name, that the list controls read.</summary>
+        public static class LocalManager
+        {
+            public static Dictionary<string, string> m_dictShortcutKeys = new Dictionary<string, string>();
         }
 
         public static class MailImportanceGridColDispNames
