@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using SelriVel.UI.MailPreview;
-using SelriVel.UI.MailPreview.MailControl;
+using static SelriVel.UI.MailPreview.MailControl;
 
 namespace GalneVan.Widgets.BriroNex
 {

@@ -1,7 +1,7 @@
 using System.Drawing;
 using System.Windows.Forms;
 
-namespace GalneVan.Common
+namespace GalneVan.Tools
 {
     public enum TabPageStyle
     {

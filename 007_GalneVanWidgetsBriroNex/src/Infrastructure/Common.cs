@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 
-namespace GalneVan.Widgets.BriroNex
+namespace GalneVan.Widgets.BriroNex.Infrastructure
 {
     /// <summary>
     /// Helpers of the attachment grid: its columns, and the category of each file extension.

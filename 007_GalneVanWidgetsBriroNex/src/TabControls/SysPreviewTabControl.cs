@@ -11,7 +11,7 @@ using GalneVan.Widgets.BriroNex.TabPages.Presenter;
 using GalneVan.Tools.SysMVPCommon;
 using SelriVel.UI.MailPreview;
 using TORTEZA.SysMessagingItems;
-using GalneVan.Common;
+using GalneVan.Tools;
 
 
 namespace GalneVan.Widgets.BriroNex.TabControls

@@ -64,7 +64,7 @@ namespace SysPreviewControls.UserControls.Task
     public class DetailTaskView : DetailItemView
     {
         private static readonly string[] FIELDS = {
-            "Subject", "StartDate", "DueDate", "DateCompleted", "Status", "PercentComplete", "Importance", "Owner",
+            "Subject", "ReminderSet", "ReminderTime", "StartDate", "DueDate", "DateCompleted", "Status", "PercentComplete", "Importance", "Owner",
             "Delegator", "Categories", "Companies", "TotalWork", "ActualWork", "Body" };
 
         protected override string[] FieldNames { get { return FIELDS; } }

@@ -4,7 +4,6 @@ using TORTEZA.SysMessagingItems;
 using GalneVan.Tools.SysDataGridView;
 using GalneVan.Widgets.BriroNex;
 using static GalneVan.MessageClass;
-using static GalneVan.Widgets.SysMessagingItems.SysMessagingItemsWidget;
 using Attachment = TORTEZA.SysMessagingItems.Attachment;
 
 namespace GalneVan.Widgets.BriroNex.TabPages.Presenter

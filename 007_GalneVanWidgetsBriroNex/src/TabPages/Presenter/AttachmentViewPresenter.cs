@@ -10,8 +10,8 @@ using System.Xml;
 using TORTEZA.MailExaminerCommon;
 using TORTEZA.SysMessagingItems;
 using GalneVan.Tools.SysDataGridView;
+using GalneVan.Widgets.BriroNex.Infrastructure;
 using static GalneVan.MessageClass;
-using static GalneVan.Widgets.SysMessagingItems.SysMessagingItemsWidget;
 using Attachment = TORTEZA.SysMessagingItems.Attachment;
 
 namespace GalneVan.Widgets.BriroNex.TabPages.Presenter

@@ -1,8 +1,7 @@
 using System;
 using System.Text;
 using System.Data;
-using TORTEZA.DalvoNix;
-using GalneVan.Widgets.MessageItems;
+using TORTEZA.SysMessagingItems;
 using log4net;
 
 namespace GalneVan.Widgets.BriroNex.TabPages.Presenter

@@ -1,11 +1,7 @@
 using System;
 using System.IO;
-using MessagingHelper;
 using GalneVan;
-using MailExaminerCommon;
-using TORTEZA.DalvoNix;
-using MailPreview;
-using JaltaDex;
+using TORTEZA.SysMessagingItems;
 
 namespace GalneVan.Widgets.BriroNex.TabPages.Presenter
 {

@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Data;
-using TORTEZA.DalvoNix;
+using TORTEZA.SysMessagingItems;
 
 namespace GalneVan.Widgets.BriroNex.TabPages.Presenter
 {

@@ -8,8 +8,6 @@ using System.Collections.Generic;
 using TORTEZA.MailExaminerCommon;
 using TORTEZA.SysMessagingItems;
 using GalneVan.Tools.SysDataGridView;
-using GalneVan.Widgets.BriroNex.TabPages.Model;
-using GalneVan.Widgets.BriroNex.TabPages.Helper;
 
 namespace GalneVan.Widgets.BriroNex.TabPages.Presenter
 {

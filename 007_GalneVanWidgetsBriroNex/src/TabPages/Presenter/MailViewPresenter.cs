@@ -1,5 +1,4 @@
 using System;
-using GalneVan.UIUtilities;
 using System.IO;
 using System.Text;
 using TORTEZA.SysMessagingItems;

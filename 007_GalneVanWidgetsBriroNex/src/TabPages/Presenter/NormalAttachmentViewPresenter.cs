@@ -3,9 +3,7 @@ using System.Collections.Generic;
 using System.Data;
 using System.IO;
 using System.Windows.Forms;
-using TORTEZA.VelsaToItems;
-using Highlighter;
-using MailPreview;
+using TORTEZA.SysMessagingItems;
 using Microsoft.Win32;
 
 namespace GalneVan.Widgets.BriroNex.TabPages.Presenter

@@ -1,6 +1,5 @@
 using TORTEZA.SysMessagingItems;
 using Microsoft.Win32;
-using SysMVP;
 using System;
 using System.Collections.Generic;
 using System.IO;

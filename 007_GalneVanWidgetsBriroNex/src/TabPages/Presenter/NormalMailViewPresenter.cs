@@ -1,7 +1,6 @@
 using System;
 using System.Linq;
 using System.Collections.Generic;
-using GalneVan.Widgets.BriroNex.TabPages.Details;
 using TORTEZA.SysMessagingItems;
 using System.Collections;
 using SelriVel.UI.MailPreview;

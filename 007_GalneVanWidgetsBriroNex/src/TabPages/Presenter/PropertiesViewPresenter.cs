@@ -1,6 +1,4 @@
 using System;
-using GalneVan.Widgets.BriroNex.TabPages.Details;
-using GalneVan.Widgets.BriroNex.TabPages.DataModel;
 using TORTEZA.SysMessagingItems;
 
 namespace GalneVan.Widgets.BriroNex.TabPages.Presenter

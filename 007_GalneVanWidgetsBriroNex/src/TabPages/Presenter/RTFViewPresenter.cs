@@ -1,5 +1,4 @@
 using System;
-using GalneVan.Widgets.BriroNex.TabPages.Details;
 using TORTEZA.SysMessagingItems;
 
 namespace GalneVan.Widgets.BriroNex.TabPages.Presenter

@@ -5,7 +5,6 @@ using System.IO;
 using System.ComponentModel;
 using System.Windows.Forms;
 using GalneVan.Widgets.BriroNex;
-using GalneVan.Widgets.BriroNex.TabPages.Details;
 using TORTEZA.SysMessagingItems;
 
 namespace GalneVan.Widgets.BriroNex.TabPages.Presenter

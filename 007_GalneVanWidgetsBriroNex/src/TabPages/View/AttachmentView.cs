@@ -3,9 +3,7 @@ using System.Linq;
 using System.Windows.Forms;
 
 using GalneVan.Tools;
-using TORTEZA.Shared;
 using TORTEZA.SysMessagingItems;
-using TORTEZA.ContentInfo;
 using SelriVel.UI.MailPreview;
 
 using GalneVan.Tools.SysDataGridView;

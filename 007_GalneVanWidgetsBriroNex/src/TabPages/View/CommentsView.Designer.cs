@@ -1,4 +1,3 @@
-using PrinoVex.SysDataGridView2;
 
 namespace GalneVan.Widgets.BriroNex.TabPages.View
 {

@@ -2,9 +2,7 @@ using System;
 using System.Windows.Forms;
 
 using GalneVan.Tools;
-using TORTEZA.Shared;
 using TORTEZA.SysMessagingItems;
-using TORTEZA.ContentInfo;
  
 
 namespace GalneVan.Widgets.BriroNex.TabPages.View

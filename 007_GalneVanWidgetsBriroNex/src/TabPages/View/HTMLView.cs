@@ -2,7 +2,6 @@ using System;
 using System.Windows.Forms;
 
 using GalneVan.Tools;
-using TORTEZA.Shared;
 
 namespace GalneVan.Widgets.BriroNex.TabPages.View
 {

@@ -2,7 +2,6 @@ using System;
 using System.IO;
 using System.Windows.Forms;
 
-using TORTEZA.Shared;
 using GalneVan.Tools;
 
 namespace GalneVan.Widgets.BriroNex.TabPages.View

@@ -2,7 +2,6 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 
-using GalneVan.Widgets.BriroNex.TabPages.Model;
 using GalneVan.Widgets.BriroNex.TabPages.Presenter;
 using GalneVan.Widgets.BriroNex.TabControls;
 using System.Drawing.Text;

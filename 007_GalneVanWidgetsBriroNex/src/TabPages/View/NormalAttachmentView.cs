@@ -7,7 +7,6 @@ using PreviewHandlers;
 
 using Microsoft.Office.Interop.Excel;
 
-using GalneVan.Widgets.BriroNex.TabPages.Model;
 using GalneVan.Widgets.BriroNex.TabPages.Presenter;
 using GalneVan.Widgets.BriroNex.TabControls;
 using System.Drawing.Text;

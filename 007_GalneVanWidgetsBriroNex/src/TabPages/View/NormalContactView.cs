@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using GalneVan.Widgets.BriroNex.TabPages.Presenter;
 using SysPreviewControls.UserControls.Contacts;
-using CoreDataTree.UI.MailPreview;
+using SelriVel.UI.MailPreview;
 
 namespace GalneVan.Widgets.BriroNex.TabPages.View
 {

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
 
-using GalneVan.Widgets.BriroNex.TabPages.Model;
 using GalneVan.Widgets.BriroNex.TabPages.Presenter;
 using SelriVel.UI.MailPreview;
 using GalneVan.Widgets.BriroNex.TabControls;

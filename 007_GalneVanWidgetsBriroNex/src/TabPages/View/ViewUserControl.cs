@@ -1,7 +1,7 @@
 using System;
 using System.Windows.Forms;
 using System.ComponentModel;
-using CoreDataTree.UI.MailPreview;
+using SelriVel.UI.MailPreview;
 using System.Collections.Generic;
 using System.Data;
 using System.Reflection;
