@@ -9,6 +9,7 @@ using System.Windows.Forms;
 using System.Drawing.Imaging;
 
 using GalneVan.Tools.SysMVPCommon;
+using GalneVan.Widgets.BriroNex.Infrastructure;
 using GalneVan.Tools.SysGridView2;
 using GalneVan.Tools.SysButton;
 using GalneVan.Tools.SysTableLayout;
