@@ -129,8 +129,8 @@ namespace GalneVan.Tools.SysGridView2
         {
             foreach (DataGridViewColumn l_column in Columns)
             {
-                bool l_inTable = p_dataRow.Table.Columns.Contains(l_column.Name);
-                e.GridRow.AddCell(l_inTable ? p_dataRow[l_column.Name] : null);
+                object l_value = p_dataRow.Table.Columns.Contains(l_column.Name) ? p_dataRow[l_column.Name] : null;
+                e.GridRow.AddCell(l_value == DBNull.Value ? null : l_value);
             }
             return true;
         }
