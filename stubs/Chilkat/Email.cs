@@ -62,7 +62,7 @@ namespace Chilkat
         }
 
         public DateTime LocalDate { set { m_objMessage.Date = value; } }
-        public DateTime EmailDate { set { m_objMessage.Date = value; } }
+        public DateTime EmailDate { get { return m_objMessage.Date.DateTime; } set { m_objMessage.Date = value; } }
 
         public bool AddMultipleTo(string p_strAddresses) { return AddMultiple(m_objMessage.To, p_strAddresses); }
         public bool AddMultipleCC(string p_strAddresses) { return AddMultiple(m_objMessage.Cc, p_strAddresses); }
