@@ -675,14 +675,13 @@ namespace GalneVan.Widgets.BriroNex
 
         /// <summary>
         /// A row whose Cells[12] converts to true gets red text in every cell. A cell whose style
-        /// cannot be set is skipped so the rest still change. The row comes from the grid's
-        /// ActiveRow, not from the event arguments.
+        /// cannot be set is skipped so the rest still change.
         /// </summary>
         private void SysDataGridView_LoadVirtualRow(object sender, GridVirtualRowEventArgs e)
         {
             try
             {                
-                GridRow row = (GridRow)((SysDataGridView2)sender).ActiveRow;
+                GridRow row = e.GridRow;
 
                 if (Convert.ToBoolean(row.Cells[12].Value))
                 {
