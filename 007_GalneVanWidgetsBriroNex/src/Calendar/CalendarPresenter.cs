@@ -15,7 +15,7 @@ namespace GalneVan.Widgets.BriroNex.Calendar
 
         /// <summary>
         /// Fills the row: unticked, the "Attachment" or "Empty" image of the list, subject, place,
-        /// times, recurrence, categories, folder and id.
+        /// times, recurrence, categories, folder and unique id.
         /// </summary>
         public void GetCalendarRow(AppointmentItem p_objCalendar, ref DataRow p_objRow, ImageList p_objAttachImage)
         {
@@ -32,9 +32,12 @@ namespace GalneVan.Widgets.BriroNex.Calendar
                 p_objRow["RecPattern"] = p_objCalendar.RecurrenceString;
                 p_objRow["Category"] = p_objCalendar.Categories;
                 p_objRow["IsRecurrence"] = p_objCalendar.IsRecurring;
-                p_objRow["CalendarID"] = p_objCalendar.Appointment_ID;
+                // The list finds rows by this id's text (Select "CalendarID= '...'"), so it holds the unique id.
                 if (p_objCalendar.Appointment_ID != null)
+                {
+                    p_objRow["CalendarID"] = p_objCalendar.Appointment_ID.GetUniqueID();
                     p_objRow["FolderIDString"] = p_objCalendar.Appointment_ID.m_objFolderID.GetUniqueFolderID();
+                }
             }
             catch (Exception ex)
             {
