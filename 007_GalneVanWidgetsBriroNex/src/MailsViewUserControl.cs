@@ -812,10 +812,10 @@ namespace GalneVan.Widgets.BriroNex
         }
 
         /// <summary>
-        /// Delimiter tokens become commas, and spaces are collapsed afterwards. A list is produced
-        /// only when the text contains a comma: a single tag with no comma gives an empty list.
-        /// Empty entries and entries that are exactly one space are dropped. Null input throws
-        /// inside the try, and the method then returns the empty list created before it.
+        /// Delimiter tokens become commas, and spaces are collapsed afterwards. The text is split at
+        /// the commas, so a single tag gives a one-item list. Empty entries and entries that are
+        /// exactly one space are dropped. Null input throws inside the try, and the method then
+        /// returns the empty list created before it.
         /// </summary>
         public static List<string> GetTagListFromString(string f_strTagList)
         {
@@ -828,7 +828,6 @@ namespace GalneVan.Widgets.BriroNex
                     f_strTagList = f_strTagList.Replace("PRINOVEXCOMMADELIMITER", ",");
                     f_strTagList = RemoveExtraSpacesFromString(f_strTagList);
                 }
-                if (f_strTagList.Contains(","))
                 {
                     foreach (string strTag in f_strTagList.Split(new char[] { ',' }, StringSplitOptions.RemoveEmptyEntries))
                     {

@@ -35,6 +35,13 @@ namespace Tests.Widgets
             }
         }
 
+        [Fact]
+        public void ASingleTagGivesAOneItemList()
+        {
+            Assert.Equal(new[] { "urgent" }, MailsViewUserControl.GetTagListFromString("urgent"));
+            Assert.Equal(new[] { "a", "b" }, MailsViewUserControl.GetTagListFromString("aPRINOVEXCOMMADELIMITERb"));
+        }
+
         private static SysDataGridView2 FindGrid(Control p_objParent)
         {
             foreach (Control l_objChild in p_objParent.Controls)

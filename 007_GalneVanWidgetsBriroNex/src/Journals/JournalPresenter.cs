@@ -69,10 +69,8 @@ namespace GalneVan.Widgets.BriroNex.Journals
                 // minutes.
                 if (JournalObj.Duration > 59)
                 {
-                    // Integer division truncates and writes back into the item, so 150 minutes
-                    // shows as "2 hours" and the item's Duration stays 2 afterwards.
-                    JournalObj.Duration = JournalObj.Duration / 60;
-                    sTimeDesc = JournalObj.Duration.ToString() + " hours";
+                    // Integer division truncates, so 150 minutes shows as "2 hours".
+                    sTimeDesc = (JournalObj.Duration / 60).ToString() + " hours";
                 }
                 else
                 {
