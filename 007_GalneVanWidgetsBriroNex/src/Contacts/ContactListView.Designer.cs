@@ -80,6 +80,7 @@ namespace GalneVan.Widgets.BriroNex.Contacts
             this.sysDataGridContactView.VirtualMode = true;
             this.sysDataGridContactView.CellMouseClick += new System.Windows.Forms.DataGridViewCellMouseEventHandler(this.sysDataGridContactView_CellMouseClick);
             this.sysDataGridContactView.CellClick += new System.Windows.Forms.DataGridViewCellEventHandler(this.sysDataGridContactView_CellClick);
+            this.sysDataGridContactView.CellDoubleClick += new System.Windows.Forms.DataGridViewCellEventHandler(this.sysDataGridContactView_CellDoubleClick);
             this.sysDataGridContactView.Resize += new System.EventHandler(this.sysDataGridContactView_Resize);
             this.sysDataGridContactView.MouseEnter += new System.EventHandler(this.sysDataGridContactView_MouseEnter);
             // 
