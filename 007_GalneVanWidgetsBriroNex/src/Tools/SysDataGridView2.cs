@@ -199,19 +199,21 @@ namespace GalneVan.Tools.SysGridView2
                     RowAdded(this, new GridRowAddedEventArgs(i));
         }
 
-        /// <summary>An unselected row gets the background GetRowStyle gives it, from Color1 to Color2.</summary>
+        /// <summary>
+        /// The background GetRowStyle gives a row, from Color1 to Color2, is painted under the row;
+        /// its cells paint their own backgrounds over it.
+        /// </summary>
         protected override void OnRowPrePaint(DataGridViewRowPrePaintEventArgs e)
         {
             base.OnRowPrePaint(e);
             GridGetRowStyleEventArgs l_args = new GridGetRowStyleEventArgs();
             GetRowStyle?.Invoke(this, l_args);
             Color l_color1 = l_args.Style.Background.Color1;
-            if (l_color1 == Color.Empty || (e.State & DataGridViewElementStates.Selected) != 0 || e.RowBounds.Width <= 0)
+            if (l_color1 == Color.Empty || e.RowBounds.Width <= 0)
                 return;
             Color l_color2 = l_args.Style.Background.Color2 == Color.Empty ? l_color1 : l_args.Style.Background.Color2;
             using (LinearGradientBrush l_brush = new LinearGradientBrush(e.RowBounds, l_color1, l_color2, LinearGradientMode.Horizontal))
                 e.Graphics.FillRectangle(l_brush, e.RowBounds);
-            e.PaintParts &= ~DataGridViewPaintParts.Background;
         }
 
         protected override void OnRowPostPaint(DataGridViewRowPostPaintEventArgs e)
