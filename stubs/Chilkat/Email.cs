@@ -114,7 +114,14 @@ namespace Chilkat
         /// <summary>The header block of the message.</summary>
         public string Header
         {
-            get { return m_objMessage.Headers.ToString(); }
+            get
+            {
+                using (System.IO.MemoryStream l_stream = new System.IO.MemoryStream())
+                {
+                    m_objMessage.Headers.WriteTo(l_stream);
+                    return System.Text.Encoding.UTF8.GetString(l_stream.ToArray());
+                }
+            }
         }
 
         /// <summary>The whole message as MIME text.</summary>

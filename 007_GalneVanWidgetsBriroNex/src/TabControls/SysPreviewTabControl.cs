@@ -679,6 +679,7 @@ namespace GalneVan.Widgets.BriroNex.TabControls
                 // property setter's RegisterEvents_Presenter call does not run for this presenter.
                 m_objTabControlPresenter = new SysPreviewTabControlPresenter();
                 m_mailPropertiesView.ObjViewPresenter = new MailPropertyViewPresenter();
+                m_hexView.ObjViewPresenter = new MailHexViewPresenter();
 
                 // initTabPages renames the pages and fills m_objTabPagesInfo. ResetTabPages reads
                 // that map, so it has to come second.

@@ -82,7 +82,7 @@ namespace GalneVan.Widgets.BriroNex.TabPages.View
                     string l_value = l_received.Groups[1].Value;
                     l_hops.Insert(0, new string[] {
                         Regex.Match(l_value, @"\bfrom\s+(\S+)", RegexOptions.IgnoreCase).Groups[1].Value,
-                        Regex.Match(l_value, @"\bby\s+(\S+)", RegexOptions.IgnoreCase).Groups[1].Value,
+                        Regex.Match(l_value, @"\bby\s+([^\s;]+)", RegexOptions.IgnoreCase).Groups[1].Value,
                         Regex.Match(l_value, @"\b(\d{1,3}(\.\d{1,3}){3})\b").Groups[1].Value });
                 }
                 return l_hops;
