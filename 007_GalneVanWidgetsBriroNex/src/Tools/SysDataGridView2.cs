@@ -52,7 +52,7 @@ namespace GalneVan.Tools.SysGridView2
         public GridPanel PrimaryGrid { get; }
         public new GridRows Rows { get; }
 
-        public GridRow[] SelectedRows
+        public new GridRow[] SelectedRows
         {
             get
             {
