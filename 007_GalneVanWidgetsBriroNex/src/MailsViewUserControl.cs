@@ -675,14 +675,13 @@ namespace GalneVan.Widgets.BriroNex
 
         /// <summary>
         /// A row whose Cells[12] converts to true gets red text in every cell. A cell whose style
-        /// cannot be set is skipped so the rest still change. The row comes from the grid's
-        /// ActiveRow, not from the event arguments.
+        /// cannot be set is skipped so the rest still change.
         /// </summary>
         private void SysDataGridView_LoadVirtualRow(object sender, GridVirtualRowEventArgs e)
         {
             try
             {                
-                GridRow row = (GridRow)((SysDataGridView2)sender).ActiveRow;
+                GridRow row = e.GridRow;
 
                 if (Convert.ToBoolean(row.Cells[12].Value))
                 {
@@ -813,10 +812,10 @@ namespace GalneVan.Widgets.BriroNex
         }
 
         /// <summary>
-        /// Delimiter tokens become commas, and spaces are collapsed afterwards. A list is produced
-        /// only when the text contains a comma: a single tag with no comma gives an empty list.
-        /// Empty entries and entries that are exactly one space are dropped. Null input throws
-        /// inside the try, and the method then returns the empty list created before it.
+        /// Delimiter tokens become commas, and spaces are collapsed afterwards. The text is split at
+        /// the commas, so a single tag gives a one-item list. Empty entries and entries that are
+        /// exactly one space are dropped. Null input throws inside the try, and the method then
+        /// returns the empty list created before it.
         /// </summary>
         public static List<string> GetTagListFromString(string f_strTagList)
         {
@@ -829,7 +828,6 @@ namespace GalneVan.Widgets.BriroNex
                     f_strTagList = f_strTagList.Replace("PRINOVEXCOMMADELIMITER", ",");
                     f_strTagList = RemoveExtraSpacesFromString(f_strTagList);
                 }
-                if (f_strTagList.Contains(","))
                 {
                     foreach (string strTag in f_strTagList.Split(new char[] { ',' }, StringSplitOptions.RemoveEmptyEntries))
                     {
