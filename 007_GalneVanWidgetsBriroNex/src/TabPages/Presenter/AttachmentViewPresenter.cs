@@ -173,22 +173,19 @@ namespace GalneVan.Widgets.BriroNex.TabPages.Presenter
                                 attChmentIcon = GetCategoryIconImage(m_objExtWithCategory[strExtenstion.ToLower()]);
                             }
 
-                            // Rows are addressed by the loop index, which assumes the grid started
-                            // empty; a failed attachment before Rows.Add leaves later indices
-                            // shifted.
-                            sysDGV.Rows.Add();
-                            sysDGV.Rows[i].Cells[constants.AttachmentsDTCols.SELECT_ALL].Value = false;
+                            int l_rowIndex = sysDGV.Rows.Add();
+                            sysDGV.Rows[l_rowIndex].Cells[constants.AttachmentsDTCols.SELECT_ALL].Value = false;
 
-                            sysDGV.Rows[i].Cells[constants.AttachmentsDTCols.ATTACHMENT_ICON].Value = attChmentIcon;
-                            sysDGV.Rows[i].Cells[constants.AttachmentsDTCols.ATTACHMENT_NAME].Value = fileName;
-                            sysDGV.Rows[i].Cells[constants.AttachmentsDTCols.MAIL_SUBJECT].Value = mailSubject;
-                            sysDGV.Rows[i].Cells[constants.AttachmentsDTCols.EXTENSION].Value = strExtenstion;
-                            sysDGV.Rows[i].Cells[constants.AttachmentsDTCols.SOURCE_FILE_NAME].Value = "";
+                            sysDGV.Rows[l_rowIndex].Cells[constants.AttachmentsDTCols.ATTACHMENT_ICON].Value = attChmentIcon;
+                            sysDGV.Rows[l_rowIndex].Cells[constants.AttachmentsDTCols.ATTACHMENT_NAME].Value = fileName;
+                            sysDGV.Rows[l_rowIndex].Cells[constants.AttachmentsDTCols.MAIL_SUBJECT].Value = mailSubject;
+                            sysDGV.Rows[l_rowIndex].Cells[constants.AttachmentsDTCols.EXTENSION].Value = strExtenstion;
+                            sysDGV.Rows[l_rowIndex].Cells[constants.AttachmentsDTCols.SOURCE_FILE_NAME].Value = "";
                             // Same kilobyte rule as elsewhere: 3000 bytes shows 2, anything under
                             // 1024 shows 1.
-                            sysDGV.Rows[i].Cells[constants.AttachmentsDTCols.ATTACHMENT_SIZE].Value = (intAttchmentSize / 1024 == 0) ? 1 : intAttchmentSize / 1024;
-                            sysDGV.Rows[i].Cells[constants.AttachmentsDTCols.Mail_ID_CLASS_OBJECT].Value = objAttachment.Attachment_ID.m_objItemID;
-                            sysDGV.Rows[i].Cells[constants.AttachmentsDTCols.ATTACHMENT_ID_CLASS_OBJECT].Value = objAttachment.Attachment_ID;
+                            sysDGV.Rows[l_rowIndex].Cells[constants.AttachmentsDTCols.ATTACHMENT_SIZE].Value = (intAttchmentSize / 1024 == 0) ? 1 : intAttchmentSize / 1024;
+                            sysDGV.Rows[l_rowIndex].Cells[constants.AttachmentsDTCols.Mail_ID_CLASS_OBJECT].Value = objAttachment.Attachment_ID.m_objItemID;
+                            sysDGV.Rows[l_rowIndex].Cells[constants.AttachmentsDTCols.ATTACHMENT_ID_CLASS_OBJECT].Value = objAttachment.Attachment_ID;
                             objAttachment = null;
                         }
                         catch (Exception excep)

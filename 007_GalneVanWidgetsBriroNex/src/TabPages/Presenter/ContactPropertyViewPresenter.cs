@@ -222,8 +222,6 @@ namespace GalneVan.Widgets.BriroNex.TabPages.Presenter
                     str_desc = ResourceFetcher.GetString("CONTACTPROPERTYDETAILS_DESCRIP_PERSONAL_EMAILS");
                     objProp = new CustomProperty(str_DispName, Convert.ToString(strPersonalEmails), true, true, str_category, str_desc);
                     objProperties.Add(objProp);
-                    // Fetched here but never used; the title row below keeps str_DispName from the
-                    // organisation row.
                     string str_Title = ResourceFetcher.GetString("CONTACTPROPERTYDETAILS_DISPNAME_WORK_TITLE");
 
                     str_DispName = ResourceFetcher.GetString("CONTACTPROPERTYDETAILS_DISPNAME_PERSONAL_FIRST");
@@ -283,11 +281,9 @@ namespace GalneVan.Widgets.BriroNex.TabPages.Presenter
                     objProp = new CustomProperty(str_DispName, Convert.ToString(obj_ContactItem.OrganizationalIDNumber), true, true, str_category, str_desc);
                     objProperties.Add(objProp);
 
-                    // No display name is fetched for the title row, so it reuses the organisation
-                    // label left in str_DispName.
                     str_category = ResourceFetcher.GetString("CONTACTPROPERTYDETAILS_CATEGORY_WORK");
                     str_desc = ResourceFetcher.GetString("CONTACTPROPERTYDETAILS_DESCRIP_WORK_TITLE");
-                    objProp = new CustomProperty(str_DispName, Convert.ToString(obj_ContactItem.Title), true, true, str_category, str_desc);
+                    objProp = new CustomProperty(str_Title, Convert.ToString(obj_ContactItem.Title), true, true, str_category, str_desc);
                     objProperties.Add(objProp);
 
                     str_DispName = ResourceFetcher.GetString("CONTACTPROPERTYDETAILS_DISPNAME_WORK_ADDR");

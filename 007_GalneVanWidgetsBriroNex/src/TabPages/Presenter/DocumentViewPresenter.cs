@@ -102,8 +102,6 @@ namespace GalneVan.Widgets.BriroNex.TabPages.Presenter
 
                     LoadAttachmentCategoryAndIcon(MessageClass.m_AttachIconPathXML);
 
-                    // One grid row is added per attachment, so the loop counter doubles as the row
-                    // index.
                     for (int count = 0; count < objAttachments.Count; count++)
                     {
                         try
@@ -162,20 +160,20 @@ namespace GalneVan.Widgets.BriroNex.TabPages.Presenter
                             }
 
                             //Adding rows to gridview
-                            sysDGV.Rows.Add();
-                            sysDGV.Rows[count].Cells[MessageClass.constants.AttachmentsDTCols.SELECT_ALL].Value = false;
-                            sysDGV.Rows[count].Cells[MessageClass.constants.AttachmentsDTCols.ATTACHMENT_ICON].Value = bIcon;
-                            sysDGV.Rows[count].Cells[MessageClass.constants.AttachmentsDTCols.ATTACHMENT_NAME].Value = strFileName;
-                            sysDGV.Rows[count].Cells[MessageClass.constants.AttachmentsDTCols.MAIL_SUBJECT].Value = strMainMailSubject;
-                            sysDGV.Rows[count].Cells[MessageClass.constants.AttachmentsDTCols.EXTENSION].Value = strExtension;
-                            sysDGV.Rows[count].Cells[MessageClass.constants.AttachmentsDTCols.SOURCE_FILE_NAME].Value = "";
+                            int l_rowIndex = sysDGV.Rows.Add();
+                            sysDGV.Rows[l_rowIndex].Cells[MessageClass.constants.AttachmentsDTCols.SELECT_ALL].Value = false;
+                            sysDGV.Rows[l_rowIndex].Cells[MessageClass.constants.AttachmentsDTCols.ATTACHMENT_ICON].Value = bIcon;
+                            sysDGV.Rows[l_rowIndex].Cells[MessageClass.constants.AttachmentsDTCols.ATTACHMENT_NAME].Value = strFileName;
+                            sysDGV.Rows[l_rowIndex].Cells[MessageClass.constants.AttachmentsDTCols.MAIL_SUBJECT].Value = strMainMailSubject;
+                            sysDGV.Rows[l_rowIndex].Cells[MessageClass.constants.AttachmentsDTCols.EXTENSION].Value = strExtension;
+                            sysDGV.Rows[l_rowIndex].Cells[MessageClass.constants.AttachmentsDTCols.SOURCE_FILE_NAME].Value = "";
                             // Whole kilobytes by integer division, with a floor of 1. For example,
                             // 0 to 2047 bytes show 1, 1500 shows 1, and 5000 shows 4.
-                            sysDGV.Rows[count].Cells[MessageClass.constants.AttachmentsDTCols.ATTACHMENT_SIZE].Value = (intSize / 1024 == 0) ? 1 : intSize / 1024;
+                            sysDGV.Rows[l_rowIndex].Cells[MessageClass.constants.AttachmentsDTCols.ATTACHMENT_SIZE].Value = (intSize / 1024 == 0) ? 1 : intSize / 1024;
                             // Keeps the ids in hidden cells so a selected row can be traced back
                             // to its mail and attachment.
-                            sysDGV.Rows[count].Cells[MessageClass.constants.AttachmentsDTCols.Mail_ID_CLASS_OBJECT].Value = objAttachment.Attachment_ID.m_objItemID;
-                            sysDGV.Rows[count].Cells[MessageClass.constants.AttachmentsDTCols.ATTACHMENT_ID_CLASS_OBJECT].Value = objAttachment.Attachment_ID;
+                            sysDGV.Rows[l_rowIndex].Cells[MessageClass.constants.AttachmentsDTCols.Mail_ID_CLASS_OBJECT].Value = objAttachment.Attachment_ID.m_objItemID;
+                            sysDGV.Rows[l_rowIndex].Cells[MessageClass.constants.AttachmentsDTCols.ATTACHMENT_ID_CLASS_OBJECT].Value = objAttachment.Attachment_ID;
                         }
                         catch (Exception ex)
                         {

@@ -117,11 +117,11 @@ namespace GalneVan.Widgets.BriroNex.TabPages.Presenter
 
                 strHTML_Body = m_GetHighlightedHtmlBody(HTMLBody);
                 // A null result from highlighting means no markup was produced, so the raw body is
-                // used.
+                // used; a text body is HTML-encoded, as it goes into <pre> below.
                 if (strHTML_Body == null)
                 {
                     //For text body
-                    strHTML_Body = HTMLBody;
+                    strHTML_Body = HTMLBodyType ? HTMLBody : System.Net.WebUtility.HtmlEncode(HTMLBody);
                 }
 
                 if (!HTMLBodyType && !string.IsNullOrEmpty(strHTML_Body))

@@ -658,7 +658,7 @@ namespace GalneVan.Widgets.BriroNex.TabPages.Presenter
                                         attachmentFilePath = MessageClass.str_AppFilePreviewPath + "\\" + filename;
                                     }
                                     File.Copy(p_objDocumentItem.FilePath, attachmentFilePath);
-                                    m_FileCreated(strNewFilePath);
+                                    m_FileCreated(attachmentFilePath);
                                 }
                             }
                             catch (Exception)
