@@ -13,6 +13,7 @@ using Xunit;
 namespace Tests.Widgets
 {
     /// <summary>Slips mended in the preview presenters.</summary>
+    [Collection("WinForms")]
     public class PreviewPresenterTests
     {
         static string NewFolder()

@@ -737,6 +737,7 @@ namespace GalneVan.Widgets.BriroNex.TabControls
             p_control.OnShowProcessing -= new ViewUserControl.ShowProcessing(this.View_OnShowProcessing);
             p_control.OnHideProcessing -= new ViewUserControl.HideProcessing(this.View_OnHideProcessing);
             p_control.OnRequestItem -= new ViewUserControl.RequestItem(this.SysPreviewTabControl_OnRequestItem);
+            p_control.OnRequestTagDescription -= new ViewUserControl.RequestTagDescription(this.SysPreviewTabControl_OnRequestTagDescription);
 
             p_control.onNonHtmlBodyFound -= new ViewUserControl.NonHtmlBodyFound(p_control_NonHtmlBodyFound);
             p_control.onGetHighlightingTokesForField -= new ViewUserControl.GetHighlightingTokesForField(p_control_onGetHighlightingTokesForField);
@@ -760,6 +761,7 @@ namespace GalneVan.Widgets.BriroNex.TabControls
                 p_control.OnShowProcessing -= new ViewUserControl.ShowProcessing(this.View_OnShowProcessing);
                 p_control.OnHideProcessing -= new ViewUserControl.HideProcessing(this.View_OnHideProcessing);
                 p_control.OnRequestItem -= new ViewUserControl.RequestItem(this.SysPreviewTabControl_OnRequestItem);
+                p_control.OnRequestTagDescription -= new ViewUserControl.RequestTagDescription(this.SysPreviewTabControl_OnRequestTagDescription);
 
                 p_control.onNonHtmlBodyFound -= new ViewUserControl.NonHtmlBodyFound(p_control_NonHtmlBodyFound);
                 p_control.onGetHighlightingTokesForField -= new ViewUserControl.GetHighlightingTokesForField(p_control_onGetHighlightingTokesForField);
@@ -770,6 +772,7 @@ namespace GalneVan.Widgets.BriroNex.TabControls
                 p_control.OnShowProcessing += new ViewUserControl.ShowProcessing(this.View_OnShowProcessing);
                 p_control.OnHideProcessing += new ViewUserControl.HideProcessing(this.View_OnHideProcessing);
                 p_control.OnRequestItem += new ViewUserControl.RequestItem(this.SysPreviewTabControl_OnRequestItem);
+                p_control.OnRequestTagDescription += new ViewUserControl.RequestTagDescription(this.SysPreviewTabControl_OnRequestTagDescription);
 
 
                 p_control.onNonHtmlBodyFound += new ViewUserControl.NonHtmlBodyFound(p_control_NonHtmlBodyFound);
