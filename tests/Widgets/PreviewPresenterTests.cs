@@ -33,10 +33,11 @@ namespace Tests.Widgets
             l_mail.Attachments.Add("not an attachment");
             l_mail.Attachments.Add(new Attachment { FileName = "b.txt", Extension = ".txt", FileSize = 10, Attachment_ID = new AttachmentID("F", "M", "mail", "A2", null) });
 
-            var l_grid = (GalneVan.Tools.SysDataGridView.SysDataGridView)((ViewPresenter)Activator.CreateInstance(p_presenter)).InitViewDetails(l_mail);
-
-            Assert.Equal(1, l_grid.Rows.Count);
-            Assert.Equal("b.txt", l_grid.Rows[0].Cells[MessageClass.constants.AttachmentsDTCols.ATTACHMENT_NAME].Value);
+            using (var l_grid = (GalneVan.Tools.SysDataGridView.SysDataGridView)((ViewPresenter)Activator.CreateInstance(p_presenter)).InitViewDetails(l_mail))
+            {
+                Assert.Equal(1, l_grid.Rows.Count);
+                Assert.Equal("b.txt", l_grid.Rows[0].Cells[MessageClass.constants.AttachmentsDTCols.ATTACHMENT_NAME].Value);
+            }
         }
 
         [Fact]
@@ -61,12 +62,13 @@ namespace Tests.Widgets
             MessageClass.str_AppFilePreviewPath = NewFolder();
             MessageClass.str_AppDestinationPath = NewFolder();
             Mail l_mail = new Mail { Subject = "s", Body = "write to <ann@x.org> if a < b", m_objMail_ID = new MailID("F", "M") };
-            var l_view = new NormalMailView();
+            using (var l_view = new NormalMailView())
+            {
+                l_view.LoadView(l_mail);
 
-            l_view.LoadView(l_mail);
-
-            RichTextBox l_body = l_view.Controls[0].Controls.OfType<RichTextBox>().First(b => b.Dock == DockStyle.Fill);
-            Assert.Equal("write to <ann@x.org> if a < b", l_body.Text);
+                RichTextBox l_body = l_view.Controls[0].Controls.OfType<RichTextBox>().First(b => b.Dock == DockStyle.Fill);
+                Assert.Equal("write to <ann@x.org> if a < b", l_body.Text);
+            }
         }
 
         [Fact]

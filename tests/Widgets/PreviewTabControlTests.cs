@@ -13,13 +13,15 @@ namespace Tests.Widgets
         [Fact]
         public void MailTagDescriptionIsAskedFromTheHost()
         {
-            var l_control = new SysPreviewTabControl();
-            l_control.OnRequestTagDescription += (p_tag, p_id) => new Dictionary<string, string> { { "tag", p_tag } };
-            var l_view = (NormalMailView)((TabControl)l_control.Controls[0]).TabPages["m_normalMailView"].Controls[0];
+            using (var l_control = new SysPreviewTabControl())
+            {
+                l_control.OnRequestTagDescription += (p_tag, p_id) => new Dictionary<string, string> { { "tag", p_tag } };
+                var l_view = (NormalMailView)((TabControl)l_control.Controls[0]).TabPages["m_normalMailView"].Controls[0];
 
-            var l_description = ((NormalMailViewPresenter)l_view.ObjViewPresenter).MailControl_EventGetTagDescription("Urgent", null);
+                var l_description = ((NormalMailViewPresenter)l_view.ObjViewPresenter).MailControl_EventGetTagDescription("Urgent", null);
 
-            Assert.Equal("Urgent", l_description["tag"]);
+                Assert.Equal("Urgent", l_description["tag"]);
+            }
         }
     }
 }

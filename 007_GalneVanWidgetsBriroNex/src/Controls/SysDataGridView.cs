@@ -139,8 +139,16 @@ namespace GalneVan.Tools.SysDataGridView
             string l_name = TableColumnOf(e.ColumnIndex);
             if (l_name == null)
                 return;
-            m_dtCacheSource.DefaultView.Sort = m_dtCacheSource.DefaultView.Sort == l_name + " ASC" ? l_name + " DESC" : l_name + " ASC";
-            Invalidate();
+            try
+            {
+                m_dtCacheSource.DefaultView.Sort = m_dtCacheSource.DefaultView.Sort == l_name + " ASC" ? l_name + " DESC" : l_name + " ASC";
+                Invalidate();
+            }
+            catch (Exception ex)
+            {
+                // A column whose values cannot be compared is not sorted.
+                MainUserControl.LogError(CLASS_NAME, "OnColumnHeaderMouseClick", ex);
+            }
         }
     }
 }

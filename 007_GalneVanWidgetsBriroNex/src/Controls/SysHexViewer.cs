@@ -2,20 +2,18 @@ using System;
 using System.IO;
 using System.Text;
 using System.Windows.Forms;
-using GalneVan.Widgets.BriroNex;
 
 namespace SysHexEditor
 {
     /// <summary>
-    /// Shows a file's bytes, 16 a line: the offset, the bytes in hex and as characters. Lines are
-    /// read from the file as they are shown, so large files open at once.
+    /// Shows a file's bytes, 16 a line: the offset, the bytes in hex and as characters. The file is
+    /// read once and not kept open, so others may rewrite it; lines are formatted as they are shown.
     /// </summary>
     public class SysHexViewer : UserControl
     {
-        private const string CLASS_NAME = "SysHexViewer";
         private const int BYTES_PER_LINE = 16;
         private readonly ListView m_listView = new ListView();
-        private FileStream m_objStream;
+        private byte[] m_arrBytes;
 
         public SysHexViewer()
         {
@@ -34,9 +32,9 @@ namespace SysHexEditor
         /// <summary>Shows the file; the one shown before is closed.</summary>
         public void OpenFile(string p_filePath)
         {
-            CloseFile();
-            m_objStream = new FileStream(p_filePath, FileMode.Open, FileAccess.Read, FileShare.ReadWrite | FileShare.Delete);
-            m_listView.VirtualListSize = (int)Math.Min(int.MaxValue, (m_objStream.Length + BYTES_PER_LINE - 1) / BYTES_PER_LINE);
+            m_listView.VirtualListSize = 0;
+            m_arrBytes = File.ReadAllBytes(p_filePath);
+            m_listView.VirtualListSize = (m_arrBytes.Length + BYTES_PER_LINE - 1) / BYTES_PER_LINE;
             m_listView.Invalidate();
         }
 
@@ -56,36 +54,11 @@ namespace SysHexEditor
         private void ListView_RetrieveVirtualItem(object sender, RetrieveVirtualItemEventArgs e)
         {
             byte[] l_bytes = new byte[BYTES_PER_LINE];
-            int l_count = 0;
-            long l_offset = (long)e.ItemIndex * BYTES_PER_LINE;
-            try
-            {
-                if (m_objStream != null)
-                {
-                    m_objStream.Position = l_offset;
-                    l_count = m_objStream.Read(l_bytes, 0, BYTES_PER_LINE);
-                }
-            }
-            catch (Exception ex)
-            {
-                MainUserControl.LogError(CLASS_NAME, "ListView_RetrieveVirtualItem", ex);
-            }
+            int l_offset = e.ItemIndex * BYTES_PER_LINE;
+            int l_count = m_arrBytes == null ? 0 : Math.Max(0, Math.Min(BYTES_PER_LINE, m_arrBytes.Length - l_offset));
+            if (l_count > 0)
+                Array.Copy(m_arrBytes, l_offset, l_bytes, 0, l_count);
             e.Item = new ListViewItem(FormatLine(l_offset, l_bytes, l_count));
-        }
-
-        private void CloseFile()
-        {
-            m_listView.VirtualListSize = 0;
-            if (m_objStream != null)
-                m_objStream.Dispose();
-            m_objStream = null;
-        }
-
-        protected override void Dispose(bool disposing)
-        {
-            if (disposing)
-                CloseFile();
-            base.Dispose(disposing);
         }
     }
 }
