@@ -192,7 +192,8 @@ namespace MailForensicsApp
             l_objContact.FirstName = l_arrName.Length > 1 ? l_arrName[1] : null;
             l_objContact.MiddleName = l_arrName.Length > 2 ? l_arrName[2] : null;
             l_objContact.NickName = Value(p_lstCard, "NICKNAME");
-            l_objContact.Title = Value(p_lstCard, "TITLE");
+            l_objContact.CompanyName = Value(p_lstCard, "ORG")?.Split(';')[0];
+            l_objContact.JobTitle = Value(p_lstCard, "TITLE");
             l_objContact.Body = Value(p_lstCard, "NOTE");
             l_objContact.WebPage = Value(p_lstCard, "URL");
             string[] l_arrEmails = p_lstCard.Where(l => l[0].Split(';')[0] == "EMAIL").Select(l => l[1]).ToArray();
