@@ -161,6 +161,7 @@ namespace GalneVan.Widgets.BriroNex
                 {
                         
                     sysDataGridView.SetVirtualDataSource(p_DataTable);
+                    sysBtnExport.Enabled = true;
                    DoubleBuffered(sysDataGridView, true);
                     
                         // The header box becomes usable only once there is data to select.
@@ -567,8 +568,8 @@ namespace GalneVan.Widgets.BriroNex
                 }
                 if (e.Button == MouseButtons.Right)
                 {
-                    // Deselects the first selected row before the menu opens for the clicked row.
-                    this.sysDataGridView.SelectedRows[0].IsSelected = false;
+                    // Selects the clicked row before the menu opens for it.
+                    this.sysDataGridView.Rows[RowIndex].IsSelected = true;
 
                     this.sysDataGridView.Rows[RowIndex].AllowSelection = true;
                     // A new menu and item are built on every right-click, and its Export item uses
@@ -593,7 +594,7 @@ namespace GalneVan.Widgets.BriroNex
                     // state.
                     if (ColumnIndex == sysDataGridView.m_dtCacheSource.Columns["Select All"].ColumnName.IndexOf("Select All"))
                     {
-                        if (Convert.ToBoolean(sysDataGridView.SelectedRows[RowIndex].Cells["Tag"].Value) == true)
+                        if (Convert.ToBoolean(sysDataGridView.SelectedRows[0][ColumnIndex].Value) == true)
                         {
                             if (sysDataGridView.RowCount == sysDataGridView.m_dtCacheSource.Select("[Select All] = true").Length)
                             {
@@ -617,7 +618,7 @@ namespace GalneVan.Widgets.BriroNex
                                 m_CkBox.CheckState = CheckState.Indeterminate;
                             }
                         }
-                        else if (Convert.ToBoolean(sysDataGridView.SelectedRows[ColumnIndex][RowIndex].Value) == false)
+                        else if (Convert.ToBoolean(sysDataGridView.SelectedRows[0][ColumnIndex].Value) == false)
                         {
 
                             if (sysDataGridView.RowCount == sysDataGridView.m_dtCacheSource.Select("[Select All] = false").Length)
@@ -647,8 +648,6 @@ namespace GalneVan.Widgets.BriroNex
 
         private void SysDataGridView_GetRowStyle(object sender, GridGetRowStyleEventArgs e)
         {
-            e.Style.Background.Color1 = Color.Red;
-            e.Style.Background.Color2 = Color.SeaShell;
         }
 
         private void SysDataGridView_PostRenderRow(object sender, GridPostRenderRowEventArgs e)
@@ -675,14 +674,13 @@ namespace GalneVan.Widgets.BriroNex
 
         /// <summary>
         /// A row whose Cells[12] converts to true gets red text in every cell. A cell whose style
-        /// cannot be set is skipped so the rest still change. The row comes from the grid's
-        /// ActiveRow, not from the event arguments.
+        /// cannot be set is skipped so the rest still change.
         /// </summary>
         private void SysDataGridView_LoadVirtualRow(object sender, GridVirtualRowEventArgs e)
         {
             try
             {                
-                GridRow row = (GridRow)((SysDataGridView2)sender).ActiveRow;
+                GridRow row = e.GridRow;
 
                 if (Convert.ToBoolean(row.Cells[12].Value))
                 {
@@ -853,20 +851,12 @@ namespace GalneVan.Widgets.BriroNex
           return  this.sysDataGridView.AddRowObject(p_dataRow, e);
         }
         /// <summary>
-        /// A click on column 0 flips that row's select image in the cached table. The cell counts
-        /// as currently selected when its image converts to a byte array of the same length as the
-        /// image at MessageClass.SelectImagePath. In that case it becomes unchecked, otherwise
-        /// checked. Only the lengths are compared.
+        /// A click on column 0 flips that row's "Select All" value in the cached table.
         /// </summary>
         private void SysDataGridView_CellClick(object sender, GridCellClickEventArgs e)
         {
             try
             {
-                // The reference image is read from disk on every cell click, before any row check.
-                System.Drawing.Image image = System.Drawing.Image.FromFile(MessageClass.SelectImagePath);
-                ImageConverter converter = new ImageConverter();
-                byte[] ImageByte = (byte[])converter.ConvertTo(image, typeof(byte[]));
-
                 if (this.sysDataGridView.Rows.Count >= 1)
                 {
                     GridRow row = (GridRow)((SysDataGridView2)sender).ActiveRow;
@@ -887,8 +877,6 @@ namespace GalneVan.Widgets.BriroNex
 
                     if (e.GridCell.ColumnIndex == 0)
                     {
-                        byte[] CKBOX = (byte[])converter.ConvertTo(row.Cells[0].Value, typeof(byte[]));
-
                         // The cached row is located through its "Mail Id" value, compared with
                         // Cells[11]. If nothing matches, rowindex stays 0 and the first cached row
                         // is the one written.
@@ -902,13 +890,13 @@ namespace GalneVan.Widgets.BriroNex
                             }
                         }
 
-                        if (ImageByte.Length == CKBOX.Length)
+                        if (Convert.ToBoolean(row.Cells[0].Value))
                         {		                        
-                            sysDataGridView.m_dtCacheSource.Rows[rowindex]["Select All"] = Resources._unchecked;
+                            sysDataGridView.m_dtCacheSource.Rows[rowindex]["Select All"] = false;
                         }
                         else
                         {
-                            sysDataGridView.m_dtCacheSource.Rows[rowindex]["Select All"] = Resources._checked;
+                            sysDataGridView.m_dtCacheSource.Rows[rowindex]["Select All"] = true;
                         }
                         sysDataGridView.Refresh();
                     }
@@ -1038,7 +1026,7 @@ namespace GalneVan.Widgets.BriroNex
                     {
                         for (int i = 0; i < this.sysDataGridView.m_dtCacheSource.Rows.Count; ++i)
                         {
-                            this.sysDataGridView.m_dtCacheSource.Rows[i]["Select All"] = Resources._checked;
+                            this.sysDataGridView.m_dtCacheSource.Rows[i]["Select All"] = true;
                             f_MailObj = this.sysDataGridView.m_dtCacheSource.Rows[i]["Tag"];
                             // Set to 0 so RowIndex is non-negative after a select-all.
                             RowIndex = 0;
@@ -1052,7 +1040,7 @@ namespace GalneVan.Widgets.BriroNex
                     {
                         for (int i = 0; i < this.sysDataGridView.m_dtCacheSource.Rows.Count; ++i)
                         {
-                            this.sysDataGridView.m_dtCacheSource.Rows[i]["Select All"] = Resources._unchecked;
+                            this.sysDataGridView.m_dtCacheSource.Rows[i]["Select All"] = false;
                             f_MailObj = null;
                         }
                     }

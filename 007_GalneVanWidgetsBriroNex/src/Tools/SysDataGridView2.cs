@@ -183,12 +183,13 @@ namespace GalneVan.Tools.SysGridView2
             base.OnCellMouseDown(e);
         }
 
-        protected override void OnCellMouseClick(DataGridViewCellMouseEventArgs e)
+        /// <summary>A cell's CellClick comes before the control's MouseClick, which reads what it changed.</summary>
+        protected override void OnMouseClick(MouseEventArgs e)
         {
-            base.OnCellMouseClick(e);
-            if (e.RowIndex >= 0 && e.ColumnIndex >= 0 && CellClick != null)
-                CellClick(this, new GridCellClickEventArgs(GetGridRow(e.RowIndex).Cells[e.ColumnIndex],
-                    new MouseEventArgs(e.Button, e.Clicks, e.X, e.Y, e.Delta)));
+            HitTestInfo l_hit = HitTest(e.X, e.Y);
+            if (l_hit.RowIndex >= 0 && l_hit.ColumnIndex >= 0 && CellClick != null)
+                CellClick(this, new GridCellClickEventArgs(GetGridRow(l_hit.RowIndex).Cells[l_hit.ColumnIndex], e));
+            base.OnMouseClick(e);
         }
 
         protected override void OnRowsAdded(DataGridViewRowsAddedEventArgs e)
