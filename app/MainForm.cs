@@ -42,8 +42,8 @@ namespace MailForensicsApp
             m_objItems = p_objItems;
             string l_strFolderID = Path.GetFileName(Path.GetFullPath(p_strFolder).TrimEnd(Path.DirectorySeparatorChar));
             Text = l_strFolderID;
-            Size = new System.Drawing.Size(1280, 860);
-            WindowState = FormWindowState.Maximized;
+            StartPosition = FormStartPosition.Manual;
+            Bounds = Screen.PrimaryScreen.WorkingArea;
             string l_strWork = Path.Combine(Path.GetTempPath(), "mailforensics-" + System.Diagnostics.Process.GetCurrentProcess().Id);
             SysPreviewTabControl.AppDestinationPath = Directory.CreateDirectory(Path.Combine(l_strWork, "eml")).FullName;
             SysPreviewTabControl.PreviewFolderPath = Directory.CreateDirectory(Path.Combine(l_strWork, "preview")).FullName;
@@ -82,13 +82,14 @@ namespace MailForensicsApp
             l_objLists.Controls.Add(m_objMailsView, 0, 0);
             l_objLists.Controls.Add(m_objContactList, 0, 1);
             l_objLists.Controls.Add(m_objCalendarList, 0, 2);
-            SplitContainer l_objSplit = new SplitContainer { Dock = DockStyle.Fill, SplitterDistance = 560 };
+            SplitContainer l_objSplit = new SplitContainer { Dock = DockStyle.Fill };
             l_objSplit.Panel1.Controls.Add(l_objLists);
             l_objSplit.Panel2.Controls.Add(m_objPreview);
             Controls.Add(l_objSplit);
             // The list builds its grid on Load, so its rows and the folder's lists come after.
             Load += (s, e) =>
             {
+                l_objSplit.SplitterDistance = l_objSplit.Width / 2;
                 m_objMailsView.AssignDataTable(m_dtMails);
                 m_objContactList.SetContactOfSelectedFolder(l_strFolderID);
                 m_objCalendarList.SetCalendarOfSelectedFolder(l_strFolderID);

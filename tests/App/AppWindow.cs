@@ -53,6 +53,27 @@ namespace Tests.App
             }
         }
 
+        /// <summary>Runs p_action and closes the modal dialog it opens; gives that dialog's title, or null when none opened.</summary>
+        public static string CloseDialog(Action p_action)
+        {
+            string l_strTitle = null;
+            using (Timer l_objTimer = new Timer { Interval = 50 })
+            {
+                l_objTimer.Tick += (s, e) =>
+                {
+                    Form l_objDialog = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Modal);
+                    if (l_objDialog != null)
+                    {
+                        l_strTitle = l_objDialog.Text;
+                        l_objDialog.Close();
+                    }
+                };
+                l_objTimer.Start();
+                p_action();
+            }
+            return l_strTitle;
+        }
+
         /// <summary>A left (or right) click, or a double click, on a grid cell.</summary>
         public static void ClickCell(DataGridView p_objGrid, int p_intColumn, int p_intRow, MouseButtons p_enButton = MouseButtons.Left, bool p_bDouble = false)
         {
