@@ -19,6 +19,9 @@ namespace TORTEZA.SysMessagingItems
     {
         public string m_strFolderID;
 
+        /// <summary>For the XML form of a DataTable that holds ids (a saved contact list).</summary>
+        public FolderID() { }
+
         public FolderID(string p_strFolderID)
         {
             m_strFolderID = p_strFolderID;
@@ -59,6 +62,9 @@ namespace TORTEZA.SysMessagingItems
     {
         public FolderID m_objFolderID;
         public string m_strContactID;
+
+        /// <summary>For the XML form of a DataTable that holds ids (a saved contact list).</summary>
+        public ContactID() { }
 
         public ContactID(string p_strFolderID, string p_strContactID)
         {

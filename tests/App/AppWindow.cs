@@ -53,7 +53,7 @@ namespace Tests.App
             }
         }
 
-        /// <summary>Runs p_action and closes the modal dialog it opens; gives that dialog's title, or null when none opened.</summary>
+        /// <summary>Runs p_action and closes the modal dialog it opens; gives that dialog's title and texts, or null when none opened.</summary>
         public static string CloseDialog(Action p_action)
         {
             string l_strTitle = null;
@@ -64,7 +64,7 @@ namespace Tests.App
                     Form l_objDialog = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Modal);
                     if (l_objDialog != null)
                     {
-                        l_strTitle = l_objDialog.Text;
+                        l_strTitle = string.Join("|", new[] { l_objDialog.Text }.Concat(All<Control>(l_objDialog).Select(c => c.Text)));
                         l_objDialog.Close();
                     }
                 };
@@ -85,6 +85,8 @@ namespace Tests.App
         {
             MethodInfo l_objWndProc = typeof(Control).GetMethod("WndProc", BindingFlags.Instance | BindingFlags.NonPublic);
             IntPtr l_ptrPoint = (IntPtr)((p_objPoint.Y << 16) | (p_objPoint.X & 0xFFFF));
+            Cursor.Position = p_objControl.PointToScreen(p_objPoint);
+            Pump();
             int l_intDown = p_enButton == MouseButtons.Right ? 0x204 : 0x201;
             IntPtr l_ptrButton = (IntPtr)(p_enButton == MouseButtons.Right ? 2 : 1);
             l_objWndProc.Invoke(p_objControl, new object[] { Message.Create(p_objControl.Handle, l_intDown, l_ptrButton, l_ptrPoint) });

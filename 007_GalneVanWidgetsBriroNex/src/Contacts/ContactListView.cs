@@ -548,9 +548,9 @@ namespace GalneVan.Widgets.BriroNex.Contacts
             try
             {
                 if(p_IsCurrentFolder)
-                    dvSelectedList = m_SelectedContactDT.DefaultView;
+                    dvSelectedList = new DataView(m_SelectedContactDT);
                 else
-                    dvSelectedList = m_objAllContactDT.DefaultView;
+                    dvSelectedList = new DataView(m_objAllContactDT);
 				
                 dvSelectedList.RowFilter = "CheckBox= true";
                 p_objContactIDList = dvSelectedList.ToTable();
@@ -692,6 +692,7 @@ namespace GalneVan.Widgets.BriroNex.Contacts
 
                         //Actual deserialised datatable
                         this.ContactDataTable = dtCloneDT.Copy();
+                        sysDataGridContactView.SetVirtualDataSource(this.ContactDataTable);
 
                     }
                 }
@@ -906,6 +907,8 @@ namespace GalneVan.Widgets.BriroNex.Contacts
                     strUniqueID = p_objContactID.GetUniqueID();
                     objDataRowFound = m_objAllContactDT.Select("UniqueContactID = '" + EscapeFilterValue(strUniqueID) + "'");
                     objDataRowFound[0].Delete();
+                    foreach (DataRow l_objShownRow in m_SelectedContactDT.Select("UniqueContactID = '" + EscapeFilterValue(strUniqueID) + "'"))
+                        l_objShownRow.Delete();
                 }
                 UpdateGrid();
                 RefreshDataGridView();
@@ -923,6 +926,7 @@ namespace GalneVan.Widgets.BriroNex.Contacts
             try
             {
                 m_objAllContactDT.Rows.Clear();
+                m_SelectedContactDT.Rows.Clear();
                 UpdateGrid();
                 RefreshDataGridView();
             }

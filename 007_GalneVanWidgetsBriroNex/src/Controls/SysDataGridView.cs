@@ -87,6 +87,17 @@ namespace GalneVan.Tools.SysDataGridView
             }
         }
 
+        /// <summary>
+        /// A click on a check box cell ticks or unticks it, the grid being read-only to typing,
+        /// before the click handlers read it.
+        /// </summary>
+        protected override void OnCellClick(DataGridViewCellEventArgs e)
+        {
+            if (e.RowIndex >= 0 && e.ColumnIndex >= 0 && Columns[e.ColumnIndex] is DataGridViewCheckBoxColumn)
+                this[e.ColumnIndex, e.RowIndex].Value = !Convert.ToBoolean(this[e.ColumnIndex, e.RowIndex].Value);
+            base.OnCellClick(e);
+        }
+
         private DataGridViewColumn FindColumn(string p_tableColumn)
         {
             foreach (DataGridViewColumn l_column in Columns)
