@@ -3,9 +3,16 @@ using System.Drawing;
 using System.Drawing.Imaging;
 using System.IO;
 using MimeKit;
+using Xunit;
 
 namespace Tests.App
 {
+    /// <summary>The window tests run one at a time and alone: Mono's WinForms takes one UI thread at a time.</summary>
+    [CollectionDefinition("App", DisableParallelization = true)]
+    public class AppCollection
+    {
+    }
+
     /// <summary>
     /// Makes the folder the program is started on: three mails (the first with an HTML body, an
     /// inline image, two attachments, an embedded mail and tags; the second flagged deleted),
