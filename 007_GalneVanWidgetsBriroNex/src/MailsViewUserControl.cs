@@ -648,6 +648,8 @@ namespace GalneVan.Widgets.BriroNex
 
         private void SysDataGridView_GetRowStyle(object sender, GridGetRowStyleEventArgs e)
         {
+            e.Style.Background.Color1 = Color.Red;
+            e.Style.Background.Color2 = Color.SeaShell;
         }
 
         private void SysDataGridView_PostRenderRow(object sender, GridPostRenderRowEventArgs e)
