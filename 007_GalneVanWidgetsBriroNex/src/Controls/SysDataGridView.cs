@@ -41,7 +41,7 @@ namespace GalneVan.Tools.SysDataGridView
 
         /// <summary>
         /// Shows the table. Columns the grid lacks are added for the table's columns (matched by
-        /// name or DataPropertyName).
+        /// name or DataPropertyName), hidden when the caller has laid out its own columns.
         /// </summary>
         public void SetVirtualDataSource(DataTable p_dataTable)
         {
@@ -51,6 +51,7 @@ namespace GalneVan.Tools.SysDataGridView
                 VirtualMode = true;
                 if (p_dataTable != null)
                 {
+                    bool l_bShowAdded = Columns.Count == 0;
                     foreach (DataColumn l_column in p_dataTable.Columns)
                     {
                         if (FindColumn(l_column.ColumnName) != null)
@@ -60,6 +61,7 @@ namespace GalneVan.Tools.SysDataGridView
                             : new DataGridViewTextBoxColumn();
                         l_gridColumn.Name = l_column.ColumnName;
                         l_gridColumn.HeaderText = l_column.Caption;
+                        l_gridColumn.Visible = l_bShowAdded;
                         Columns.Add(l_gridColumn);
                     }
                 }
