@@ -59,7 +59,7 @@ namespace MailForensicsApp
             m_objMailsView.UpdateCurrentFolderName(l_strFolderID);
             m_objPreview = new SysPreviewTabControl();
             m_objMailsView.eGetMailObject += MailsView_eGetMailObject;
-            m_objMailsView.eve_del_Export_From_Grid += (p_objMail, p_intRow, p_intColumn) => ExportMail(p_objMail);
+            m_objMailsView.eve_del_Export_From_Grid += MailsView_eve_del_Export_From_Grid;
             m_objMailsView.evt_ExportMail += ExportMail;
             m_objPreview.OnRequestItem += Preview_OnRequestItem;
             m_objPreview.OnGetComments += () => m_objShownMail != null && m_dictComments.ContainsKey(m_objShownMail.m_objMail_ID.GetUniqueID()) ? m_dictComments[m_objShownMail.m_objMail_ID.GetUniqueID()] : "";
@@ -76,6 +76,7 @@ namespace MailForensicsApp
                 l_dtCalendar.ImportRow(m_objCalendarList.AddCalendar(l_objAppointment));
 
             TableLayoutPanel l_objLists = new TableLayoutPanel { Dock = DockStyle.Fill, RowCount = 3, ColumnCount = 1 };
+            l_objLists.ColumnStyles.Add(new ColumnStyle(SizeType.Percent, 100));
             l_objLists.RowStyles.Add(new RowStyle(SizeType.Percent, 50));
             l_objLists.RowStyles.Add(new RowStyle(SizeType.Percent, 25));
             l_objLists.RowStyles.Add(new RowStyle(SizeType.Percent, 25));
@@ -133,6 +134,21 @@ namespace MailForensicsApp
         {
             m_objShownMail = p_objMail as Mail;
             m_objPreview.SetObjectToView(m_objShownMail);
+        }
+
+        /// <summary>
+        /// "Export Selected": every mail ticked in the list's "Select All" column; with none ticked,
+        /// the mail the list passes (nothing when it passes null).
+        /// </summary>
+        private void MailsView_eve_del_Export_From_Grid(object p_objMail, int p_intRow, int p_intColumn)
+        {
+            if (p_objMail == null)
+                return;
+            DataRow[] l_arrTicked = m_dtMails.Select("[Select All] = true");
+            if (l_arrTicked.Length == 0)
+                ExportMail(p_objMail);
+            foreach (DataRow l_objRow in l_arrTicked)
+                ExportMail(l_objRow["Tag"]);
         }
 
         /// <summary>An attachment (its bytes) or an embedded item, by its id.</summary>

@@ -47,7 +47,7 @@ namespace Tests.App
             Message("Carol <carol@example.org>", "Bob <bob@example.org>", "Travel plan", new BodyBuilder { TextBody = "Leaving on Monday." }).WriteTo(Path.Combine(FOLDER, "3-travel.eml"));
 
             File.WriteAllText(Path.Combine(FOLDER, "contacts.vcf"),
-                "BEGIN:VCARD\r\nVERSION:3.0\r\nFN:Alice Example\r\nN:Example;Alice;;;\r\nORG:Example Corp\r\nTEL;TYPE=WORK:+1 555 0100\r\nTEL;TYPE=CELL:+1 555 0101\r\nEMAIL:alice@example.org\r\nEND:VCARD\r\n" +
+                "BEGIN:VCARD\r\nVERSION:3.0\r\nFN:Alice Example\r\nN:Example;Alice;;;\r\nORG:Example Corp\r\nTITLE:Auditor\r\nTEL;TYPE=WORK:+1 555 0100\r\nTEL;TYPE=CELL:+1 555 0101\r\nEMAIL:alice@example.org\r\nEND:VCARD\r\n" +
                 "BEGIN:VCARD\r\nVERSION:3.0\r\nFN:Bob Sample\r\nN:Sample;Bob;;;\r\nORG:Sample Ltd\r\nTEL;TYPE=HOME:+1 555 0200\r\nEMAIL:bob@example.org\r\nEND:VCARD\r\n");
             File.WriteAllText(Path.Combine(FOLDER, "calendar.ics"),
                 "BEGIN:VCALENDAR\r\nVERSION:2.0\r\nPRODID:-//tests//EN\r\n" +

@@ -34,6 +34,8 @@ namespace Tests.App
 
                 string l_strDetails = AppWindow.CloseDialog(() => AppWindow.ClickCell(l_objGrid, l_objGrid.Columns["FullName"].Index, 0, MouseButtons.Left, true));
                 Assert.Contains("First Name: Alice", l_strDetails);
+                Assert.Contains("Company Name: Example Corp", l_strDetails);
+                Assert.Contains("Job Title: Auditor", l_strDetails);
 
                 string l_strSaved = Path.Combine(l_objForm.m_strFolder, "contacts.bin");
                 BinaryFormatter l_objFormatter = new BinaryFormatter();

@@ -23,8 +23,10 @@ namespace Tests.App
                 string l_strExport = Path.Combine(l_objForm.m_strFolder, "export");
                 Assert.True(l_objExport.Enabled);
 
-                AppWindow.ClickCell(l_objGrid, 3, 0);
+                AppWindow.ClickCell(l_objGrid, 0, 0);
+                AppWindow.ClickCell(l_objGrid, 0, 1);
                 l_objExport.PerformClick();
+                Assert.Equal(new[] { "1-report.html", "2-deleted.html" }, Directory.GetFiles(l_strExport, "*.html").Select(Path.GetFileName).OrderBy(n => n));
                 Assert.Contains("Quarterly report", File.ReadAllText(Path.Combine(l_strExport, "1-report.html")));
                 Assert.Equal(new[] { "Forwarded note.eml", "logo.png", "notes.txt", "report.pdf" }, Directory.GetFiles(Path.Combine(l_strExport, "1-report")).Select(Path.GetFileName).OrderBy(n => n));
 

@@ -18,6 +18,7 @@ namespace Tests.App
             {
                 SysDataGridView2 l_objGrid = AppWindow.Find<SysDataGridView2>(l_objForm.m_objMailsView);
                 Assert.Equal(3, l_objGrid.RowCount);
+                Assert.True(l_objForm.m_objMailsView.Right <= l_objForm.m_objMailsView.Parent.ClientSize.Width);
                 Assert.Equal(new[] { "From", "To", "Subject", "Sent", "Received", "Size", "Attachments", "Tags" },
                     l_objGrid.Columns.Cast<DataGridViewColumn>().Where(c => c.Visible && c.Name != "Select All").Select(c => c.Name));
                 Assert.Equal("Quarterly report", l_objGrid[3, 0].FormattedValue);
@@ -25,7 +26,7 @@ namespace Tests.App
                 Assert.Equal(new[] { Color.Empty, Color.Red, Color.Empty }, Enumerable.Range(0, 3).Select(r => l_objGrid.Rows[r].Cells[3].CellStyles.Styles[0].TextColor));
                 Bitmap l_objShot = new Bitmap(l_objGrid.Width, l_objGrid.Height);
                 l_objGrid.DrawToBitmap(l_objShot, new Rectangle(Point.Empty, l_objGrid.Size));
-                Rectangle l_objCell = l_objGrid.GetCellDisplayRectangle(7, 2, false);
+                Rectangle l_objCell = l_objGrid.GetCellDisplayRectangle(3, 2, false);
                 Assert.Equal(l_objGrid.DefaultCellStyle.BackColor.ToArgb(), l_objShot.GetPixel(l_objCell.Right - 4, l_objCell.Y + 4).ToArgb());
 
                 AppWindow.ClickCell(l_objGrid, 0, 1);

@@ -7,7 +7,7 @@ namespace SysPreviewControls.UserControls.Contacts
     public class DetailContactView : DetailItemView
     {
         private static readonly string[] FIELDS = {
-            "FirstName", "MiddleName", "LastName", "NickName", "Title", "OrganizationalIDNumber",
+            "FirstName", "MiddleName", "LastName", "NickName", "Title", "CompanyName", "JobTitle", "OrganizationalIDNumber",
             "Email1Address", "Email2Address", "Email3Address",
             "BusinessTelephoneNumber", "Business2TelephoneNumber", "BusinessFaxNumber", "BusinessAddress", "BusinessAddressCity",
             "BusinessAddressState", "BusinessAddressPostalCode", "BusinessAddressCountry", "BusinessHomePage",
