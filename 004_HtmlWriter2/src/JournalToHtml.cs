@@ -129,7 +129,7 @@ namespace HtmlWriter2
                 _objbuild = new StringBuilder();
                 System.Reflection.PropertyInfo[] items = objItem.GetType().GetProperties();
                 _objbuild.Append("<html><font face=\"Courier New,Arial\" size=4>");
-                _objbuild.Append("<h1 align ='center'>" + objItem.Subject + "</h1>");
+                _objbuild.Append("<h1 align ='center'>" + System.Net.WebUtility.HtmlEncode(objItem.Subject) + "</h1>");
                 _objbuild.Append("<body><font face=\"Courier New,Arial\" size=4>");
                 _objbuild.Append("<table border ='1' align ='center'>");
                 foreach (System.Reflection.PropertyInfo item in items)
@@ -156,7 +156,7 @@ namespace HtmlWriter2
                             object strPropValue = objItem.GetType().GetProperty(_strPropName).GetValue(objItem, null);
                             if (!string.IsNullOrEmpty(_strPropName) && strPropValue != null)
                             {
-                                AppendProperty(_strPropName, ref _objbuild, strPropValue.ToString());
+                                AppendProperty(_strPropName, ref _objbuild, System.Net.WebUtility.HtmlEncode(strPropValue.ToString()));
                             }
                         }
                     }
