@@ -416,7 +416,7 @@ namespace Forensic.StorageFramework
                         if (Int32.TryParse(data[cnt], out dummy) == true)//numeric
                         {
                             //Condition wille execute here if Number values is Zero[Filename is 0]...!
-                            if (dummy == 0 && data[cnt].Length > 1 && (!data[cnt].Contains(".")))
+                            if ((dummy == 0 || data[cnt].StartsWith("0")) && data[cnt].Length > 1 && (!data[cnt].Contains(".")))
                                 valuesPart = valuesPart + "'" + data[cnt] + "',";
                             else
                                 valuesPart = valuesPart + data[cnt] + ",";
@@ -1339,7 +1339,7 @@ namespace Forensic.StorageFramework
                 cmd = getCommand(query.ToString(), cnn);
                 cnn.Open();
 
-                if (cmd.ExecuteNonQuery() > 0)
+                if (cmd.ExecuteNonQuery() > 0 || query.ToString().TrimStart().StartsWith("CREATE ", StringComparison.OrdinalIgnoreCase))
                 {
                     returnVal = true;
                 }
@@ -1574,6 +1574,18 @@ namespace Forensic.StorageFramework
             catch (Exception)
             {
             }
+            finally
+            {
+                if (cnn != null && cnn.State == ConnectionState.Open)
+                {
+                    cnn.Close();
+                    cnn.Dispose();
+                }
+                if (cmd != null)
+                {
+                    cmd.Dispose();
+                }
+            }
             return dsReturn;
 
         }
@@ -1609,6 +1621,18 @@ namespace Forensic.StorageFramework
             }
             catch (Exception)
             {
+            }
+            finally
+            {
+                if (cnn != null && cnn.State == ConnectionState.Open)
+                {
+                    cnn.Close();
+                    cnn.Dispose();
+                }
+                if (cmd != null)
+                {
+                    cmd.Dispose();
+                }
             }
             return dsReturn;
         }
@@ -1862,7 +1886,7 @@ namespace Forensic.StorageFramework
                 cnn.Open();
                 cmd = getCommand(selectQuery.ToString(), cnn);
                 //Set the behavior to retrieve only one record
-                p_objReader = cmd.ExecuteReader(CommandBehavior.SingleRow);
+                p_objReader = cmd.ExecuteReader(CommandBehavior.SingleRow | CommandBehavior.CloseConnection);
             }
             catch (Exception ex)
             {
@@ -1881,13 +1905,13 @@ namespace Forensic.StorageFramework
             { 
                 try
                 {
-                    if (cnn != null && cnn.State == ConnectionState.Open)
+                    if (p_objReader == null && cnn != null && cnn.State == ConnectionState.Open)
                     {
                         cnn.Close();
                         cnn.Dispose();
                         cnn = null;
                     }
-                    if (cmd != null)
+                    if (p_objReader == null && cmd != null)
                     {
                         cmd.Dispose();
                         cmd = null;
@@ -2527,7 +2551,7 @@ namespace Forensic.StorageFramework
                         }
                         else if (IsReplace)
                         {
-                            query.Append(fields[cntr] + " = replace( " + fields[cntr] + ",'," + data[cntr].Substring(1) + "','') ");
+                            query.Append(fields[cntr] + " = replace( " + fields[cntr] + ",'," + data[cntr].Substring(1) + "','') ,");
                         }
                         else
                         {
