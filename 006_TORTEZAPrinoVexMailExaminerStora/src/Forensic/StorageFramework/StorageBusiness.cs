@@ -780,6 +780,27 @@ namespace Forensic.StorageFramework
                             }
                         }
                         break;
+
+                    case TableType.Attachment:
+                        Monitor.Enter(p_objRunTransaction);
+                        try
+                        {
+                            if (m_AttachInsertQueryList != null && m_AttachInsertQueryList.Count > 0)
+                            {
+                                l_DAL = ConnectToDataBase(DBPath, DBPassword);
+                                status = l_DAL.Run_TransAction(m_AttachInsertQueryList);
+
+                                if (status)
+                                {
+                                    m_AttachInsertQueryList.Clear();
+                                }
+                            }
+                        }
+                        finally
+                        {
+                            Monitor.Exit(p_objRunTransaction);
+                        }
+                        break;
                 }
             }
             catch (Exception ex)
@@ -1158,6 +1179,7 @@ namespace Forensic.StorageFramework
                         // and queues the insert.
                         l_objVal = new AttachmentValue();
                         l_objVal.AttachmentPath = p_AttachFilePath;
+                        l_objVal.m_IsIndexed = Table_Column.MessageClass_DAL.GetEnumDescription(p_IsIndexed ? SQLite_Bool_Status.True : SQLite_Bool_Status.False);
                         Monitor.Enter(p_objdata);
                         try
                         {
