@@ -150,7 +150,10 @@ namespace GalneVan.Widgets.BriroNex
                     attachment.DisplayStyle = ToolStripItemDisplayStyle.ImageAndText;
                     // The icon is taken from the file-type icon of a placeholder file with the
                     // same extension, kept next to the assembly.
-                    attachment.Image = GetIcon(Value, Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location) + "\\Icons\\").ToBitmap();
+                    using (System.Drawing.Icon objIcon = GetIcon(Value, Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location) + "\\Icons\\"))
+                    {
+                        attachment.Image = objIcon.ToBitmap();
+                    }
                     attachment.TextImageRelation = TextImageRelation.ImageBeforeText;
 
                     attachment.Text = Value;
@@ -269,6 +272,9 @@ namespace GalneVan.Widgets.BriroNex
             finally { p_previewFolderPath = null; f_oldFileName = null; nNewFileName = null; }
         }
 
+        [DllImport("user32.dll")]
+        private static extern bool DestroyIcon(IntPtr hIcon);
+
         private System.Drawing.Icon GetIcon(string fileName, string PathToStoreIcons)
         {
             Helper.SHFILEINFO shinfo = new Helper.SHFILEINFO();
@@ -280,6 +286,21 @@ namespace GalneVan.Widgets.BriroNex
             const uint FILE_ATTRIBUTE_NORMAL1 = 0x00;
 
             string strFileName1 = PathToStoreIcons;
+
+            // When the folder next to the assembly cannot be written, a folder under the user's
+            // temp path is used instead.
+            try
+            {
+                Directory.CreateDirectory(strFileName1);
+                if (!File.Exists(strFileName1 + "Archiving.C"))
+                {
+                    File.Create(strFileName1 + "Archiving.C").Close();
+                }
+            }
+            catch (Exception)
+            {
+                strFileName1 = Path.Combine(Path.GetTempPath(), "Icons") + "\\";
+            }
 
             DirectoryInfo objDirectoryInfo1 = new DirectoryInfo(strFileName1);
             if (objDirectoryInfo1.Exists == false)
@@ -329,7 +350,11 @@ namespace GalneVan.Widgets.BriroNex
             {
                 // If FromHandle throws, null is returned, and the ToBitmap call in AddAttachment
                 // then fails and is logged there.
-                return Icon.FromHandle(shinfo.hIcon);
+                Icon objShellIcon = Icon.FromHandle(shinfo.hIcon);
+                Icon objIconCopy = (Icon)objShellIcon.Clone();
+                objShellIcon.Dispose();
+                DestroyIcon(shinfo.hIcon);
+                return objIconCopy;
             }
             catch
             {
