@@ -50,10 +50,10 @@ namespace GalneVan.Widgets.BriroNex.Calendar
             }
             set
             {
-                if (m_SelectedCalendarDT != null)
-                    m_SelectedCalendarDT = value;
+                if (value != null)
+                    m_objAllCalendarDT = value;
                 else
-                    m_SelectedCalendarDT = DataStore.GetEmptyCalendarFieldsDT();
+                    m_objAllCalendarDT = DataStore.GetEmptyCalendarFieldsDT();
             }
         }
         public ContextMenuStrip Context_RightClick_Menu
@@ -386,8 +386,8 @@ namespace GalneVan.Widgets.BriroNex.Calendar
 
                     if (m_SelectedCalendarDT != null && m_SelectedCalendarDT.Rows.Count > 0)
                     {
-                        // Ticking runs off the UI thread so long lists do not freeze the form.
-                        // Grid updates from there go through Invoke.
+                        // Ticking is started from a separate thread, and the table updates are
+                        // marshalled back to the UI thread through Invoke.
                         Thread objthread = new Thread(CheckAllCheckBox);
                         objthread.Start();
                     }
@@ -411,12 +411,17 @@ namespace GalneVan.Widgets.BriroNex.Calendar
             string CalendarID = string.Empty;
             DataRow[] Rows = null;
             int Counter = 0;
+            if (this.InvokeRequired)
+            {
+                this.Invoke(new UpdateUI(CheckAllCheckBox), null);
+                return;
+            }
             try
             {
                 //Update the underlying datatable, but do not try do effect the changes on the datagrid UI by using datagridview methods
                 for (int iCounter = 0; iCounter < m_SelectedCalendarDT.Rows.Count; iCounter++)
                 {
-                    // Runs on the worker thread. The selected table is a copy made by ToTable, so
+                    // Runs on the UI thread. The selected table is a copy made by ToTable, so
                     // each tick is also written back to the row with the same CalendarID in the
                     // full table.
                     m_SelectedCalendarDT.Rows[iCounter]["CheckItem"] = m_chkBox.Checked;
