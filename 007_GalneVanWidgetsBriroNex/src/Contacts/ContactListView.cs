@@ -304,6 +304,11 @@ namespace GalneVan.Widgets.BriroNex.Contacts
             int i = 0;
             try
             {
+                if (this.InvokeRequired)
+                {
+                    this.Invoke(new UpdateUI(CheckAllCheckBox));
+                    return;
+                }
                 for (int rowIndex = 0; rowIndex < m_SelectedContactDT.Rows.Count; rowIndex++)
                 {
                     m_SelectedContactDT.Rows[rowIndex]["CheckBox"] = m_chkBox.Checked;
