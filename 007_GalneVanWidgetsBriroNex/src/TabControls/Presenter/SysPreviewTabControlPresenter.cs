@@ -98,9 +98,13 @@ namespace GalneVan.Widgets.BriroNex.TabControls.Presenter
             finally
             {
                 
-                // The list is dropped on every call, changed or not, and its files are not
-                // deleted.
-                m_previouslyCreatedFiles = null;
+                // When the object changes, the files created for the previous one are deleted
+                // and the list is dropped.
+                if (Boolean_lresult)
+                {
+                    DeletePreviouslyCreatedFile(m_previouslyCreatedFiles);
+                    m_previouslyCreatedFiles = null;
+                }
 
                 p_objObjectToView = null;
             }
