@@ -378,8 +378,8 @@ namespace GalneVan.Widgets.BriroNex.TabControls
                 string p_tabName = Convert.ToString(m_normalMailView.Name);
                 return GetTabVisiblity(p_tabName);
             }
-            // Setting false only clears the visible flag. It does not take an already shown page
-            // out of m_tabControl.
+            // Setting false clears the visible flag and takes an already shown page out of
+            // m_tabControl.
             set
             {
                 string p_tabName = Convert.ToString(m_normalMailView.Name);
@@ -675,9 +675,9 @@ namespace GalneVan.Widgets.BriroNex.TabControls
                 InitializeComponent();
                 this.Dock = System.Windows.Forms.DockStyle.Fill;
 
-                // The field is assigned directly, not through ObjTabControlPresenter, so the
-                // property setter's RegisterEvents_Presenter call does not run for this presenter.
-                m_objTabControlPresenter = new SysPreviewTabControlPresenter();
+                // The presenter is assigned through ObjTabControlPresenter, so the property
+                // setter's RegisterEvents_Presenter call hooks up its events.
+                ObjTabControlPresenter = new SysPreviewTabControlPresenter();
                 m_mailPropertiesView.ObjViewPresenter = new MailPropertyViewPresenter();
                 m_hexView.ObjViewPresenter = new MailHexViewPresenter();
 
@@ -1193,7 +1193,7 @@ namespace GalneVan.Widgets.BriroNex.TabControls
 
         /// <summary>
         /// Showing a tab adds its page back to the end of the strip, unless a page with that key is
-        /// already there. Hiding a tab only clears the flag, and the page stays where it is. Names
+        /// already there. Hiding a tab clears the flag and removes its page from the strip. Names
         /// that are not in the map are ignored.
         /// </summary>
         protected void SetTabVisiblity(string p_tabName, bool p_visible)
@@ -1258,6 +1258,10 @@ namespace GalneVan.Widgets.BriroNex.TabControls
                         if (p_tabPageInfo.IsVisible)
                         {
                             p_tabPageInfo.IsVisible = false;
+                        }
+                        if (m_tabControl.TabPages.ContainsKey(p_tabPageInfo.TabPageKey))
+                        {
+                            m_tabControl.TabPages.RemoveByKey(p_tabPageInfo.TabPageKey);
                         }
                     }
                 }
