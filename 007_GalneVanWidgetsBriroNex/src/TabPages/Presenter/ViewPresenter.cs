@@ -521,6 +521,10 @@ namespace GalneVan.Widgets.BriroNex.TabPages.Presenter
                     if (start != -1)
                     {
                         start += csstr.Length;
+                        if (start < p_strHtmlBody.Length && p_strHtmlBody[start] == '"')
+                        {
+                            start++;
+                        }
                         // Searching from start + 1 skips the first value character, so a quote
                         // placed right after "=" is not taken as the end.
                         end = p_strHtmlBody.IndexOf("\"", start + 1);
