@@ -164,9 +164,9 @@ namespace GalneVan.Widgets.BriroNex.TabPages.View
                             {
                                 MainUserControl.LogError(CLASS_NAME, "LoadViewDetails=> Creating file failed", excp);
                             }
-                            // m_retVal is never set on the PDF path, so a PDF preview always
-                            // returns false even when it is shown.
+                            // A PDF preview returns true once the PDF control is shown.
                             m_sysPDFPreview.Visible = true;
+                            m_retVal = true;
                             if (m_PreviewHandler != null)
                                 m_PreviewHandler.Visible = false;
                         }
@@ -302,7 +302,8 @@ namespace GalneVan.Widgets.BriroNex.TabPages.View
                         // Only workbooks whose folder equals the preview folder exactly are
                         // closed. For example, "C:\P\x.xlsx" matches "C:\P" but not "C:\P\".
                         // Changes are saved on close.
-                        if (strValFullName.Substring(0, strValFullName.LastIndexOf("\\")).Equals(MessageClass.str_AppFilePreviewPath))
+                        int idxSep = strValFullName.LastIndexOf("\\");
+                        if (idxSep >= 0 && strValFullName.Substring(0, idxSep).Equals(MessageClass.str_AppFilePreviewPath))
                         {
                             wb.Close(true, missing, missing);
                         }
