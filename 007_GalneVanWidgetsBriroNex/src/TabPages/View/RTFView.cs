@@ -82,9 +82,16 @@ namespace GalneVan.Widgets.BriroNex.TabPages.View
                 if (!string.IsNullOrEmpty(content))
                 {
                     m_richTextBox_RTFView.Visible = true;
-                    // The value goes into Text, not Rtf, so rich-text markup is shown as plain
-                    // characters.
-                    m_richTextBox_RTFView.Text = content;
+                    // The value goes into Rtf so rich-text markup is rendered. Content that is not
+                    // valid rich text is shown as plain characters.
+                    try
+                    {
+                        m_richTextBox_RTFView.Rtf = content;
+                    }
+                    catch (ArgumentException)
+                    {
+                        m_richTextBox_RTFView.Text = content;
+                    }
                 }
                 isSucess = true;
             }
