@@ -26,8 +26,7 @@ namespace GalneVan.Widgets.BriroNex.TabPages.View
         }
 
         /// <summary>
-        /// This method always returns false, even when the task was shown, because blnResults is
-        /// never set to true.
+        /// This method returns true when the task was shown, and false if an error occurred.
         /// </summary>
         internal override bool LoadViewDetails(object p_viewDetails)
         {
@@ -47,6 +46,7 @@ namespace GalneVan.Widgets.BriroNex.TabPages.View
                 // takes only the item.
                 GetHighlightToken();
                 detailTaskView1.AssignValues(p_viewDetails);
+                blnResults = true;
                 return blnResults;
             }
             catch (Exception ex)
