@@ -114,7 +114,7 @@ namespace HtmlWriter2
                 objXmlFile = new StringBuilder();
                 var propList = taskItem.GetType().GetProperties();
                 objXmlFile.Append("<html><font face=\"Courier New,Arial\" size=4>");
-                objXmlFile.Append("<h1 align ='center'>" + taskItem.Subject + "</h1>");
+                objXmlFile.Append("<h1 align ='center'>" + System.Net.WebUtility.HtmlEncode(taskItem.Subject) + "</h1>");
                 objXmlFile.Append("<body><font face=\"Courier New,Arial\" size=4>");
                 objXmlFile.Append("<table border ='1' align ='center'>");
                 foreach (PropertyInfo propInfo in propList)
@@ -132,6 +132,10 @@ namespace HtmlWriter2
                             if (propName == "RTFBody" && !string.IsNullOrEmpty(propValue.ToString()))
                             {
                                 propValue = ConvertRTFtoPlainUsingMailManipulator(propValue.ToString());
+                            }
+                            else if (propValue != null)
+                            {
+                                propValue = System.Net.WebUtility.HtmlEncode(propValue.ToString());
                             }
                             if (!string.IsNullOrEmpty(propName) && propValue != null)
                             {
