@@ -734,7 +734,7 @@ namespace TORTEZA.PrinoVex.MailExaminer.StorageFramework
                     str = str + "[" + fields[i] + "],";
                     if (int.TryParse(data[i], out val))
                     {
-                        if (val == 0 && data[i].Length > 1 && !data[i].Contains("."))
+                        if ((val == 0 || data[i].StartsWith("0")) && data[i].Length > 1 && !data[i].Contains("."))
                             value = value + "'" + data[i] + "',";
                         else
                             value = value + data[i] + ",";
@@ -838,7 +838,7 @@ namespace TORTEZA.PrinoVex.MailExaminer.StorageFramework
                     str = str + "[" + fields[i] + "],";
                     if (int.TryParse(data[i], out val))
                     {
-                        if (val == 0 && data[i].Length > 1 && !data[i].Contains("."))
+                        if ((val == 0 || data[i].StartsWith("0")) && data[i].Length > 1 && !data[i].Contains("."))
                             value = value + "'" + data[i] + "',";
                         else
                             value = value + data[i] + ",";
