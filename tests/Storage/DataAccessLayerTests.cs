@@ -62,7 +62,9 @@ namespace Tests.Storage
             Assert.Equal(2, l_lngId);
             Assert.True(m_objDal.CreateMultlipleRecords("Mails", new List<string> { "Subject", "Tags" },
                 new List<List<string>> { new List<string> { "a", "" }, new List<string> { "b", "" } }));
-            Assert.Equal(new[] { "first", "O'Brien", "a", "b" }, Column(m_objDal.ReadRecords("Mails", null, null), "Subject"));
+            // A text value with leading zeros is stored as it is, not as the number 7.
+            m_objDal.CreateRecord("Mails", new[] { "Subject" }, new[] { "007" });
+            Assert.Equal(new[] { "first", "O'Brien", "a", "b", "007" }, Column(m_objDal.ReadRecords("Mails", null, null), "Subject"));
         }
 
         [Fact]

@@ -23,5 +23,16 @@ namespace Tests.Widgets
                 Assert.Equal("Urgent", l_description["tag"]);
             }
         }
+
+        [Fact]
+        public void AHiddenTabLeavesTheStrip()
+        {
+            using (var l_control = new SysPreviewTabControl())
+            {
+                l_control.ShowNormalMailView = false;
+
+                Assert.False(((TabControl)l_control.Controls[0]).TabPages.ContainsKey("m_normalMailView"));
+            }
+        }
     }
 }

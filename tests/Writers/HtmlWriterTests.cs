@@ -81,8 +81,8 @@ namespace Tests.Writers
         public void TaskAndJournalAreExportedWithTheirEmbeddedMail()
         {
             string l_strDest = WriterInput.NewFolder();
-            TaskItem l_objTask = new TaskItem { Subject = "Call", RTFBody = @"{\rtf1\ansi Ask about {\b invoices}.}" };
-            JournalItem l_objJournal = new JournalItem { Subject = "Phone call", Duration = 25 };
+            TaskItem l_objTask = new TaskItem { Subject = "Call R&D", RTFBody = @"{\rtf1\ansi Ask about {\b invoices}.}" };
+            JournalItem l_objJournal = new JournalItem { Subject = "Phone call", Duration = 25, Body = "Asked for <b>" };
             string l_strSaved;
             bool l_bChanged;
             foreach (GenericMessageItem l_objItem in new GenericMessageItem[] { l_objTask, l_objJournal })
@@ -93,6 +93,9 @@ namespace Tests.Writers
                 Assert.Equal("Forwarded", MimeMessage.Load(Path.Combine(l_strDest, l_strName, "Fwd.eml")).Subject);
             }
             Assert.Contains("<td><span style='word-wrap;'>25</span>", File.ReadAllText(Path.Combine(l_strDest, "JournalItem.html")));
+            // Markup in the subject and the other values is shown as text.
+            Assert.Contains("Asked for &lt;b&gt;", File.ReadAllText(Path.Combine(l_strDest, "JournalItem.html")));
+            Assert.Contains("<h1 align ='center'>Call R&amp;D</h1>", File.ReadAllText(Path.Combine(l_strDest, "TaskItem.html")));
             // The task's RTF body is shown as HTML.
             Assert.Contains("<strong>invoices</strong>", File.ReadAllText(Path.Combine(l_strDest, "TaskItem.html")));
         }
