@@ -202,13 +202,13 @@ namespace TORTEZA.PrinoVex.MailExaminer.StorageFramework
                     Res_TransAction = Run_TransActionEx(pValue, out TransactionErrMsg);
                     if (DatabaseType == StoreType.SQLite && TransactionErrMsg.Contains("unable to open database file"))
                     {
-                        ManualResetEvent ab = new ManualResetEvent(false);
-                        ab.WaitOne(5);
+                        ManualResetEvent waitEvent = new ManualResetEvent(false);
+                        waitEvent.WaitOne(5);
                     }
                     else if (DatabaseType == StoreType.SQLite && TransactionErrMsg.Contains("database is locked"))
                     {
-                        ManualResetEvent ab = new ManualResetEvent(false);
-                        ab.WaitOne(7);
+                        ManualResetEvent waitEvent = new ManualResetEvent(false);
+                        waitEvent.WaitOne(7);
                         
                     }
                     else
@@ -611,7 +611,7 @@ namespace TORTEZA.PrinoVex.MailExaminer.StorageFramework
 
         bool CreateAccessDatabase(string p_strDatabasePath, string DBPassword)
         {
-            bool p_strResult = true;
+            bool isCreated = true;
             try
             {
                 Catalog objCatalog = new Catalog();
@@ -624,9 +624,9 @@ namespace TORTEZA.PrinoVex.MailExaminer.StorageFramework
             {
                 m_objLogFile.Error(System.DateTime.Now.ToString() + " DataAccessLayer    ->  CreateDatabase    ->  " +
                     ex.StackTrace + System.Environment.NewLine + ex.Message);
-                p_strResult = false;
+                isCreated = false;
             }
-            return p_strResult;
+            return isCreated;
         }
 
         public bool createDatabase(string p_sDbPath, string PassWord, StoreType storeType)
@@ -723,39 +723,39 @@ namespace TORTEZA.PrinoVex.MailExaminer.StorageFramework
         public StringBuilder PrepareInsertQuery(string tableName, string[] fields, string[] data)
         {
             StringBuilder sbCommand = new StringBuilder();
-            string str = null;
-            string value = null;
+            string columnsPart = null;
+            string valuesPart = null;
             int val;
             try
             {
                 for (int i = 0; i < fields.Length; i++)
                 {
                     if (fields[i] == null) continue;
-                    str = str + "[" + fields[i] + "],";
+                    columnsPart = columnsPart + "[" + fields[i] + "],";
                     if (int.TryParse(data[i], out val))
                     {
                         if ((val == 0 || data[i].StartsWith("0")) && data[i].Length > 1 && !data[i].Contains("."))
-                            value = value + "'" + data[i] + "',";
+                            valuesPart = valuesPart + "'" + data[i] + "',";
                         else
-                            value = value + data[i] + ",";
+                            valuesPart = valuesPart + data[i] + ",";
                     }
                     else
                     {
                         string strData = null;
                         if (data[i] != null)
                         {
-                            strData = Convert.ToString(data[i]).Replace("'", "''");// Need to replace Single quote
+                            strData = data[i].Replace("'", "''");// Need to replace Single quote
                             strData = strData.Replace("\0", ""); //Remove the null values insert while call this function
                         }
-                        value = value + "'" + strData + "' ,";
+                        valuesPart = valuesPart + "'" + strData + "' ,";
                     }
                 }
 
-                str = str.Substring(0, str.Length - 1);
-                str = str + ") values(";
-                value = value.Substring(0, value.Length - 1);
+                columnsPart = columnsPart.Substring(0, columnsPart.Length - 1);
+                columnsPart = columnsPart + ") values(";
+                valuesPart = valuesPart.Substring(0, valuesPart.Length - 1);
                 sbCommand.Append("INSERT INTO [" + tableName.ToUpper() + "](");
-                sbCommand.Append(str + value + ")");
+                sbCommand.Append(columnsPart + valuesPart + ")");
             }
             catch (Exception ex)
             {
@@ -787,8 +787,8 @@ namespace TORTEZA.PrinoVex.MailExaminer.StorageFramework
         public StringBuilder PrepareMulInsertQuery(string tableName, List<string> pClmnList, List<List<string>> multipleValues)
         {
             StringBuilder sbCommand = new StringBuilder();
-            string str = null;
-            string value = null;
+            string columnsPart = null;
+            string valuesPart = null;
             try
             {
                 for (int i = 0; i < pClmnList.Count; i++)
@@ -796,25 +796,25 @@ namespace TORTEZA.PrinoVex.MailExaminer.StorageFramework
                     if (pClmnList[i] == null)
                         continue;
                     else
-                        str = str + "[" + pClmnList[i] + "],";
+                        columnsPart = columnsPart + "[" + pClmnList[i] + "],";
                 }
 
-                str = str.TrimEnd(',');
-                str = str + ") values";
+                columnsPart = columnsPart.TrimEnd(',');
+                columnsPart = columnsPart + ") values";
 
                 for (int i = 0; i < multipleValues.Count; i++)
                 {
-                    value += "(";
+                    valuesPart += "(";
                     for (int j = 0; j < multipleValues[i].Count; j++)
                     {
-                        value = value + "'" + multipleValues[i][j] + "',";
+                        valuesPart = valuesPart + "'" + multipleValues[i][j] + "',";
                     }
-                    value = value.TrimEnd(',');
-                    value += "),";
+                    valuesPart = valuesPart.TrimEnd(',');
+                    valuesPart += "),";
                 }
-                value = value.TrimEnd(',');
+                valuesPart = valuesPart.TrimEnd(',');
                 sbCommand.Append("INSERT INTO [" + tableName.ToUpper() + "] (");
-                sbCommand.Append(str + value + ";");
+                sbCommand.Append(columnsPart + valuesPart + ";");
             }
             catch (Exception ex)
             {
@@ -827,48 +827,48 @@ namespace TORTEZA.PrinoVex.MailExaminer.StorageFramework
         public StringBuilder PrepareInsertQuery(string tableName, string[] fields, string[] data, List<string> p_CmdParam)
         {
             StringBuilder sbCommand = new StringBuilder();
-            string str = null;
-            string value = null;
+            string columnsPart = null;
+            string valuesPart = null;
             int val;
             try
             {
                 for (int i = 0; i < fields.Length; i++)
                 {
                     if (fields[i] == null) continue;
-                    str = str + "[" + fields[i] + "],";
+                    columnsPart = columnsPart + "[" + fields[i] + "],";
                     if (int.TryParse(data[i], out val))
                     {
                         if ((val == 0 || data[i].StartsWith("0")) && data[i].Length > 1 && !data[i].Contains("."))
-                            value = value + "'" + data[i] + "',";
+                            valuesPart = valuesPart + "'" + data[i] + "',";
                         else
-                            value = value + data[i] + ",";
+                            valuesPart = valuesPart + data[i] + ",";
                     }
                     else
                     {
                         string strData = null;
                         if (data[i] != null)
                         {
-                            strData = Convert.ToString(data[i]).Replace("'", "''");// Need to replace Single quote
+                            strData = data[i].Replace("'", "''");// Need to replace Single quote
                             strData = strData.Replace("\0", ""); //Remove the null values insert while call this function
                         }
 
                         // Check whether strData exists in p_CmdParam if so, then prepare the query accordingly!
                         if (p_CmdParam.Contains(strData))
                         {
-                            value = value + strData + ",";
+                            valuesPart = valuesPart + strData + ",";
                         }
                         else
                         {
-                            value = value + "'" + strData + "' ,";
+                            valuesPart = valuesPart + "'" + strData + "' ,";
                         }
                     }
                 }
 
-                str = str.Substring(0, str.Length - 1);
-                str = str + ") values(";
-                value = value.Substring(0, value.Length - 1);
+                columnsPart = columnsPart.Substring(0, columnsPart.Length - 1);
+                columnsPart = columnsPart + ") values(";
+                valuesPart = valuesPart.Substring(0, valuesPart.Length - 1);
                 sbCommand.Append("INSERT INTO [" + tableName.ToUpper() + "](");
-                sbCommand.Append(str + value + ")");
+                sbCommand.Append(columnsPart + valuesPart + ")");
             }
             catch (Exception ex)
             {
@@ -991,21 +991,21 @@ namespace TORTEZA.PrinoVex.MailExaminer.StorageFramework
         public ListDictionary getDataTypes(string tableName)
         {
             string ErrorMsg = string.Empty;
-            ListDictionary p_objDTRecordset = null;
+            ListDictionary columnDataTypes = null;
             try
             {
                 while (true)
                 {
-                    p_objDTRecordset = (getDataTypes(tableName, out ErrorMsg));
+                    columnDataTypes = (getDataTypes(tableName, out ErrorMsg));
                     if (DatabaseType == StoreType.SQLite && ErrorMsg.Contains("unable to open database file"))
                     {
-                        ManualResetEvent ab = new ManualResetEvent(false);
-                        ab.WaitOne(5);
+                        ManualResetEvent waitEvent = new ManualResetEvent(false);
+                        waitEvent.WaitOne(5);
                     }
                     else if (DatabaseType == StoreType.SQLite && ErrorMsg.Contains("database is locked"))
                     {
-                        ManualResetEvent ab = new ManualResetEvent(false);
-                        ab.WaitOne(5);
+                        ManualResetEvent waitEvent = new ManualResetEvent(false);
+                        waitEvent.WaitOne(5);
                     }
                     else
                         break;
@@ -1016,7 +1016,7 @@ namespace TORTEZA.PrinoVex.MailExaminer.StorageFramework
                 m_objLogFile.Error(System.DateTime.Now.ToString() +
                     " DataAccessLayer -> getDataTypes -> " + ex.StackTrace + System.Environment.NewLine + ex.Message);
             }
-            return p_objDTRecordset;
+            return columnDataTypes;
         }
 
         public ListDictionary getDataTypes(string tableName, out string p_ErrorMsg)
@@ -1882,13 +1882,13 @@ namespace TORTEZA.PrinoVex.MailExaminer.StorageFramework
                     blnIsExecuted = ExecuteQuery(query, out ErrorMsg);
                     if (DatabaseType == StoreType.SQLite && ErrorMsg.Contains("unable to open database file"))
                     {
-                        ManualResetEvent ab = new ManualResetEvent(false);
-                        ab.WaitOne(5);
+                        ManualResetEvent waitEvent = new ManualResetEvent(false);
+                        waitEvent.WaitOne(5);
                     }
                     else if (DatabaseType == StoreType.SQLite && ErrorMsg.Contains("database is locked"))
                     {
-                        ManualResetEvent ab = new ManualResetEvent(false);
-                        ab.WaitOne(5);
+                        ManualResetEvent waitEvent = new ManualResetEvent(false);
+                        waitEvent.WaitOne(5);
                     }
                     else
                         break;
@@ -1916,10 +1916,8 @@ namespace TORTEZA.PrinoVex.MailExaminer.StorageFramework
                 objConn.Open();
                 if (objCmd.ExecuteNonQuery() > 0)
                 {
-                    string strQuery = GetLastRowIDQuery_ViaConn(objConn.GetType());
-                    objCmd.CommandText = strQuery;
-                    object objVal = objCmd.ExecuteScalar();
-                    id = Convert.ToInt64(objVal);
+                    objCmd.CommandText = GetLastRowIDQuery_ViaConn(objConn.GetType());
+                    id = Convert.ToInt64(objCmd.ExecuteScalar());
                     blnIsExecuted = true;
                 }
                 else
@@ -1980,13 +1978,13 @@ namespace TORTEZA.PrinoVex.MailExaminer.StorageFramework
                     blnIsExecuted = ExecuteQuery(query, out id, out ErrorMsg);
                     if (DatabaseType == StoreType.SQLite && ErrorMsg.Contains("unable to open database file"))
                     {
-                        ManualResetEvent ab = new ManualResetEvent(false);
-                        ab.WaitOne(5);
+                        ManualResetEvent waitEvent = new ManualResetEvent(false);
+                        waitEvent.WaitOne(5);
                     }
                     else if (DatabaseType == StoreType.SQLite && ErrorMsg.Contains("database is locked"))
                     {
-                        ManualResetEvent ab = new ManualResetEvent(false);
-                        ab.WaitOne(5);
+                        ManualResetEvent waitEvent = new ManualResetEvent(false);
+                        waitEvent.WaitOne(5);
                     }
                     else
                         break;
@@ -2069,13 +2067,13 @@ namespace TORTEZA.PrinoVex.MailExaminer.StorageFramework
                     ds = (ExecuteRead(selectQuery, out ErrorMsg));
                     if (DatabaseType == StoreType.SQLite && ErrorMsg.Contains("database is locked"))
                     {
-                        ManualResetEvent ab = new ManualResetEvent(false);
-                        ab.WaitOne(5);
+                        ManualResetEvent waitEvent = new ManualResetEvent(false);
+                        waitEvent.WaitOne(5);
                     }
                     else if (DatabaseType == StoreType.SQLite && ErrorMsg.Contains("unable to open database file"))
                     {
-                        ManualResetEvent ab = new ManualResetEvent(false);
-                        ab.WaitOne(10);
+                        ManualResetEvent waitEvent = new ManualResetEvent(false);
+                        waitEvent.WaitOne(10);
                     }
                     else
                         break;
@@ -2159,13 +2157,13 @@ namespace TORTEZA.PrinoVex.MailExaminer.StorageFramework
                     Value= ExecuteReader(selectQuery, out ErrorMsg);
                     if (DatabaseType == StoreType.SQLite && ErrorMsg.Contains("database is locked"))
                     {
-                        ManualResetEvent ab = new ManualResetEvent(false);
-                        ab.WaitOne(5);
+                        ManualResetEvent waitEvent = new ManualResetEvent(false);
+                        waitEvent.WaitOne(5);
                     }
                     else if (DatabaseType == StoreType.SQLite && ErrorMsg.Contains("unable to open database file"))
                     {
-                        ManualResetEvent ab = new ManualResetEvent(false);
-                        ab.WaitOne(10);
+                        ManualResetEvent waitEvent = new ManualResetEvent(false);
+                        waitEvent.WaitOne(10);
                     }
                     else
                         break;
@@ -2250,13 +2248,13 @@ namespace TORTEZA.PrinoVex.MailExaminer.StorageFramework
                     p_blnIsSuccess = ExecuteScalar(selectQuery, out p_obj, out ErrorMsg);
                     if (DatabaseType == StoreType.SQLite && ErrorMsg.Contains("database is locked"))
                     {
-                        ManualResetEvent ab = new ManualResetEvent(false);
-                        ab.WaitOne(5);
+                        ManualResetEvent waitEvent = new ManualResetEvent(false);
+                        waitEvent.WaitOne(5);
                     }
                     else if (DatabaseType == StoreType.SQLite && ErrorMsg.Contains("unable to open database file"))
                     {
-                        ManualResetEvent ab = new ManualResetEvent(false);
-                        ab.WaitOne(10);
+                        ManualResetEvent waitEvent = new ManualResetEvent(false);
+                        waitEvent.WaitOne(10);
                     }
                     else
                         break;
@@ -2352,13 +2350,13 @@ namespace TORTEZA.PrinoVex.MailExaminer.StorageFramework
                     blnIsExecuted = ExecuteParamQuery(p_objParamProp, out ErrorMsg);
                     if (DatabaseType == StoreType.SQLite && ErrorMsg.Contains("unable to open database file"))
                     {
-                        ManualResetEvent ab = new ManualResetEvent(false);
-                        ab.WaitOne((5));
+                        ManualResetEvent waitEvent = new ManualResetEvent(false);
+                        waitEvent.WaitOne((5));
                     }
                     else if (DatabaseType == StoreType.SQLite && ErrorMsg.Contains("database is locked"))
                     {
-                        ManualResetEvent ab = new ManualResetEvent(false);
-                        ab.WaitOne(5);
+                        ManualResetEvent waitEvent = new ManualResetEvent(false);
+                        waitEvent.WaitOne(5);
                     }
                     else
                         break;
@@ -2415,8 +2413,7 @@ namespace TORTEZA.PrinoVex.MailExaminer.StorageFramework
                 {
                     try
                     {
-                        string strQuery = p_objList[i];
-                        objCmd.CommandText = strQuery;
+                        objCmd.CommandText = p_objList[i];
                         objCmd.ExecuteNonQuery();
                     }
                     catch (Exception ex)
@@ -2489,13 +2486,13 @@ namespace TORTEZA.PrinoVex.MailExaminer.StorageFramework
                     blnIsExecuted = Run_TransAction(p_objList, out ErrorMsg);
                     if (DatabaseType == StoreType.SQLite && ErrorMsg.Contains("unable to open database file"))
                     {
-                        ManualResetEvent ab = new ManualResetEvent(false);
-                        ab.WaitOne((5));
+                        ManualResetEvent waitEvent = new ManualResetEvent(false);
+                        waitEvent.WaitOne((5));
                     }
                     else if (DatabaseType == StoreType.SQLite && ErrorMsg.Contains("database is locked"))
                     {
-                        ManualResetEvent ab = new ManualResetEvent(false);
-                        ab.WaitOne(7);
+                        ManualResetEvent waitEvent = new ManualResetEvent(false);
+                        waitEvent.WaitOne(7);
                     }
                     else
                         break;
@@ -2609,13 +2606,13 @@ namespace TORTEZA.PrinoVex.MailExaminer.StorageFramework
                     blnIsExecuted = Run_TransAction(p_objList, out ErrorMsg);
                     if (DatabaseType == StoreType.SQLite && ErrorMsg.Contains("unable to open database file"))
                     {
-                        ManualResetEvent ab = new ManualResetEvent(false);
-                        ab.WaitOne((5));
+                        ManualResetEvent waitEvent = new ManualResetEvent(false);
+                        waitEvent.WaitOne((5));
                     }
                     else if (DatabaseType == StoreType.SQLite && ErrorMsg.Contains("database is locked"))
                     {
-                        ManualResetEvent ab = new ManualResetEvent(false);
-                        ab.WaitOne(5);
+                        ManualResetEvent waitEvent = new ManualResetEvent(false);
+                        waitEvent.WaitOne(5);
                     }
                     else
                         break;
@@ -2735,7 +2732,7 @@ namespace TORTEZA.PrinoVex.MailExaminer.StorageFramework
                             string strData = null;
                             if (data[i] != null)
                             {
-                                strData = Convert.ToString(data[i]).Replace("'", "''");// Need to replace Single quote
+                                strData = data[i].Replace("'", "''");// Need to replace Single quote
                             }
 
                             // Check whether strData exists in p_CmdParam if so, then prepare the query accordingly!
@@ -2843,8 +2840,8 @@ namespace TORTEZA.PrinoVex.MailExaminer.StorageFramework
                     blnIsSuccess = DeleteRecord(tableName, id, out ErrorMsg);
                     if (DatabaseType == StoreType.SQLite && ErrorMsg.Contains("database is locked"))
                     {
-                        ManualResetEvent ab = new ManualResetEvent(false);
-                        ab.WaitOne(5);
+                        ManualResetEvent waitEvent = new ManualResetEvent(false);
+                        waitEvent.WaitOne(5);
                     }
                     else
                         break;
@@ -3315,8 +3312,7 @@ namespace TORTEZA.PrinoVex.MailExaminer.StorageFramework
             StringBuilder sbCommand = null;
             try
             {
-                string appendQuery = "ATTACH DATABASE '" + DataBasePath + "' AS " + DatabaseNamAs;
-                sbCommand = new StringBuilder(appendQuery);
+                sbCommand = new StringBuilder("ATTACH DATABASE '" + DataBasePath + "' AS " + DatabaseNamAs);
             }
             catch (System.Exception ex)
             {
@@ -3331,8 +3327,7 @@ namespace TORTEZA.PrinoVex.MailExaminer.StorageFramework
             try
             {
                 sbCommand = new StringBuilder();
-                string appendQuery = "DETACH DATABASE " + DatabaseNameToDetach;
-                sbCommand.Append(appendQuery);
+                sbCommand.Append("DETACH DATABASE " + DatabaseNameToDetach);
             }
             catch (System.Exception ex)
             {
@@ -3362,7 +3357,6 @@ namespace TORTEZA.PrinoVex.MailExaminer.StorageFramework
         {
 
             System.Data.IDbConnection objConn = null;
-            System.Data.IDataAdapter objDa = null;
             System.Data.IDbCommand objCmd = null;
             p_ErrorMsg = string.Empty;
             int p_RowCount = 0;
@@ -3371,7 +3365,6 @@ namespace TORTEZA.PrinoVex.MailExaminer.StorageFramework
                 objConn = getConnection();
                 objConn.Open();
                 objCmd = getCommand(selectQuery.ToString(), objConn);
-                objDa = getDataAdapter(objCmd);
                 p_RowCount = Convert.ToInt32(objCmd.ExecuteScalar());
             }
             catch (Exception ex)
