@@ -426,7 +426,7 @@ namespace Forensic.StorageFramework
                         {
                             string p_strData = null;
                             if(data[cnt]!=null)
-                                p_strData = System.Convert.ToString(data[cnt]).Replace("'", "''");
+                                p_strData = data[cnt].Replace("'", "''");
                             valuesPart = valuesPart + "'" + p_strData + "' ,";
                         }
 
@@ -473,7 +473,7 @@ namespace Forensic.StorageFramework
                         {
                             string p_strData = null;
                             if (data[cnt] != null)
-                                p_strData = System.Convert.ToString(data[cnt]).Replace("'", "''");
+                                p_strData = data[cnt].Replace("'", "''");
                             if (p_CmdParam.Contains(p_strData))
                                 valuesPart = valuesPart + p_strData + ",";
                             else
@@ -679,7 +679,7 @@ namespace Forensic.StorageFramework
                 }
                 cnn = getConnection();
                 cmd = getCommand(query, cnn);
-                da = getDataAdapter((IDbCommand)cmd);
+                da = getDataAdapter(cmd);
                 da.Fill(ds);
                 dt = ds.Tables[0];
                 foreach (DataColumn c in dt.Columns)
@@ -707,10 +707,10 @@ namespace Forensic.StorageFramework
                     {
                         cmd.Dispose();
                     }                   
-                } // Thrid Exception
-                catch (Exception thrirdEX)
+                }
+                catch (Exception closeEx)
                 {
-                    ChecDatabaseLockedOrOpen(thrirdEX, out p_ErrorMsg);
+                    ChecDatabaseLockedOrOpen(closeEx, out p_ErrorMsg);
                 }
             }
             return dataTypes;
@@ -1553,7 +1553,7 @@ namespace Forensic.StorageFramework
             DataSet dsReturn = null;
             IDbConnection cnn = null;
             IDbCommand cmd = null;
-            int fdf = 0;
+            int rowsRead = 0;
             try
             {
                 dsReturn = new DataSet();
@@ -1561,13 +1561,13 @@ namespace Forensic.StorageFramework
                 {
                     cnn = getConnection();
                     cnn.Open();
-                    cmd = getCommand(p_strQuery.ToString(), cnn);
-                    m_objadapter = getDataAdapter((IDbCommand)cmd);
+                    cmd = getCommand(p_strQuery, cnn);
+                    m_objadapter = getDataAdapter(cmd);
                     m_objadapter.Fill(dsReturn, m_currentIndex - m_pagesize, m_pagesize, "Table");
-                    fdf = dsReturn.Tables[0].Rows.Count;
+                    rowsRead = dsReturn.Tables[0].Rows.Count;
                     if (dsReturn.Tables[0].Rows.Count > 0)
                     {
-                        m_currentIndex -= (fdf);
+                        m_currentIndex -= (rowsRead);
                     }
                 }
             }
@@ -1603,13 +1603,13 @@ namespace Forensic.StorageFramework
                 dsReturn = new DataSet();
                 cnn = getConnection();
                 cnn.Open();
-                cmd = getCommand(p_strQuery.ToString(), cnn);
-                m_objadapter = getDataAdapter((IDbCommand)cmd);
+                cmd = getCommand(p_strQuery, cnn);
+                m_objadapter = getDataAdapter(cmd);
 
                 returnRowsCnt = m_currentIndex;
                 m_objadapter.Fill(dsReturn, m_currentIndex, m_pagesize, "Table");
                 resultSize = dsReturn.Tables[0].Rows.Count;
-                if (resultSize > 0 && resultSize == 500)
+                if (resultSize > 0 && resultSize == m_pagesize)
                 {
                     m_currentIndex += resultSize;
 
@@ -1653,7 +1653,7 @@ namespace Forensic.StorageFramework
                 cnn.Open();
                 cmd = getCommand(selectQuery.ToString(), cnn);
 
-                m_objadapter = getDataAdapter((IDbCommand)cmd);
+                m_objadapter = getDataAdapter(cmd);
                 ds = new DataSet();
                 m_objadapter.Fill(ds, 0, m_pagesize, "Table");
 
@@ -1702,9 +1702,9 @@ namespace Forensic.StorageFramework
         {
             DataSet ds = null;
             IDbConnection cnn = null;
-            SQLiteDataAdapter m_objadapter = null;
+            SQLiteDataAdapter adapter = null;
             IDbCommand cmd = null;
-            byte[] p_b = null;
+            byte[] resultBytes = null;
             MemoryStream mems = new MemoryStream();
             try
             {
@@ -1712,7 +1712,7 @@ namespace Forensic.StorageFramework
                 cnn.Open();
                 cmd = getCommand(selectQuery.ToString(), cnn);
 
-                m_objadapter = getDataAdapter((IDbCommand)cmd);
+                adapter = getDataAdapter(cmd);
 
                 using (IDataReader rdr = cmd.ExecuteReader())
                 {
@@ -1723,9 +1723,9 @@ namespace Forensic.StorageFramework
                     }
                 }
                 ds = new DataSet();
-                m_objadapter.Fill(ds);
+                adapter.Fill(ds);
 
-                p_b = mems.ToArray();
+                resultBytes = mems.ToArray();
             }
             catch (Exception ex)
             {
@@ -1761,7 +1761,7 @@ namespace Forensic.StorageFramework
                    
                 }
             }
-            return p_b;
+            return resultBytes;
 
         }
 
@@ -1830,12 +1830,12 @@ namespace Forensic.StorageFramework
         public byte[] ExecuteSingleValueRead(StringBuilder selectQuery)
         {
             string p_ErrorMsg =string.Empty;
-            byte[] p_objDataSet = null;
+            byte[] resultBytes = null;
             try
             {
                 while (true)
                 {
-                    p_objDataSet = ExecuteSingleRead(selectQuery);
+                    resultBytes = ExecuteSingleRead(selectQuery);
                     if (DatabaseType == StoreType.SQLite && p_ErrorMsg.Contains("database is locked"))
                     {
                         ManualResetEvent oSignalEvent =
@@ -1859,7 +1859,7 @@ namespace Forensic.StorageFramework
                 m_objLogFile.Error(" DataAccessLayer -> ExecuteRead : [StringBuilder selectQuery] -> " + ex.StackTrace);
                 m_objLogFile.Error(ex.Message);
             }
-            return p_objDataSet;
+            return resultBytes;
         }
 
         #endregion
@@ -2654,7 +2654,7 @@ namespace Forensic.StorageFramework
                         {
                             string p_strData = null;
                             if(data[cntr]!=null)
-                            p_strData = System.Convert.ToString(data[cntr]).Replace("'", "''");
+                            p_strData = data[cntr].Replace("'", "''");
                             if (p_CmdParam.Contains(p_strData))
                                 query .Append(fields[cntr] + " =  " + p_strData + "  ,");
                             else

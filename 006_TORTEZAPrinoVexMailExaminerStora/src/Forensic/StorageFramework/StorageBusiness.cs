@@ -909,7 +909,7 @@ namespace Forensic.StorageFramework
             List<String> Fields = null;
             string l_Query = string.Empty;
             DataAccessLayer l_objDAL = null;
-            ParamProperties l_LstValues = null;
+            ParamProperties l_objParamProp = null;
             Object[] values;
             String TableName = string.Empty;
 
@@ -925,12 +925,12 @@ namespace Forensic.StorageFramework
                 {
                     l_Query = PrepareQuery(TableName, l_Fields, l_Data, Fields);
                     values = GetValuesOfObject_GivenProperties(p_object, Fields);
-                    l_LstValues = new ParamProperties(Fields, l_Query, values);
+                    l_objParamProp = new ParamProperties(Fields, l_Query, values);
                     switch (p_TableType)
                     {
                         case TableType.RecordInfo:
                             {
-                                m_LstParamRecordInfo.Add(l_LstValues);
+                                m_LstParamRecordInfo.Add(l_objParamProp);
                                 // RecordInfo and RecordInfoProperty inserts are queued and run
                                 // once more than 500 are waiting. Every other table is written
                                 // immediately as a one-item transaction.
@@ -943,7 +943,7 @@ namespace Forensic.StorageFramework
 
                         case TableType.RecordInfoProperty:
                             {
-                                m_LstParamRecordInfoProperty.Add(l_LstValues);
+                                m_LstParamRecordInfoProperty.Add(l_objParamProp);
                                 if (m_LstParamRecordInfoProperty.Count > 500)
                                 {
                                     status = RunTransaction(DBPath, p_TableType);
@@ -954,7 +954,7 @@ namespace Forensic.StorageFramework
                             {
                                 l_objDAL = ConnectToDataBase(DBPath, DBPassword);
                                 List<ParamProperties> lstValues = new List<ParamProperties>();
-                                lstValues.Add(l_LstValues);
+                                lstValues.Add(l_objParamProp);
                                 status = l_objDAL.Run_TransAction(lstValues);
                                 break;
                             }
@@ -1396,7 +1396,7 @@ namespace Forensic.StorageFramework
 
         }
 
-        private bool CreateRecord(object p_ovjRecord, DataAccessLayer p_objDAL, string TableName, out int ID)
+        private bool CreateRecord(object p_objRecord, DataAccessLayer p_objDAL, string TableName, out int ID)
         {
             string[] strFields = null;
             string[] strData = null;
@@ -1408,11 +1408,11 @@ namespace Forensic.StorageFramework
             ID = 0;
             try
             {
-                l_List = Create_Fields_Data(p_ovjRecord, out strFields, out strData);
+                l_List = Create_Fields_Data(p_objRecord, out strFields, out strData);
                 if (l_List.Count > 0)
                 {
                     l_Query = PrepareQuery(TableName, strFields, strData, l_List);
-                    Object[] values = GetValuesOfObject_GivenProperties(p_ovjRecord, l_List);
+                    Object[] values = GetValuesOfObject_GivenProperties(p_objRecord, l_List);
                     val = new ParamProperties(l_List, l_Query, values);
                     param = new List<ParamProperties>();
                     param.Add(val);
@@ -2468,7 +2468,7 @@ namespace Forensic.StorageFramework
         public DataTable GetLastNRecords(string p_DBPath, TableType p_TBType, string p_OrderbyCol, string[] Fields, int NumberOfRecord)
         {
             StringBuilder l_query = null;
-            string p_LastRow = string.Empty;
+            string l_strErrorMsg = string.Empty;
             string TableName = string.Empty;
             DataSet l_DataSet = null;
             DataTable p_DataTable = null;
@@ -2488,7 +2488,7 @@ namespace Forensic.StorageFramework
                 // DESC LIMIT 10".
                 l_query.Append(NumberOfRecord);
 
-                l_DataSet = ReadEntriesFromDB(p_DBPath, l_query.ToString(), out p_LastRow);
+                l_DataSet = ReadEntriesFromDB(p_DBPath, l_query.ToString(), out l_strErrorMsg);
 
                 if (l_DataSet != null && l_DataSet.Tables.Count > 0)
                 {
@@ -2507,7 +2507,6 @@ namespace Forensic.StorageFramework
         public DataSet GetPrevPageData(String DBPath, string p_strQuery)
         {
             DataSet l_DataSet = null;
-            string l_strErrorMsg = string.Empty;
 
             try
             {
@@ -2527,7 +2526,6 @@ namespace Forensic.StorageFramework
         public DataSet GetNextPageData(String DBPath, string p_strQuery)
         {
             DataSet l_DataSet = null;
-            string l_strErrorMsg = string.Empty;
 
             try
             {
@@ -2753,11 +2751,11 @@ namespace Forensic.StorageFramework
                     // strings.
                     whereExpresn = "IsDup" + MessageClass_DAL.GetEnumDescription(Operator.NOTEQUALTO) + MessageClass_DAL.GetEnumDescription(SQLite_Bool_Status.True) + " AND " + "MD5ID" + MessageClass_DAL.GetEnumDescription(Operator.EQUALTO);
 
-                    foreach (int count in p_objUpdateMd5Id)
+                    foreach (int md5Id in p_objUpdateMd5Id)
                     {
                         try
                         {
-                            UpdateQueryList.Add(l_DAL.PrepareUpdateQuery("MD5_Header", field, data, whereExpresn + count.ToString()).ToString());
+                            UpdateQueryList.Add(l_DAL.PrepareUpdateQuery("MD5_Header", field, data, whereExpresn + md5Id.ToString()).ToString());
 
                             // Runs every 500 updates. A failed batch stays in the list and is
                             // retried with the next run.
