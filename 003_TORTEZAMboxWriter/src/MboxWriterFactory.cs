@@ -14,8 +14,7 @@ namespace TORTEZA.MboxWriter
         public override Writer.IWriter CreateInstance(Writer.SysWriterCommon.CreateWriterParams p_objCreateParam)
         {
             // A new writer is created on every call, so callers never share one instance.
-            MboxWriter l_objInstance = new MboxWriterExecution(p_objCreateParam);
-            return l_objInstance;
+            return new MboxWriterExecution(p_objCreateParam);
         }
     }
 }

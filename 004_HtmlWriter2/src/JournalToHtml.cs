@@ -115,15 +115,15 @@ namespace HtmlWriter2
             bool _result = false;
             SavedFilePath = null;
             FileNameChanged = false;
-            string _strTempFileName = null;
+            string _strFileName = null;
             StringBuilder _objbuild = null;
             byte[] _arr_b = null;
             Random _objRandom = new Random();
             string _htmlFilePath = p_Params.TempStorageFolderPath + Path.DirectorySeparatorChar + _objRandom.Next() + ".html";
             try
             {
-                _strTempFileName = RemoveInvalidCharsFromFileName(p_Params.DestinationFileNameWithoutExtension);
-                SavedFilePath = p_Params.DestinationFolderPath.TrimEnd('\\') + "\\" + _strTempFileName + ".html";
+                _strFileName = RemoveInvalidCharsFromFileName(p_Params.DestinationFileNameWithoutExtension);
+                SavedFilePath = p_Params.DestinationFolderPath.TrimEnd('\\') + "\\" + _strFileName + ".html";
                 TORTEZA.SysMessagingItems.JournalItem objItem = (TORTEZA.SysMessagingItems.JournalItem)p_Params.objGenericMsgItem;
 
                 _objbuild = new StringBuilder();
@@ -313,17 +313,17 @@ namespace HtmlWriter2
                             }
                         }
                         _retValue = ShortFolderPath.TrimEnd('\\') + "\\" + FileName;
-                        int _num = FileName.Length;
+                        int _nameLength = FileName.Length;
                         if (_retValue.Length > 242)
                         {
                             while (_retValue.Length > 242)
                             {
-                                if (_num == 1)
+                                if (_nameLength == 1)
                                 {
                                     break;
                                 }
-                                _retValue = ShortFolderPath.TrimEnd('\\') + "\\" + FileName.Substring(0, _num - 1);
-                                _num--;
+                                _retValue = ShortFolderPath.TrimEnd('\\') + "\\" + FileName.Substring(0, _nameLength - 1);
+                                _nameLength--;
                             }
                         }
                         else

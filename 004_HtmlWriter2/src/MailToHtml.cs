@@ -56,7 +56,7 @@ namespace HtmlWriter2
             string FileName = null;
             string EmlFile = null;
             Mail mailObj = null;
-            Random m_bitRandom = null;
+            Random random = null;
             string strAppDataPath = string.Empty;
             try
             {
@@ -95,8 +95,8 @@ namespace HtmlWriter2
                 if (string.IsNullOrEmpty(p_Params.TempStorageFolderPath))
                 {
                     ExportType = "HTML";
-                    m_bitRandom = new Random();
-                    strAppDataPath = p_Params.TempStorageFolderPath + "(" + m_bitRandom.Next() + ")";
+                    random = new Random();
+                    strAppDataPath = p_Params.TempStorageFolderPath + "(" + random.Next() + ")";
                     p_Params.TempStorageFolderPath = null;
                     p_Params.TempStorageFolderPath = strAppDataPath;
                     Directory.CreateDirectory(strAppDataPath);
@@ -157,20 +157,20 @@ namespace HtmlWriter2
 
         internal string CreateNewFileIsFileExistAlready(string p_strFilePath)
         {
-            string strAppDataPath = string.Empty, strFileName = string.Empty;
+            string strDirPath = string.Empty, strFileName = string.Empty;
             string fileExt = string.Empty;
             int fileSuffix = 1;
             try
             {
                 strFileName = Path.GetFileNameWithoutExtension(p_strFilePath);
-                strAppDataPath = Path.GetDirectoryName(p_strFilePath);
+                strDirPath = Path.GetDirectoryName(p_strFilePath);
               
                 
                 fileExt = Path.GetExtension(p_strFilePath);
 
                 while (File.Exists(p_strFilePath))
                 {
-                    p_strFilePath = strAppDataPath + "\\" + strFileName + "(" + fileSuffix++ + ")" + fileExt;
+                    p_strFilePath = strDirPath + "\\" + strFileName + "(" + fileSuffix++ + ")" + fileExt;
                 }
             }
             catch (Exception )
@@ -182,7 +182,7 @@ namespace HtmlWriter2
 
         internal bool GetShortFilePathIfExceedsLongPath(string ShortFolderPath, ref string DestinationFilePath)
         {
-            bool IsFileLongerThan255 = false;
+            bool IsPathTooLong = false;
             string DestFilePath = DestinationFilePath;
             string FileNameWithoutExtension = null;
             string FileExtension = null;
@@ -213,9 +213,9 @@ namespace HtmlWriter2
 
                     if (DestinationFilePath.Length > 242)
                     {
-                        IsFileLongerThan255 = true;
+                        IsPathTooLong = true;
                     }
-                    if (IsFileLongerThan255)
+                    if (IsPathTooLong)
                     {
                         #region CREATE FOLDER IN SHORT PATH FOR STORING EXCEPTIONAL LENGHTY FILES
 
@@ -335,7 +335,7 @@ namespace HtmlWriter2
                 Message.ObjLogger.Error(" StackTrace:: " + e.StackTrace);
             }
             m_isRaiseLongFilePath = true;
-            return IsFileLongerThan255;
+            return IsPathTooLong;
         }
 
         /// <summary>
@@ -343,7 +343,7 @@ namespace HtmlWriter2
         /// </summary>
         internal string GetShortFilePathIfExceedsLongPath(string ShortFolderPath, string DestinationFilePath, bool SaveFileDirectlyInShortFolderPath)
         {
-            bool IsFileLongerThan255 = false;
+            bool IsPathTooLong = false;
             string DestFilePath = DestinationFilePath;
             string FileNameWithoutExtension = null;
             try
@@ -359,9 +359,9 @@ namespace HtmlWriter2
                             string FileExtension = DestinationFilePath.Substring(DestinationFilePath.LastIndexOf('.'));
                             if (DestinationFilePath.Length > 242)
                             {
-                                IsFileLongerThan255 = true;
+                                IsPathTooLong = true;
                             }
-                            if (IsFileLongerThan255)
+                            if (IsPathTooLong)
                             {
                                 ShortFolderPath = CreateIssueFileFolder(ShortFolderPath, DestinationFilePath);
                                 string Extension = DestinationFilePath.Substring(DestinationFilePath.LastIndexOf('.'));
@@ -404,24 +404,24 @@ namespace HtmlWriter2
         /// </summary>
         private string ProcessLongPath(string ShortFolderPath, string FilePath, string Extension, bool saveAttachInNativeFormat)
         {
-            string DestFileNameWithoutExt = null;
+            string DestFileName = null;
             string DestFilePath = FilePath;
             try
             {
                 ExportFileInfo info = new ExportFileInfo();
                 info.OriginalFileName = DestFilePath;
                 ShortFolderPath = CreateIssueFileFolder(ShortFolderPath, DestFilePath);
-                DestFileNameWithoutExt = DestFilePath.Substring(DestFilePath.LastIndexOf("\\") + 1).Trim();
+                DestFileName = DestFilePath.Substring(DestFilePath.LastIndexOf("\\") + 1).Trim();
 
-                Message.IssueFilePath = ShortFolderPath + "\\" + DestFileNameWithoutExt;
+                Message.IssueFilePath = ShortFolderPath + "\\" + DestFileName;
 
-                String NewFileNameWithoutExt = GetNewFileName(Message.IssueFilePath, saveAttachInNativeFormat);
+                String NewFileName = GetNewFileName(Message.IssueFilePath, saveAttachInNativeFormat);
 
-                Message.IssueFilePath = ShortFolderPath + "\\" + NewFileNameWithoutExt;
+                Message.IssueFilePath = ShortFolderPath + "\\" + NewFileName;
 
-                String DestFileNameWithoutExt1 = GetFileNameWithoutExtension(NewFileNameWithoutExt);
+                String NewFileNameWithoutExt = GetFileNameWithoutExtension(NewFileName);
 
-                DestFilePath = GetShortFilePath(ShortFolderPath, DestFileNameWithoutExt1, Extension);
+                DestFilePath = GetShortFilePath(ShortFolderPath, NewFileNameWithoutExt, Extension);
                 info.ChangedFileName = DestFilePath;
                 if (onExportFileNameChanged != null) onExportFileNameChanged(info);
             }
@@ -676,8 +676,8 @@ namespace HtmlWriter2
         private bool SaveAllMailObjectAttachmentsToDest(CreateParams p_Params, List<string> AttchList, string SavedFilePath, bool p_diskFullInfo)
         {
             bool IsCreated = true;
-            string AppDataPath = Path.GetDirectoryName(SavedFilePath);
-            string Path_1 = null;
+            string AttachFolderPath = Path.GetDirectoryName(SavedFilePath);
+            string AttachDestPath = null;
             try
             {
 
@@ -689,12 +689,12 @@ namespace HtmlWriter2
                         {
                             try
                             {
-                                AppDataPath = AppDataPath + "\\" + p_Params.DestinationFileNameWithoutExtension;
-                                AppDataPath = GetNewFilePathIfFileAlreadyExists(AppDataPath);
+                                AttachFolderPath = AttachFolderPath + "\\" + p_Params.DestinationFileNameWithoutExtension;
+                                AttachFolderPath = GetNewFilePathIfFileAlreadyExists(AttachFolderPath);
 
-                                if (!Directory.Exists(AppDataPath))
+                                if (!Directory.Exists(AttachFolderPath))
                                 {
-                                    Directory.CreateDirectory(AppDataPath);
+                                    Directory.CreateDirectory(AttachFolderPath);
                                 }
                             }
                             catch (System.IO.IOException ioex)
@@ -707,11 +707,11 @@ namespace HtmlWriter2
                             }
                             catch (Exception ee)
                             {
-                                AppDataPath = Path.GetDirectoryName(SavedFilePath);
-                                AppDataPath += "\\Attach";
-                                if (!Directory.Exists(AppDataPath))
+                                AttachFolderPath = Path.GetDirectoryName(SavedFilePath);
+                                AttachFolderPath += "\\Attach";
+                                if (!Directory.Exists(AttachFolderPath))
                                 {
-                                    Directory.CreateDirectory(AppDataPath);
+                                    Directory.CreateDirectory(AttachFolderPath);
                                 }
 
                                 Message.ObjLogger.Error("MailToHtml->SaveAllAttachmentsToDestFolder :: ", ee);
@@ -720,14 +720,13 @@ namespace HtmlWriter2
 
                             foreach (string AttPath in AttchList)
                             {
-                                string SavedFilepath = AttPath;
-                                Path_1 = AttPath.Remove(0, AttPath.LastIndexOf("\\") + 1);
-                                Path_1 = AppDataPath + "\\" + Path_1;
+                                AttachDestPath = AttPath.Remove(0, AttPath.LastIndexOf("\\") + 1);
+                                AttachDestPath = AttachFolderPath + "\\" + AttachDestPath;
 
 
-                                Path_1 = RemoveInvalidCharsFromFilePath(Path_1);
-                                Path_1 = GetNewFilePathIfFileAlreadyExists(Path_1);
-                                File.Copy(SavedFilepath, Path_1, true);
+                                AttachDestPath = RemoveInvalidCharsFromFilePath(AttachDestPath);
+                                AttachDestPath = GetNewFilePathIfFileAlreadyExists(AttachDestPath);
+                                File.Copy(AttPath, AttachDestPath, true);
                             }
                         }
 
@@ -776,8 +775,8 @@ namespace HtmlWriter2
         private bool SaveAllAttachmentsToDestFolder(CreateParams p_Params, List<string> AttchList, string SavedFilePath, string p_HtmlCreated, bool p_diskFullInfo)
         {
             bool IsCreated = true;
-            string AppDataPath = Path.GetDirectoryName(SavedFilePath);
-            string Path_1 = null;
+            string AttachFolderPath = Path.GetDirectoryName(SavedFilePath);
+            string AttachDestPath = null;
             m_isRaiseLongFilePath = true;
             try
             {
@@ -787,14 +786,14 @@ namespace HtmlWriter2
                     {
                         if (AttchList.Count > 0)
                         {
-                            AppDataPath = AppDataPath + "\\" + p_Params.DestinationFileNameWithoutExtension;
-                            GetShortFilePathIfExceedsLongPath(p_Params.ShortFolderPath, ref AppDataPath);
+                            AttachFolderPath = AttachFolderPath + "\\" + p_Params.DestinationFileNameWithoutExtension;
+                            GetShortFilePathIfExceedsLongPath(p_Params.ShortFolderPath, ref AttachFolderPath);
 
                             try
                             {
-                                if (!Directory.Exists(AppDataPath))
+                                if (!Directory.Exists(AttachFolderPath))
                                 {
-                                    Directory.CreateDirectory(AppDataPath);
+                                    Directory.CreateDirectory(AttachFolderPath);
                                 }
                             }
                             catch (System.IO.IOException ioex)
@@ -813,13 +812,12 @@ namespace HtmlWriter2
 
                             foreach (string AttPath in AttchList)
                             {
-                                string SavedFilepath = AttPath;
-                                Path_1 = AttPath.Remove(0, AttPath.LastIndexOf("\\") + 1);
-                                Path_1 = AppDataPath + "\\" + Path_1;
-                                Path_1 = RemoveInvalidCharsFromFilePath(Path_1);
-                                GetShortFilePathIfExceedsLongPath(p_Params.ShortFolderPath, ref Path_1);
-                                Path_1 = GetNewFilePathIfFileAlreadyExists(Path_1);
-                                File.Copy(SavedFilepath, Path_1, true);
+                                AttachDestPath = AttPath.Remove(0, AttPath.LastIndexOf("\\") + 1);
+                                AttachDestPath = AttachFolderPath + "\\" + AttachDestPath;
+                                AttachDestPath = RemoveInvalidCharsFromFilePath(AttachDestPath);
+                                GetShortFilePathIfExceedsLongPath(p_Params.ShortFolderPath, ref AttachDestPath);
+                                AttachDestPath = GetNewFilePathIfFileAlreadyExists(AttachDestPath);
+                                File.Copy(AttPath, AttachDestPath, true);
                             }
                         }
                         IsCreated = true;
@@ -915,7 +913,7 @@ namespace HtmlWriter2
 
                             DestPath = Path.GetDirectoryName(ChkPath);
                             ChkPath = DestPath.Remove(0, DestPath.LastIndexOf("\\") + 1);
-                            if (ChkPath != "BRASATRO")
+                            if (ChkPath != Message.IssueFileFolderName)
                             {
                                 if (!string.IsNullOrEmpty(p_attach.Name))
                                 {
@@ -1008,7 +1006,7 @@ namespace HtmlWriter2
 
         internal static string TrimFilePath(string NewFilePath)
         {
-            string NewFilePath1 = null;
+            string TrimmedFilePath = null;
             string Extension = null;
             string NewPath = null;
             String NewFileName = null;
@@ -1025,13 +1023,13 @@ namespace HtmlWriter2
                 NewFileName = MailToHtml.GetNewFileName(NewFilePath);
                 NewFileName = NewFileName.Substring(0, NewFileName.LastIndexOf('.'));
                 NewPath = NewFilePath.Substring(0, NewFilePath.LastIndexOf('\\'));
-                FilePathlength = Convert.ToInt32((NewPath + "\\" + NewFileName).Length);
+                FilePathlength = (NewPath + "\\" + NewFileName).Length;
                 while (FilePathlength > 242)
                 {
                     NewFileName = NewFileName.Remove(NewFileName.Length - 1, 1);
-                    FilePathlength = Convert.ToInt32((NewPath + "\\" + NewFileName).Length);
+                    FilePathlength = (NewPath + "\\" + NewFileName).Length;
                 }
-                NewFilePath1 = NewPath + "\\" + NewFileName + Extension;
+                TrimmedFilePath = NewPath + "\\" + NewFileName + Extension;
 
             }
             catch (Exception ex)
@@ -1039,19 +1037,19 @@ namespace HtmlWriter2
                 Message.ObjLogger.Error("MailToHtml->TrimFilePath :: ", ex);
                 Message.ObjLogger.Error("StackTrace :: ", ex);
             }
-            return NewFilePath1;
+            return TrimmedFilePath;
         }
 
         internal static bool IsLongFilePath(string DestinationFilePath)
         {
-            bool IsFileLongerThan255 = false;
+            bool IsPathTooLong = false;
             try
             {
                 if (!string.IsNullOrEmpty(DestinationFilePath))
                 {
                     if (DestinationFilePath.Length > 242)
                     {
-                        IsFileLongerThan255 = true;
+                        IsPathTooLong = true;
                     }
                 }
             }
@@ -1064,7 +1062,7 @@ namespace HtmlWriter2
             {
                 DestinationFilePath = null;
             }
-            return IsFileLongerThan255;
+            return IsPathTooLong;
         }
 
         internal static string GetNewFileName(string FilePath)
@@ -1138,7 +1136,6 @@ namespace HtmlWriter2
             , CreateParams p_Params)
         {
             MailManipulator objMailManipulator = null;
-            System.Collections.ArrayList attachmentName = null;
             MailBee.Outlook.MsgConvert.LicenseKey = "YOUR_MSGCONVERT_LICENSE_KEY";
             MailBee.Outlook.MsgConvert MsgConvertor = null;
             int emlCount = 0;
@@ -1172,24 +1169,24 @@ namespace HtmlWriter2
                             {
                                 Mail objMail = (Mail)att.EmbeddedMessage;
 
-                                string AttachPath = p_strTempPath + "\\" + attFileName + ".eml";
-                                string AttachPath_2 = p_strTempPath + "\\" + attFileName + att.Extension;
+                                string EmlPath = p_strTempPath + "\\" + attFileName + ".eml";
+                                string MsgPath = p_strTempPath + "\\" + attFileName + att.Extension;
 
-                                if (File.Exists(AttachPath_2))
+                                if (File.Exists(MsgPath))
                                 {
-                                    AttachPath_2 = p_strTempPath + "\\" + attFileName + "(" + msgCount + ")" + att.Extension;
+                                    MsgPath = p_strTempPath + "\\" + attFileName + "(" + msgCount + ")" + att.Extension;
                                 }
-                                AttachPath = RemoveInvalidCharsFromFilePath(AttachPath);
-                                AttachPath_2 = RemoveInvalidCharsFromFilePath(AttachPath_2);
+                                EmlPath = RemoveInvalidCharsFromFilePath(EmlPath);
+                                MsgPath = RemoveInvalidCharsFromFilePath(MsgPath);
 
-                                objMailManipulator.convertEmailItemToEml(ref objMail, AttachPath, p_strTempPath);
-                                MsgConvertor.EmlToMsg(AttachPath, AttachPath_2);
-                                AttchList.Add(AttachPath_2);
+                                objMailManipulator.convertEmailItemToEml(ref objMail, EmlPath, p_strTempPath);
+                                MsgConvertor.EmlToMsg(EmlPath, MsgPath);
+                                AttchList.Add(MsgPath);
 
                                 //Deleting .eml attachment created
-                                if (!string.IsNullOrEmpty(AttachPath) && File.Exists(AttachPath))
+                                if (!string.IsNullOrEmpty(EmlPath) && File.Exists(EmlPath))
                                 {
-                                    File.Delete(AttachPath);
+                                    File.Delete(EmlPath);
                                 }
                                 msgCount++;
                             }
@@ -1216,11 +1213,6 @@ namespace HtmlWriter2
             {
                 objMailManipulator = null;
                 MsgConvertor = null;
-
-                if (attachmentName != null)
-                {
-                    attachmentName = null;
-                }
             }
         }
 
@@ -1230,17 +1222,17 @@ namespace HtmlWriter2
         private void saveAttchmentToDisk(TORTEZA.SysMessagingItems.Attachment att, string p_strTempPath)
         {
             string m_strDestPath = null;
-            FileStream m_FileStreamies = null;
+            FileStream fileStream = null;
 
             try
             {
                 m_strDestPath = p_strTempPath + "\\" + RemoveInvalidCharsFromFileName(att.FileName);
                 m_strDestPath = RemoveInvalidCharsFromFilePath(m_strDestPath);
 
-                m_FileStreamies = new FileStream(m_strDestPath, FileMode.Create, FileAccess.ReadWrite, FileShare.ReadWrite);
+                fileStream = new FileStream(m_strDestPath, FileMode.Create, FileAccess.ReadWrite, FileShare.ReadWrite);
                 if (att.AsArray != null)
                 {
-                    m_FileStreamies.Write(att.AsArray, 0, att.AsArray.Length);
+                    fileStream.Write(att.AsArray, 0, att.AsArray.Length);
                 }
             }
             catch (Exception ex)
@@ -1250,10 +1242,10 @@ namespace HtmlWriter2
             }
             finally
             {
-                if (m_FileStreamies != null)
+                if (fileStream != null)
                 {
-                    m_FileStreamies.Close();
-                    m_FileStreamies = null;
+                    fileStream.Close();
+                    fileStream = null;
                 }
             }
         }
@@ -1334,32 +1326,32 @@ namespace HtmlWriter2
         public string RemoveInvalidCharsFromFilePath(string p_strFilePath)
         {
 
-            string sanitisedNamePart = null;
-            string sanitisedNamePart_1 = null;
+            string driveName = null;
+            string remainingPath = null;
             try
             {
 
-                sanitisedNamePart = p_strFilePath.Substring(0, p_strFilePath.IndexOf(@"\", 0));
-                sanitisedNamePart_1 = p_strFilePath.Substring(p_strFilePath.IndexOf(@"\", 0));
+                driveName = p_strFilePath.Substring(0, p_strFilePath.IndexOf(@"\", 0));
+                remainingPath = p_strFilePath.Substring(p_strFilePath.IndexOf(@"\", 0));
                 foreach (var c in Path.GetInvalidPathChars())
                 {
-                    sanitisedNamePart_1 = sanitisedNamePart_1.Replace(c, '_');
+                    remainingPath = remainingPath.Replace(c, '_');
                 }
 
-                sanitisedNamePart_1 = sanitisedNamePart_1.Replace(@"*", "_");
-                sanitisedNamePart_1 = sanitisedNamePart_1.Replace(@"""", "_");
-                sanitisedNamePart_1 = sanitisedNamePart_1.Replace(@"?", "_");
-                sanitisedNamePart_1 = sanitisedNamePart_1.Replace(@"/", "_");
-                sanitisedNamePart_1 = sanitisedNamePart_1.Replace(@">", "_");
-                sanitisedNamePart_1 = sanitisedNamePart_1.Replace(@"<", "_");
-                sanitisedNamePart_1 = sanitisedNamePart_1.Replace(@":", "_");
+                remainingPath = remainingPath.Replace(@"*", "_");
+                remainingPath = remainingPath.Replace(@"""", "_");
+                remainingPath = remainingPath.Replace(@"?", "_");
+                remainingPath = remainingPath.Replace(@"/", "_");
+                remainingPath = remainingPath.Replace(@">", "_");
+                remainingPath = remainingPath.Replace(@"<", "_");
+                remainingPath = remainingPath.Replace(@":", "_");
             }
             catch (Exception e)
             {
                 Message.ObjLogger.Error("MailToHtml->RemoveInvalidCharsFromFilePath :: " + e.Message);
                 Message.ObjLogger.Error("StackTrace ::" + e.StackTrace);
             }
-            return sanitisedNamePart + sanitisedNamePart_1;
+            return driveName + remainingPath;
         }
 
         private string _FormatHtmlTag(string src)
@@ -1384,12 +1376,6 @@ namespace HtmlWriter2
                 msg = (Mail)p_Params.objGenericMsgItem;
                 if (msg != null)
                 {
-                    string[] allToLink = null;
-                    if (msg.To != null)
-                        allToLink = msg.To.Split(delimiter);
-                    string[] allCCLink = null;
-                    if (msg.CC != null)
-                        allCCLink = msg.CC.Split(delimiter);
                     if (msg.BCC != null)
                         allBccLink = msg.BCC.Split(delimiter);
                     body = msg.HTMLBody;
@@ -1402,7 +1388,7 @@ namespace HtmlWriter2
                     buf.Append("<table>");
                     if (!string.IsNullOrEmpty(msg.SenderName))
                     {
-                        buf.Append("<tr><td style = 'vertical-align:top;'><b>From:</b> </td><td>" + _FormatHtmlTag(msg.SenderName.ToString()) + "</td></tr>");
+                        buf.Append("<tr><td style = 'vertical-align:top;'><b>From:</b> </td><td>" + _FormatHtmlTag(msg.SenderName) + "</td></tr>");
 
 
                     }
@@ -1412,14 +1398,14 @@ namespace HtmlWriter2
                     if (msg.To != null)
                     {
                         buf.Append("<tr><td style = 'vertical-align:top;'><b>To:</b> </td>");
-                        buf.Append("<td>" + _FormatHtmlTag(msg.To.ToString()) + "</td>");
+                        buf.Append("<td>" + _FormatHtmlTag(msg.To) + "</td>");
                         buf.Append("</tr>");
                         buf.Append("<br>");
                     }
                     if (msg.CC != null)
                     {
                         buf.Append("<tr><td style = 'vertical-align:top;'><b>Cc:</b> </td>");
-                        buf.Append("<td>" + _FormatHtmlTag(msg.CC.ToString()) + "</td>");
+                        buf.Append("<td>" + _FormatHtmlTag(msg.CC) + "</td>");
                         buf.Append("</tr>");
                         buf.Append("<br>");
                     }
@@ -1428,7 +1414,7 @@ namespace HtmlWriter2
                         buf.Append("<tr><td style = 'vertical-align:top;'><b>Bcc:</b> </td>");
 
 
-                        buf.Append("<td>" + _FormatHtmlTag(msg.BCC.ToString()) + "</td>");
+                        buf.Append("<td>" + _FormatHtmlTag(msg.BCC) + "</td>");
                         buf.Append("</tr>");
                         buf.Append("<br>");
                     }
@@ -1470,14 +1456,14 @@ namespace HtmlWriter2
                                     }
                                     fileName = fileName.Substring(0, 96) + sFileExtension;
                                 }
-                                string Path = ExportType == "HTML" ? p_Params.DestinationFileNameWithoutExtension + "\\" + RemoveInvalidCharsFromFileName(att.FileName + (att.IsEmbeded ? att.Extension : ""))
+                                string attachHref = ExportType == "HTML" ? p_Params.DestinationFileNameWithoutExtension + "\\" + RemoveInvalidCharsFromFileName(att.FileName + (att.IsEmbeded ? att.Extension : ""))
                                     : string.Format("{0}\\{1}", p_Params.TempStorageFolderPath, fileName);
                                 if (p_Params.pdfPageDetails == null)
                                 {
                                     if (i == msg.Attachments.Count - 1)
-                                        tempBuffer.Append("<a href='" + Path + "'><font color='blue'><u>" + fileName + "</u></font></a>");
+                                        tempBuffer.Append("<a href='" + attachHref + "'><font color='blue'><u>" + fileName + "</u></font></a>");
                                     else
-                                        tempBuffer.Append("<a href='" + Path + "'><font color='blue'><u>" + fileName + "</u></font></a>" + ",");
+                                        tempBuffer.Append("<a href='" + attachHref + "'><font color='blue'><u>" + fileName + "</u></font></a>" + ",");
                                 }
                                 else
                                 {
@@ -1488,11 +1474,11 @@ namespace HtmlWriter2
                                 }
                                 if (!string.IsNullOrEmpty(att.ContentID) && att.ContentID.Length > 0 && body != null)
                                 {
-                                    body = body.Replace("cid:" + att.ContentID, Path);
+                                    body = body.Replace("cid:" + att.ContentID, attachHref);
                                 }
                                 else if (att.Hidden)
                                 {
-                                    body += string.Format("<hr><img src=\"{0}\">", Path);
+                                    body += string.Format("<hr><img src=\"{0}\">", attachHref);
                                 }
                             }
                         }
@@ -1591,7 +1577,6 @@ namespace HtmlWriter2
         {
             bool result = true;
             System.Text.StringBuilder buf = null;
-            Random m_bitRandom = new Random();
             htmlFileName = string.Empty;
             char[] delimiter = { ';' };
             DateTime timeSent;
@@ -1610,7 +1595,7 @@ namespace HtmlWriter2
 
             Aspose.Email.Mime.HeaderCollection headerCollection = null;
             System.Text.StringBuilder hearderbuf = null;
-            int count, CCCount, BCCCount;
+            int count, CCCount;
 
             //String Instances
             string To, Cc, Bcc, msgBody, Subject, Importance;
@@ -1705,8 +1690,7 @@ namespace HtmlWriter2
                 }
 
                 buf = new StringBuilder();
-                var importance = emlMessageAspose.Priority;
-                Importance = importance.ToString();
+                Importance = emlMessageAspose.Priority.ToString();
 
                 buf.Append("<html xmlns:v=urn:schemas-microsoft-com:vmlxmlns:o=urn:schemas-microsoft-com:office:officexmlns:w=urn:schemas-microsoft-com:office:wordxmlns:m=http://schemas.microsoft.com/office/2004/12/ommlxmlns=http://www.w3.org/TR/REC-html40><head><meta http-equiv=Content-Typecontent=text/html;charset=UTF-8></meta>");
                 buf.Append("<style> p.test{margin-top: 0.8cm ;margin-left: 0.8cm ;margin-right: 0.8cm ;}</style></head>");
@@ -1757,19 +1741,6 @@ namespace HtmlWriter2
 
                     if (allToLink.Length > 1)
                     {
-                        string newallToLink = "";
-                        foreach (string value in allToLink)
-                        {
-                            if (!string.IsNullOrEmpty(value))
-                            {
-                                newallToLink += "\n" + value + ";";
-                            }
-                        }
-                        if (!(string.IsNullOrEmpty(newallToLink)))
-                        {
-                            newallToLink = newallToLink.TrimEnd(';');
-                        }
-
                         buf.Append("<tr><td style = 'vertical-align:top;'><b>To:</b> </td>");
                         buf.Append("<td><span style='max-width:700px;word-wrap:break-word;'><dt>" + To + "</dt></span></td>");
                         buf.Append("</tr>");
@@ -1795,19 +1766,6 @@ namespace HtmlWriter2
 
                     if (allCCLink.Length > 1)
                     {
-                        string newallCCLink = "";
-                        foreach (string value in allCCLink)
-                        {
-                            if (!string.IsNullOrEmpty(value))
-                            {
-                                newallCCLink += "\n" + value + ";";
-                            }
-                        }
-                        if (!(string.IsNullOrEmpty(newallCCLink)))
-                        {
-                            newallCCLink = newallCCLink.TrimEnd(';');
-                        }
-
                         buf.Append("<tr><td style = 'vertical-align:top;'><b>Cc:</b> </td>");
                         buf.Append("<td><span style='max-width:700px;word-wrap:break-word;'><dt>" + Cc + "</dt></span></td>");
                         buf.Append("</tr>");
@@ -1827,19 +1785,6 @@ namespace HtmlWriter2
 
                     if (allBccLink.Length > 1)
                     {
-                        string newallBCCLink = "";
-                        foreach (string value in allBccLink)
-                        {
-                            if (!string.IsNullOrEmpty(value))
-                            {
-                                newallBCCLink += "\n" + value + ";";
-                            }
-                        }
-                        if (!(string.IsNullOrEmpty(newallBCCLink)))
-                        {
-                            newallBCCLink = newallBCCLink.TrimEnd(';');
-                        }
-
                         buf.Append("<tr><td style = 'vertical-align:top;'><b>Bcc:</b> </td>");
                         buf.Append("<td><span style='max-width:700px;word-wrap:break-word;'><dt>" + Bcc + "</dt></span></td>");
                         buf.Append("</tr>");
@@ -1872,7 +1817,7 @@ namespace HtmlWriter2
                 buf.Append(String.Format("<tr> <td style = 'vertical-align:top;'><b>Subject:</b>{0}\r\n</td>", "<td><dt>" + _FormatHtmlTag(Subject) + "</dt></td>"));
 
                 buf.Append("</tr>");
-                aspAttachmentCollection = (ArrayList)new ArrayList() { mail.Attachments }[0];
+                aspAttachmentCollection = mail.Attachments;
                 AttachCount = 0;
                 mimAttachmentCollection = emlMessage.Attachments;
                 if (aspAttachmentCollection != null && aspAttachmentCollection.Count > 0)
@@ -1901,7 +1846,7 @@ namespace HtmlWriter2
                             att = emlMessage.Attachments[i];
                         }
                         else break;
-                        string mimeKitExtension = Path.GetExtension(att.Filename);
+                        string attExtension = Path.GetExtension(att.Filename);
                         if (!string.IsNullOrEmpty(att.Filename))
                         {
                             fileName = RemoveInvalidCharsFromFileName(att.Filename);
@@ -1913,13 +1858,13 @@ namespace HtmlWriter2
 
                         if (Path.GetExtension(att.Filename) == null || Path.GetExtension(att.Filename) == "")
                         {
-                            if (mimeKitExtension != null && fileName != null)
+                            if (attExtension != null && fileName != null)
                             {
                                 if (!string.IsNullOrEmpty(fileName))
                                 {
-                                    if (string.IsNullOrEmpty(Path.GetExtension(fileName)) && !string.IsNullOrEmpty(mimeKitExtension))
+                                    if (string.IsNullOrEmpty(Path.GetExtension(fileName)) && !string.IsNullOrEmpty(attExtension))
                                     {
-                                        fileName += mimeKitExtension;
+                                        fileName += attExtension;
                                     }
                                 }
                                 else
@@ -2014,49 +1959,49 @@ namespace HtmlWriter2
                             if (HeaderKey[i] == "SendTo")
                             {
 
-                                char[] Separater = headerValue[0].ToCharArray();
-                                System.Text.StringBuilder buffer2 = new System.Text.StringBuilder();
-                                foreach (char ch in Separater)
+                                char[] headerChars = headerValue[0].ToCharArray();
+                                System.Text.StringBuilder wrappedValue = new System.Text.StringBuilder();
+                                foreach (char ch in headerChars)
                                 {
-                                    buffer2.Append(ch);
+                                    wrappedValue.Append(ch);
                                     if (insertNewLineAt++ % 100 == 0)
                                     {
-                                        buffer2.Append("\n");
+                                        wrappedValue.Append("\n");
                                     }
                                 }
 
-                                headerValue[0] = buffer2.ToString();
+                                headerValue[0] = wrappedValue.ToString();
                             }
                             if (HeaderKey[i] == "CopyTo")
                             {
-                                char[] Separater = headerValue[0].ToCharArray();
-                                StringBuilder buf2 = new StringBuilder();
-                                foreach (char ch in Separater)
+                                char[] headerChars = headerValue[0].ToCharArray();
+                                StringBuilder wrappedValue = new StringBuilder();
+                                foreach (char ch in headerChars)
                                 {
-                                    buf2.Append(ch);
+                                    wrappedValue.Append(ch);
                                     if (count++ % 100 == 0)
                                     {
-                                        buf2.Append("\n");
+                                        wrappedValue.Append("\n");
 
                                     }
                                 }
-                                headerValue[0] = buf2.ToString();
+                                headerValue[0] = wrappedValue.ToString();
                             }
                             if (HeaderKey[i] == "BlindCopyTo")
                             {
-                                char[] Separater = headerValue[0].ToCharArray();
+                                char[] headerChars = headerValue[0].ToCharArray();
 
-                                System.Text.StringBuilder buf2 = new System.Text.StringBuilder();
-                                foreach (char ch in Separater)
+                                System.Text.StringBuilder wrappedValue = new System.Text.StringBuilder();
+                                foreach (char ch in headerChars)
                                 {
-                                    buf2.Append(ch);
+                                    wrappedValue.Append(ch);
                                     if (count++ % 100 == 0)
                                     {
-                                        buf2.Append("\n");
+                                        wrappedValue.Append("\n");
 
                                     }
                                 }
-                                headerValue[0] = buf2.ToString();
+                                headerValue[0] = wrappedValue.ToString();
                             }
                             hearderbuf.Append(HeaderKey[i] + " : " + headerValue[0] + "<br>");
                         }

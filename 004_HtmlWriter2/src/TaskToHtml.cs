@@ -99,7 +99,7 @@ namespace HtmlWriter2
             bool isTaskSaved = false;
             SavedFilePath = null;
             FileNameChanged = false;
-            StringBuilder objXmlFile = null;
+            StringBuilder htmlBuilder = null;
             Byte[] info = null;
             string fileName = null;
             Random r = new Random();
@@ -111,12 +111,12 @@ namespace HtmlWriter2
                 fileName = RemoveInvalidCharsFromFileName(p_Params.DestinationFileNameWithoutExtension);
                 SavedFilePath = p_Params.DestinationFolderPath.TrimEnd(new char[] { '\\' }) + "\\" + fileName + ".html";
                 TaskItem taskItem = (TaskItem)p_Params.objGenericMsgItem;
-                objXmlFile = new StringBuilder();
+                htmlBuilder = new StringBuilder();
                 var propList = taskItem.GetType().GetProperties();
-                objXmlFile.Append("<html><font face=\"Courier New,Arial\" size=4>");
-                objXmlFile.Append("<h1 align ='center'>" + System.Net.WebUtility.HtmlEncode(taskItem.Subject) + "</h1>");
-                objXmlFile.Append("<body><font face=\"Courier New,Arial\" size=4>");
-                objXmlFile.Append("<table border ='1' align ='center'>");
+                htmlBuilder.Append("<html><font face=\"Courier New,Arial\" size=4>");
+                htmlBuilder.Append("<h1 align ='center'>" + System.Net.WebUtility.HtmlEncode(taskItem.Subject) + "</h1>");
+                htmlBuilder.Append("<body><font face=\"Courier New,Arial\" size=4>");
+                htmlBuilder.Append("<table border ='1' align ='center'>");
                 foreach (PropertyInfo propInfo in propList)
                 {
                     try
@@ -143,12 +143,12 @@ namespace HtmlWriter2
                                 {
                                     if (m_bIsReminderSet)
                                     {
-                                        AppendProperty(propName, ref objXmlFile, propValue.ToString());
+                                        AppendProperty(propName, ref htmlBuilder, propValue.ToString());
                                     }
                                 }
                                 else
                                 {
-                                    AppendProperty(propName, ref objXmlFile, propValue.ToString());
+                                    AppendProperty(propName, ref htmlBuilder, propValue.ToString());
                                 }
                             }
                         }
@@ -159,9 +159,9 @@ namespace HtmlWriter2
                         Message.ObjLogger.Error("StackTrace :: " + ex.StackTrace);
                     }
                 }
-                objXmlFile.Append("</table></html>");
+                htmlBuilder.Append("</table></html>");
                 FileStream file = new FileStream(tempPath, FileMode.Create, System.IO.FileAccess.ReadWrite, System.IO.FileShare.ReadWrite);
-                info = (new System.Text.UTF8Encoding(true)).GetBytes(objXmlFile.ToString());
+                info = (new System.Text.UTF8Encoding(true)).GetBytes(htmlBuilder.ToString());
                 file.Write(info, 0, info.Length);
                 file.Dispose();
                 info = null;
@@ -207,7 +207,7 @@ namespace HtmlWriter2
                 {
                     File.Delete(tempPath);
                 }
-                objXmlFile = null;
+                htmlBuilder = null;
                 r = null;
             }
             return isTaskSaved;
@@ -301,11 +301,11 @@ namespace HtmlWriter2
                         {
                             DestinationFilePath = destFilePath + fileExtension;
                         }
-                        string f = destFilePath + fileExtension;
-                        if (File.Exists(f))
+                        string candidatePath = destFilePath + fileExtension;
+                        if (File.Exists(candidatePath))
                         {
-                            f = CreateNewFileIsFileExistAlready(f);
-                            destFilePath = f;
+                            candidatePath = CreateNewFileIsFileExistAlready(candidatePath);
+                            destFilePath = candidatePath;
                         }
                         else
                         {
@@ -321,8 +321,8 @@ namespace HtmlWriter2
             }
             catch (System.IO.IOException exc)
             {
-                int HRESULT = System.Runtime.InteropServices.Marshal.GetHRForException(exc) & 65535;
-                if (HRESULT == 39 || HRESULT == 112)
+                int win32Error = System.Runtime.InteropServices.Marshal.GetHRForException(exc) & 65535;
+                if (win32Error == 39 || win32Error == 112)
                 {
                     raiseEvent();
                 }
@@ -338,9 +338,7 @@ namespace HtmlWriter2
 
         internal string CreateNewFileIsFileExistAlready(string p_strFilePath)
         {
-            string newFilePath = string.Empty;
             string dirPath = string.Empty;
-            string NewExt = string.Empty;
             int iNo = 1;
             try
             {
@@ -392,8 +390,8 @@ namespace HtmlWriter2
                             }
                             catch (System.IO.IOException exc)
                             {
-                                int HRESULT = System.Runtime.InteropServices.Marshal.GetHRForException(exc) & 65535;
-                                if (HRESULT == 39 || HRESULT == 112)
+                                int win32Error = System.Runtime.InteropServices.Marshal.GetHRForException(exc) & 65535;
+                                if (win32Error == 39 || win32Error == 112)
                                 {
                                     raiseEvent();
                                 }
@@ -516,30 +514,30 @@ namespace HtmlWriter2
 
         public string RemoveInvalidCharsFromFilePath(string p_strFilePath)
         {
-            string SourcePath = null;
-            string Path = null;
+            string driveName = null;
+            string remainingPath = null;
             try
             {
-                SourcePath = p_strFilePath.Substring(0, p_strFilePath.IndexOf("\\", 0));
-                Path = p_strFilePath.Substring(p_strFilePath.IndexOf("\\", 0));
+                driveName = p_strFilePath.Substring(0, p_strFilePath.IndexOf("\\", 0));
+                remainingPath = p_strFilePath.Substring(p_strFilePath.IndexOf("\\", 0));
                 foreach (char c in System.IO.Path.GetInvalidPathChars())
                 {
-                    Path = Path.Replace(c, '_');
+                    remainingPath = remainingPath.Replace(c, '_');
                 }
-                Path = Path.Replace("*", "_");
-                Path = Path.Replace("\"", "_");
-                Path = Path.Replace("?", "_");
-                Path = Path.Replace("/", "_");
-                Path = Path.Replace(">", "_");
-                Path = Path.Replace("<", "_");
-                Path = Path.Replace(":", "_");
+                remainingPath = remainingPath.Replace("*", "_");
+                remainingPath = remainingPath.Replace("\"", "_");
+                remainingPath = remainingPath.Replace("?", "_");
+                remainingPath = remainingPath.Replace("/", "_");
+                remainingPath = remainingPath.Replace(">", "_");
+                remainingPath = remainingPath.Replace("<", "_");
+                remainingPath = remainingPath.Replace(":", "_");
             }
             catch (Exception ex)
             {
                 Message.ObjLogger.Error("TaskToHtml->RemoveInvalidCharsFromFilePath :: " + ex.Message);
                 Message.ObjLogger.Error("StackTrace ::" + ex.StackTrace);
             }
-            return SourcePath + Path;
+            return driveName + remainingPath;
         }
     }
 }
