@@ -58,9 +58,6 @@ namespace GalneVan.Widgets.BriroNex
                                     string filename = attach.FileName;
                                     filename = RemoveInvalidCharsFromFileName(filename);
 
-                                    filename = attach.FileName;
-                                    filename = RemoveInvalidCharsFromFileName(filename);
-
                                     // An embedded item with no extension is named as an .eml
                                     // message, e.g. "Reply" becomes "Reply.eml".
                                     if (String.IsNullOrEmpty(attach.Extension))
@@ -248,28 +245,28 @@ namespace GalneVan.Widgets.BriroNex
         private void RenameFileWithNewName(string f_oldFileName, ref string f_fileName, string p_previewFolderPath, string f_fileExtention)
         {
             int i = 0;
-            string nNewFileName = string.Empty;
+            string strNewFileName = string.Empty;
             try
             {
                 while (true)
                 {
-                    nNewFileName = f_oldFileName;
-                    nNewFileName += i.ToString();
-                    if (!File.Exists(p_previewFolderPath + "\\" + nNewFileName + f_fileExtention))
+                    strNewFileName = f_oldFileName;
+                    strNewFileName += i.ToString();
+                    if (!File.Exists(p_previewFolderPath + "\\" + strNewFileName + f_fileExtention))
                     {
                         break;
                     }
                     i++;
                 }
 
-                f_fileName = nNewFileName;
+                f_fileName = strNewFileName;
                
             }
             catch (Exception ex)
             {
 				MainUserControl.LogError(CLASS_NAME, "RenameFileWithNewName", ex);
             }
-            finally { p_previewFolderPath = null; f_oldFileName = null; nNewFileName = null; }
+            finally { p_previewFolderPath = null; f_oldFileName = null; strNewFileName = null; }
         }
 
         [DllImport("user32.dll")]
@@ -279,65 +276,62 @@ namespace GalneVan.Widgets.BriroNex
         {
             Helper.SHFILEINFO shinfo = new Helper.SHFILEINFO();
            
-            string str = null;
-            SHGFI flags;
+            string strExtension = null;
 
-            const SHGFI FILE_ATTRIBUTE_DIRECTORY = SHGFI.Icon | SHGFI.SmallIcon;
-            const uint FILE_ATTRIBUTE_NORMAL1 = 0x00;
+            const SHGFI SMALL_ICON_FLAGS = SHGFI.Icon | SHGFI.SmallIcon;
+            const uint NO_FILE_ATTRIBUTES = 0x00;
 
-            string strFileName1 = PathToStoreIcons;
+            string strIconFolder = PathToStoreIcons;
 
             // When the folder next to the assembly cannot be written, a folder under the user's
             // temp path is used instead.
             try
             {
-                Directory.CreateDirectory(strFileName1);
-                if (!File.Exists(strFileName1 + "Archiving.C"))
+                Directory.CreateDirectory(strIconFolder);
+                if (!File.Exists(strIconFolder + "Archiving.C"))
                 {
-                    File.Create(strFileName1 + "Archiving.C").Close();
+                    File.Create(strIconFolder + "Archiving.C").Close();
                 }
             }
             catch (Exception)
             {
-                strFileName1 = Path.Combine(Path.GetTempPath(), "Icons") + "\\";
+                strIconFolder = Path.Combine(Path.GetTempPath(), "Icons") + "\\";
             }
 
-            DirectoryInfo objDirectoryInfo1 = new DirectoryInfo(strFileName1);
-            if (objDirectoryInfo1.Exists == false)
+            DirectoryInfo objIconFolderInfo = new DirectoryInfo(strIconFolder);
+            if (objIconFolderInfo.Exists == false)
             {
-                objDirectoryInfo1.Create();
+                objIconFolderInfo.Create();
             }
 
             // An empty file named "Archiving.C" is created so it can be copied to one placeholder
             // file per extension.
-            FileInfo objFileInfo = new FileInfo(strFileName1 + "Archiving.C");
+            FileInfo objFileInfo = new FileInfo(strIconFolder + "Archiving.C");
             if (objFileInfo.Exists == false)
             {
                 objFileInfo.Create().Close();
             }
 
-            flags = FILE_ATTRIBUTE_DIRECTORY;
-            
 
             try
             {
                 // The extension starts at the last dot. A name with no dot uses ".", which gives
                 // "Archiving." as the placeholder.
                 if (fileName.Contains("."))
-                    str = fileName.Substring(fileName.LastIndexOf('.'));
+                    strExtension = fileName.Substring(fileName.LastIndexOf('.'));
                 else
                 {
-                    str = ".";
+                    strExtension = ".";
                 }
-                if (!File.Exists(strFileName1 + "Archiving" + str))
+                if (!File.Exists(strIconFolder + "Archiving" + strExtension))
                 {
-                    File.Copy(strFileName1 + "Archiving.C", strFileName1 + "Archiving" + str);
+                    File.Copy(strIconFolder + "Archiving.C", strIconFolder + "Archiving" + strExtension);
                 }
 
                 // Icon and SmallIcon are requested for the placeholder file, so the handle gives
                 // the small icon for its type.
-                IntPtr hI = Helper.SHGetFileInfo(strFileName1 + "Archiving" + str, FILE_ATTRIBUTE_NORMAL1, out shinfo,
-                                                 (uint)Marshal.SizeOf(shinfo), flags);
+                Helper.SHGetFileInfo(strIconFolder + "Archiving" + strExtension, NO_FILE_ATTRIBUTES, out shinfo,
+                                     (uint)Marshal.SizeOf(shinfo), SMALL_ICON_FLAGS);
 
                 
             }
