@@ -375,15 +375,13 @@ namespace GalneVan.Widgets.BriroNex.TabControls
             // to its view's Name. The lookup below depends on that match.
             get
             {
-                string p_tabName = Convert.ToString(m_normalMailView.Name);
-                return GetTabVisiblity(p_tabName);
+                return GetTabVisiblity(m_normalMailView.Name);
             }
             // Setting false clears the visible flag and takes an already shown page out of
             // m_tabControl.
             set
             {
-                string p_tabName = Convert.ToString(m_normalMailView.Name);
-                SetTabVisiblity(p_tabName, value);
+                SetTabVisiblity(m_normalMailView.Name, value);
             }
         }
 
@@ -397,8 +395,7 @@ namespace GalneVan.Widgets.BriroNex.TabControls
             // view name, so it follows the selected language.
             get
             {
-                string p_tabName = Convert.ToString(m_normalMailView.Name);
-                return GetTabDisplayName(p_tabName);
+                return GetTabDisplayName(m_normalMailView.Name);
             }
         }
 
@@ -410,13 +407,11 @@ namespace GalneVan.Widgets.BriroNex.TabControls
         {
             get
             {
-                string p_tabName = Convert.ToString(m_hexView.Name);
-                return GetTabVisiblity(p_tabName);
+                return GetTabVisiblity(m_hexView.Name);
             }
             set
             {
-                string p_tabName = Convert.ToString(m_hexView.Name);
-                SetTabVisiblity(p_tabName, value);
+                SetTabVisiblity(m_hexView.Name, value);
             }
         }
 
@@ -428,8 +423,7 @@ namespace GalneVan.Widgets.BriroNex.TabControls
         {
             get
             {
-                string p_tabName = Convert.ToString(m_hexView.Name);
-                return GetTabDisplayName(p_tabName);
+                return GetTabDisplayName(m_hexView.Name);
             }
         }
 
@@ -440,13 +434,11 @@ namespace GalneVan.Widgets.BriroNex.TabControls
         {
             get
             {
-                string p_tabName = Convert.ToString(m_mailPropertiesView.Name);
-                return GetTabVisiblity(p_tabName);
+                return GetTabVisiblity(m_mailPropertiesView.Name);
             }
             set
             {
-                string p_tabName = Convert.ToString(m_mailPropertiesView.Name);
-                SetTabVisiblity(p_tabName, value);
+                SetTabVisiblity(m_mailPropertiesView.Name, value);
             }
         }
 
@@ -457,8 +449,7 @@ namespace GalneVan.Widgets.BriroNex.TabControls
         {
             get
             {
-                string p_tabName = Convert.ToString(m_mailPropertiesView.Name);
-                return GetTabDisplayName(p_tabName);
+                return GetTabDisplayName(m_mailPropertiesView.Name);
             }
         }
 
@@ -469,13 +460,11 @@ namespace GalneVan.Widgets.BriroNex.TabControls
         {
             get
             {
-                string p_tabName = Convert.ToString(m_commentsView.Name);
-                return GetTabVisiblity(p_tabName);
+                return GetTabVisiblity(m_commentsView.Name);
             }
             set
             {
-                string p_tabName = Convert.ToString(m_commentsView.Name);
-                SetTabVisiblity(p_tabName, value);
+                SetTabVisiblity(m_commentsView.Name, value);
             }
         }
 
@@ -486,8 +475,7 @@ namespace GalneVan.Widgets.BriroNex.TabControls
         {
             get
             {
-                string p_tabName = Convert.ToString(m_commentsView.Name);
-                return GetTabDisplayName(p_tabName);
+                return GetTabDisplayName(m_commentsView.Name);
             }
         }
 
@@ -668,7 +656,7 @@ namespace GalneVan.Widgets.BriroNex.TabControls
             {
                 // When a class derives from this one, its own type name is logged instead of
                 // "SysPreviewTabControl".
-                CLASS_NAME = Convert.ToString(this.GetType().Name);
+                CLASS_NAME = this.GetType().Name;
                 // This configures log4net from the application's config file each time a control
                 // is built.
                 log4net.Config.XmlConfigurator.Configure();

@@ -21,7 +21,7 @@ namespace GalneVan.Widgets.BriroNex.TabControls.Presenter
         {
             try
             {
-                CLASS_NAME = Convert.ToString(this.GetType().Name);
+                CLASS_NAME = this.GetType().Name;
             }
             catch(Exception exception)
             {
@@ -110,8 +110,8 @@ namespace GalneVan.Widgets.BriroNex.TabControls.Presenter
         /// </summary>
         protected override Boolean CompareObjects(object p_currentObject, object p_newObject)
         {
-            String m_strFunctionName = "CompareObjects";
-            Boolean Boolean_lresult = false;
+            String l_strFunctionName = "CompareObjects";
+            Boolean l_blnResult = false;
             Attachment currentObj = null;
             Attachment newObj = null;
             String strCurrentId = null;
@@ -126,7 +126,7 @@ namespace GalneVan.Widgets.BriroNex.TabControls.Presenter
 
                 if (currentObj == null && newObj == null)
                 {
-                    Boolean_lresult = true;
+                    l_blnResult = true;
                 }
 
                 if (currentObj != null && newObj != null)
@@ -138,14 +138,14 @@ namespace GalneVan.Widgets.BriroNex.TabControls.Presenter
 
                         if (String.Compare(strCurrentId, strNewId) == 0)
                         {
-                            Boolean_lresult = true;
+                            l_blnResult = true;
                         }
                     }
                 }
             }
             catch (Exception Exception)
             {
-                MainUserControl.LogError(CLASS_NAME, m_strFunctionName, Exception);
+                MainUserControl.LogError(CLASS_NAME, l_strFunctionName, Exception);
             }
             finally
             {
@@ -157,7 +157,7 @@ namespace GalneVan.Widgets.BriroNex.TabControls.Presenter
                 strNewId = null;
             }
 
-            return Boolean_lresult;
+            return l_blnResult;
         }
 
         #endregion

@@ -19,7 +19,7 @@ namespace GalneVan.Widgets.BriroNex.TabControls.Presenter
         {
             try
             {
-                CLASS_NAME = Convert.ToString(this.GetType().Name);
+                CLASS_NAME = this.GetType().Name;
             }
             catch (Exception exception)
             {
@@ -36,8 +36,8 @@ namespace GalneVan.Widgets.BriroNex.TabControls.Presenter
         /// </summary>
         protected override Boolean CompareObjects(object p_currentObject, object p_newObject)
         {
-            String m_strFunctionName = "CompareObjects";
-            Boolean Boolean_lresult = false;
+            String l_strFunctionName = "CompareObjects";
+            Boolean l_blnResult = false;
             AppointmentItem AppointmentItem_CurrentItem = null;
             AppointmentItem AppointmentItem_NewItem = null;
             String uniqueIdCurrent = null;
@@ -51,7 +51,7 @@ namespace GalneVan.Widgets.BriroNex.TabControls.Presenter
 
                 if (AppointmentItem_CurrentItem == null && AppointmentItem_NewItem == null)
                 {
-                    Boolean_lresult = true;
+                    l_blnResult = true;
                 }
 
                 if (AppointmentItem_CurrentItem != null && AppointmentItem_NewItem != null)
@@ -63,7 +63,7 @@ namespace GalneVan.Widgets.BriroNex.TabControls.Presenter
 
                         if (String.Compare(uniqueIdCurrent, uniqueIdNew) == 0)
                         {
-                            Boolean_lresult = true;
+                            l_blnResult = true;
                         }
                     }
                 }
@@ -72,7 +72,7 @@ namespace GalneVan.Widgets.BriroNex.TabControls.Presenter
                 if (MessageClass.ShowTagListInContrl)
                 {
                     // Runs only on an id match, so a mismatch is never turned into a match here.
-                    if (Boolean_lresult && AppointmentItem_CurrentItem != null && AppointmentItem_NewItem != null)
+                    if (l_blnResult && AppointmentItem_CurrentItem != null && AppointmentItem_NewItem != null)
                     {
                         // Equal counts plus every current tag found in the new list means equal
                         // sets, assuming neither list repeats a tag; for example a current list of
@@ -82,22 +82,22 @@ namespace GalneVan.Widgets.BriroNex.TabControls.Presenter
                             foreach (String tag in AppointmentItem_CurrentItem.m_TagList)
                             {
                                 if (AppointmentItem_NewItem.m_TagList.Contains(tag))
-                                    Boolean_lresult = true;
+                                    l_blnResult = true;
                                 else
                                 {
-                                    Boolean_lresult = false;
+                                    l_blnResult = false;
                                     break;
                                 }
                             }
                         }
                         else
-                            Boolean_lresult = false;
+                            l_blnResult = false;
                     }
                 }    
             }
             catch (Exception exception)
             {
-                MainUserControl.LogError(CLASS_NAME, m_strFunctionName, exception);
+                MainUserControl.LogError(CLASS_NAME, l_strFunctionName, exception);
             }
             finally
             {
@@ -109,7 +109,7 @@ namespace GalneVan.Widgets.BriroNex.TabControls.Presenter
                 uniqueIdNew = null;
             }
 
-            return Boolean_lresult;
+            return l_blnResult;
         }
 
 

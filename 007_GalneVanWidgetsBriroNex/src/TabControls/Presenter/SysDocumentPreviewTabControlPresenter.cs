@@ -23,7 +23,7 @@ namespace GalneVan.Widgets.BriroNex.TabControls.Presenter
             {
                 // Replaces the literal with the runtime type name, so a subclass logs under its
                 // own name.
-                CLASS_NAME = Convert.ToString(this.GetType().Name);
+                CLASS_NAME = this.GetType().Name;
             }
             catch(Exception exception)
             {
@@ -121,8 +121,8 @@ namespace GalneVan.Widgets.BriroNex.TabControls.Presenter
         /// </summary>
         protected override Boolean CompareObjects(object p_currentObject, object p_newObject)
         {
-            String m_strFunctionName = "CompareObjects";
-            Boolean Boolean_lresult = false;
+            String l_strFunctionName = "CompareObjects";
+            Boolean l_blnResult = false;
             DocumentItem oDocCurrent = null;
             DocumentItem oDocNew = null;
             String strCurrentId = null;
@@ -138,7 +138,7 @@ namespace GalneVan.Widgets.BriroNex.TabControls.Presenter
                 // refresh.
                 if (oDocCurrent == null && oDocNew == null)
                 {
-                    Boolean_lresult = true;
+                    l_blnResult = true;
                 }
 
                 if (oDocCurrent != null && oDocNew != null)
@@ -151,14 +151,14 @@ namespace GalneVan.Widgets.BriroNex.TabControls.Presenter
                         // String.Compare here is culture-sensitive and case-sensitive.
                         if (String.Compare(strCurrentId, strNewId) == 0)
                         {
-                            Boolean_lresult = true;
+                            l_blnResult = true;
                         }
                     }
                 }
             }
             catch (Exception Exception)
             {
-                MainUserControl.LogError(CLASS_NAME, m_strFunctionName, Exception);
+                MainUserControl.LogError(CLASS_NAME, l_strFunctionName, Exception);
             }
             finally
             {
@@ -170,7 +170,7 @@ namespace GalneVan.Widgets.BriroNex.TabControls.Presenter
                 strNewId = null;
             }
 
-            return Boolean_lresult;
+            return l_blnResult;
         }
 
         #endregion

@@ -16,7 +16,7 @@ namespace GalneVan.Widgets.BriroNex.TabControls.Presenter
         {
             try
             {
-                CLASS_NAME = Convert.ToString(this.GetType().Name);
+                CLASS_NAME = this.GetType().Name;
             }
             catch (Exception exception)
             {
@@ -31,8 +31,8 @@ namespace GalneVan.Widgets.BriroNex.TabControls.Presenter
         /// </summary>
         protected override Boolean CompareObjects(object p_currentObject, object p_newObject)
         {
-            String m_strFunctionName = "CompareObjects";
-            Boolean Boolean_lresult = false;
+            String l_strFunctionName = "CompareObjects";
+            Boolean l_blnResult = false;
             TORTEZA.SysMessagingItems.Mail oMailCurrent = null;
             TORTEZA.SysMessagingItems.Mail oMailNew = null;
             String strCurrentId = null;
@@ -45,7 +45,7 @@ namespace GalneVan.Widgets.BriroNex.TabControls.Presenter
 
                 if (oMailCurrent == null && oMailNew == null)
                 {
-                    Boolean_lresult = true;
+                    l_blnResult = true;
                 }
 
                 if (oMailCurrent != null && oMailNew != null)
@@ -57,14 +57,14 @@ namespace GalneVan.Widgets.BriroNex.TabControls.Presenter
 
                         if (String.Compare(strCurrentId, strNewId) == 0)
                         {
-                            Boolean_lresult = true;
+                            l_blnResult = true;
                         }
                     }
                 }
                 // Tags matter only when the control displays them.
                 if (MessageClass.ShowTagListInContrl)
                 {
-                    if (Boolean_lresult && oMailCurrent != null && oMailNew != null)
+                    if (l_blnResult && oMailCurrent != null && oMailNew != null)
                     {
                         // Equal counts plus containment stands in for set equality, assuming no
                         // duplicate tags in either list.
@@ -73,22 +73,22 @@ namespace GalneVan.Widgets.BriroNex.TabControls.Presenter
                             foreach(String tag in oMailCurrent.m_TagList)
                             {
                                 if(oMailNew.m_TagList.Contains(tag))
-                                    Boolean_lresult = true;
+                                    l_blnResult = true;
                                 else
                                 {
-                                    Boolean_lresult = false;
+                                    l_blnResult = false;
                                     break;
                                 }
                             }
                         }
                         else
-                            Boolean_lresult = false;
+                            l_blnResult = false;
                     }
                 }
             }
             catch (Exception exception)
             {
-                MainUserControl.LogError(CLASS_NAME, m_strFunctionName, exception);
+                MainUserControl.LogError(CLASS_NAME, l_strFunctionName, exception);
             }
             finally
             {
@@ -100,7 +100,7 @@ namespace GalneVan.Widgets.BriroNex.TabControls.Presenter
                 strNewId = null;
             }
 
-            return Boolean_lresult;
+            return l_blnResult;
         }
         #endregion
     }

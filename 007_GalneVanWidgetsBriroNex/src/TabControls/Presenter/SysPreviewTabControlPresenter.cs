@@ -57,7 +57,7 @@ namespace GalneVan.Widgets.BriroNex.TabControls.Presenter
         {
             try
             {
-                CLASS_NAME = Convert.ToString(this.GetType().Name);
+                CLASS_NAME = this.GetType().Name;
                 // Runs on each presenter construction, so every derived tab control calls it too.
                 MessageClass.AddSupportedExtension();
             }
@@ -77,8 +77,8 @@ namespace GalneVan.Widgets.BriroNex.TabControls.Presenter
         /// </summary>
         public Boolean SetObjectToView(object p_objObjectToView)
         {
-            String m_strFunctionName = "SetObjectToView";
-            Boolean Boolean_lresult = false;
+            String l_strFunctionName = "SetObjectToView";
+            Boolean l_blnResult = false;
 
             try
             {
@@ -88,19 +88,19 @@ namespace GalneVan.Widgets.BriroNex.TabControls.Presenter
                 {
                     ObjectToView = null;
                     ObjectToView = p_objObjectToView;
-                    Boolean_lresult = true;
+                    l_blnResult = true;
                 }
             }
             catch (Exception exception)
             {
-                MainUserControl.LogError(CLASS_NAME, m_strFunctionName, exception);
+                MainUserControl.LogError(CLASS_NAME, l_strFunctionName, exception);
             }
             finally
             {
                 
                 // When the object changes, the files created for the previous one are deleted
                 // and the list is dropped.
-                if (Boolean_lresult)
+                if (l_blnResult)
                 {
                     DeletePreviouslyCreatedFile(m_previouslyCreatedFiles);
                     m_previouslyCreatedFiles = null;
@@ -109,7 +109,7 @@ namespace GalneVan.Widgets.BriroNex.TabControls.Presenter
                 p_objObjectToView = null;
             }
 
-            return Boolean_lresult;
+            return l_blnResult;
         }
 
 
@@ -119,18 +119,18 @@ namespace GalneVan.Widgets.BriroNex.TabControls.Presenter
         /// </summary>
         protected virtual Boolean CompareObjects(object p_currentObject, object p_newObject)
         {
-            String m_strFunctionName = "CompareObjects";
-            Boolean Boolean_lresult = false;
+            String l_strFunctionName = "CompareObjects";
+            Boolean l_blnResult = false;
             try
             {
                 if (p_currentObject == null && p_newObject == null)
                 {
-                    Boolean_lresult = true;
+                    l_blnResult = true;
                 }
             }
             catch (Exception exception)
             {
-                MainUserControl.LogError(CLASS_NAME, m_strFunctionName, exception);
+                MainUserControl.LogError(CLASS_NAME, l_strFunctionName, exception);
             }
             finally
             {
@@ -138,7 +138,7 @@ namespace GalneVan.Widgets.BriroNex.TabControls.Presenter
                 p_newObject = null;
             }
 
-            return Boolean_lresult;
+            return l_blnResult;
         }
         
 
