@@ -173,9 +173,9 @@ namespace GalneVan.Widgets.BriroNex
                         }
                     }
                 }
-            catch (Exception erraa)
+            catch (Exception ex)
             {
-                MainUserControl.LogError(CLASS_NAME, "AssignDataTable", erraa);
+                MainUserControl.LogError(CLASS_NAME, "AssignDataTable", ex);
             }
         }
 
@@ -196,9 +196,9 @@ namespace GalneVan.Widgets.BriroNex
                    
                 }
             }
-            catch (Exception erraa)
+            catch (Exception ex)
             {
-                MainUserControl.LogError(CLASS_NAME, "Refresh", erraa);
+                MainUserControl.LogError(CLASS_NAME, "Refresh", ex);
             }
         }
 
@@ -242,9 +242,9 @@ namespace GalneVan.Widgets.BriroNex
                         m_CkBox.Enabled = false;
                 }
             }
-            catch (Exception erraa)
+            catch (Exception ex)
             {
-                MainUserControl.LogError(CLASS_NAME, "ClearMailsViewUserCtrl", erraa);
+                MainUserControl.LogError(CLASS_NAME, "ClearMailsViewUserCtrl", ex);
             }
         }
 
@@ -269,9 +269,9 @@ namespace GalneVan.Widgets.BriroNex
                     sysBtnExport.Enabled = false;
                 }
             }
-            catch (Exception erraa)
+            catch (Exception ex)
             {
-                MainUserControl.LogError(CLASS_NAME, "ClearMailsViewUserCtrl", erraa);
+                MainUserControl.LogError(CLASS_NAME, "ClearMailsViewUserCtrl", ex);
             }
         }
 
@@ -286,9 +286,9 @@ namespace GalneVan.Widgets.BriroNex
                 this.CKBoxValue = p_Check;
                 m_CkBox.Checked = p_Check;
             }
-            catch (Exception erraa)
+            catch (Exception ex)
             {
-                MainUserControl.LogError(CLASS_NAME, "CheckCkBox", erraa);
+                MainUserControl.LogError(CLASS_NAME, "CheckCkBox", ex);
             }
         }
 
@@ -298,9 +298,9 @@ namespace GalneVan.Widgets.BriroNex
             {
                 label_SectionName.Text = p_folderName;
             }
-            catch (Exception erraa)
+            catch (Exception ex)
             {
-                MainUserControl.LogError(CLASS_NAME, "UpdateCurrentFolderName", erraa);
+                MainUserControl.LogError(CLASS_NAME, "UpdateCurrentFolderName", ex);
             }
         }
         /// <summary>
@@ -313,9 +313,9 @@ namespace GalneVan.Widgets.BriroNex
             {
                 this.CKBoxValue = p_Check;
             }
-            catch (Exception erraa)
+            catch (Exception ex)
             {
-                MainUserControl.LogError(CLASS_NAME, "CheckCkBox", erraa);
+                MainUserControl.LogError(CLASS_NAME, "CheckCkBox", ex);
             }
         }
 
@@ -341,9 +341,9 @@ namespace GalneVan.Widgets.BriroNex
                 Rectangle rect = panel_Section.ClientRectangle;
                 e.Graphics.DrawRectangle(System.Drawing.Pens.SkyBlue, rect);
             }
-            catch (Exception erraa)
+            catch (Exception ex)
             {
-                MainUserControl.LogError(CLASS_NAME, "panel_Section_Paint", erraa);
+                MainUserControl.LogError(CLASS_NAME, "panel_Section_Paint", ex);
             }
         }
         private void SysDataGridViewMails_MultiSelectChanged(object sender, EventArgs e)
@@ -404,9 +404,9 @@ namespace GalneVan.Widgets.BriroNex
                 m_CkBox.Enabled = false;
 
             }
-            catch (Exception erraa)
+            catch (Exception ex)
             {
-                MainUserControl.LogError(CLASS_NAME, "MailsViewUserControl_Load", erraa);
+                MainUserControl.LogError(CLASS_NAME, "MailsViewUserControl_Load", ex);
             }
         }
 
@@ -532,9 +532,9 @@ namespace GalneVan.Widgets.BriroNex
                 }
 
             }
-            catch (Exception erraa)
+            catch (Exception ex)
             {
-                MainUserControl.LogError(CLASS_NAME, "sysDataGridViewMails_KeyDown", erraa);
+                MainUserControl.LogError(CLASS_NAME, "sysDataGridViewMails_KeyDown", ex);
             }
         }
 
@@ -640,9 +640,9 @@ namespace GalneVan.Widgets.BriroNex
                     }
                 }
             }
-            catch (Exception erraa)
+            catch (Exception ex)
             {
-                MainUserControl.LogError(CLASS_NAME, "sysDataGridViewMails_MouseClick", erraa);
+                MainUserControl.LogError(CLASS_NAME, "sysDataGridViewMails_MouseClick", ex);
             }
         }
 
@@ -658,13 +658,6 @@ namespace GalneVan.Widgets.BriroNex
 
         private void SysDataGridView_RowLoaded(object sender, GridRowLoadedEventArgs e)
         {
-            try
-            {
-                var gridRow = e.GridRow;
-            }
-            catch (Exception erraa)
-            {
-            }
             if (this.sysDataGridView.InvokeRequired)
             {
                 sysDataGridView.Invoke(new MethodInvoker(() =>
@@ -699,7 +692,7 @@ namespace GalneVan.Widgets.BriroNex
                     }
                 }
             }
-            catch (Exception erraa)
+            catch (Exception ex)
             {
             }
         }
@@ -711,7 +704,7 @@ namespace GalneVan.Widgets.BriroNex
         {
             try
             {
-                GridRow row = (GridRow)((SysDataGridView2)sender).ActiveRow;
+                GridRow row = ((SysDataGridView2)sender).ActiveRow;
 
                 if (Convert.ToBoolean(row.Cells[12].Value))
                 {
@@ -728,7 +721,7 @@ namespace GalneVan.Widgets.BriroNex
                     }
                 }
             }
-            catch (Exception erraa)
+            catch (Exception ex)
             {
             }
         }
@@ -771,9 +764,9 @@ namespace GalneVan.Widgets.BriroNex
                 }
 
             }
-            catch (Exception erraa)
+            catch (Exception ex)
             {
-                MainUserControl.LogError(CLASS_NAME, "FilterTag", erraa);
+                MainUserControl.LogError(CLASS_NAME, "FilterTag", ex);
             }
 
             return Tags;
@@ -805,7 +798,7 @@ namespace GalneVan.Widgets.BriroNex
                 }
                 newString.Append("");
             }
-            catch (Exception erraa)
+            catch (Exception ex)
             {
 
             }
@@ -820,10 +813,10 @@ namespace GalneVan.Widgets.BriroNex
         /// </summary>
         public static List<string> GetTagListFromString(string f_strTagList)
         {
-            List<string> m_lstString = null;
+            List<string> lstTags = null;
             try
             {
-                m_lstString = new List<string>();
+                lstTags = new List<string>();
                 if (f_strTagList.Contains("PRINOVEXCOMMADELIMITER"))
                 {
                     f_strTagList = f_strTagList.Replace("PRINOVEXCOMMADELIMITER", ",");
@@ -834,16 +827,16 @@ namespace GalneVan.Widgets.BriroNex
                     {
                         if (!strTag.Equals(" "))
                         {
-                            m_lstString.Add(strTag);
+                            lstTags.Add(strTag);
                         }
                     }
                 }
             }
-            catch (Exception erraa)
+            catch (Exception ex)
             {
 
             }
-            return m_lstString;
+            return lstTags;
 
         }
 
@@ -860,7 +853,7 @@ namespace GalneVan.Widgets.BriroNex
             {
                 if (this.sysDataGridView.Rows.Count >= 1)
                 {
-                    GridRow row = (GridRow)((SysDataGridView2)sender).ActiveRow;
+                    GridRow row = ((SysDataGridView2)sender).ActiveRow;
                     // Cells[9] of the active row is what every later export or right-click
                     // receives as the mail object.
                     f_MailObj = row.Cells[9].Value;
@@ -906,9 +899,9 @@ namespace GalneVan.Widgets.BriroNex
                     eGetMailObject(f_MailObj);
                 }
             }
-            catch (Exception erraa)
+            catch (Exception ex)
             {
-                MainUserControl.LogError(CLASS_NAME, "sysDataGridViewMails_CellClick", erraa);
+                MainUserControl.LogError(CLASS_NAME, "sysDataGridViewMails_CellClick", ex);
             }
         }
 
@@ -928,9 +921,9 @@ namespace GalneVan.Widgets.BriroNex
             // To Avoid Indefine state
                 ProcessChkedChange = true;
             }
-            catch (Exception erraa)
+            catch (Exception ex)
             {
-                MainUserControl.LogError(CLASS_NAME, "m_CkBox_CheckStateChanged", erraa);
+                MainUserControl.LogError(CLASS_NAME, "m_CkBox_CheckStateChanged", ex);
             }            
         }
 
@@ -950,9 +943,9 @@ namespace GalneVan.Widgets.BriroNex
                     evt_TopCkBoxChecked(m_CkBox.Checked);
                
             }
-            catch (Exception erraa)
+            catch (Exception ex)
             {
-                MainUserControl.LogError(CLASS_NAME, "m_CkBox_MouseClick", erraa);
+                MainUserControl.LogError(CLASS_NAME, "m_CkBox_MouseClick", ex);
             }
         }
 
@@ -974,9 +967,9 @@ namespace GalneVan.Widgets.BriroNex
                         evt_TopCkBoxChecked(m_CkBox.Checked);
                 }
             }
-            catch (Exception erraa)
+            catch (Exception ex)
             {
-                MainUserControl.LogError(CLASS_NAME, "m_CkBox_KeyDown", erraa);
+                MainUserControl.LogError(CLASS_NAME, "m_CkBox_KeyDown", ex);
             }
         }
 
@@ -998,9 +991,9 @@ namespace GalneVan.Widgets.BriroNex
                         evt_TopCkBoxChecked(m_CkBox.Checked);
                 }
             }
-            catch (Exception erraa)
+            catch (Exception ex)
             {
-                MainUserControl.LogError(CLASS_NAME, "m_CkBox_KeyUp", erraa);
+                MainUserControl.LogError(CLASS_NAME, "m_CkBox_KeyUp", ex);
             }
         }
 
@@ -1048,9 +1041,9 @@ namespace GalneVan.Widgets.BriroNex
                 }
                 sysDataGridView.Refresh();
             }
-            catch (Exception erraa)
+            catch (Exception ex)
             {
-                MainUserControl.LogError(CLASS_NAME, "m_CkBox_CheckedChanged", erraa);
+                MainUserControl.LogError(CLASS_NAME, "m_CkBox_CheckedChanged", ex);
             }
         }
 
@@ -1091,9 +1084,9 @@ namespace GalneVan.Widgets.BriroNex
                 }
                 sysDataGridView.Refresh();
             }
-            catch (Exception erraa)
+            catch (Exception ex)
             {
-                MainUserControl.LogError(CLASS_NAME, "m_CkBox_CheckedChanged", erraa);
+                MainUserControl.LogError(CLASS_NAME, "m_CkBox_CheckedChanged", ex);
             }
         }
 
@@ -1115,9 +1108,9 @@ namespace GalneVan.Widgets.BriroNex
                     }
                 }
             }
-            catch (Exception erraa)
+            catch (Exception ex)
             {
-                MainUserControl.LogError(CLASS_NAME, l_strFnName, erraa);
+                MainUserControl.LogError(CLASS_NAME, l_strFnName, ex);
             }
         }
 
@@ -1139,9 +1132,9 @@ namespace GalneVan.Widgets.BriroNex
                    sysDataGridView.Dispose();
                } 
            }
-           catch (Exception erraa)
+           catch (Exception ex)
            {
-               MainUserControl.LogError(CLASS_NAME, "  DisposeMembers", erraa);
+               MainUserControl.LogError(CLASS_NAME, "  DisposeMembers", ex);
            }
         }
 
@@ -1160,9 +1153,9 @@ namespace GalneVan.Widgets.BriroNex
                  if   (eve_del_Export_From_Grid != null)
                      eve_del_Export_From_Grid(f_MailObj, RowIndex, ColumnIndex);
             }
-            catch (Exception erraa)
+            catch (Exception ex)
             {
-                MainUserControl.LogError(CLASS_NAME, l_strFnName, erraa);
+                MainUserControl.LogError(CLASS_NAME, l_strFnName, ex);
             }
         }
 
@@ -1191,9 +1184,9 @@ namespace GalneVan.Widgets.BriroNex
                     this.evt_ExportMail(sysDataGridView.SelectedRows[0].Cells["Tag"].Value);
 
             }
-            catch (Exception erraa)
+            catch (Exception ex)
             {
-                MainUserControl.LogError(CLASS_NAME, "f_ExpToolStrpMnuItm_Click", erraa);
+                MainUserControl.LogError(CLASS_NAME, "f_ExpToolStrpMnuItm_Click", ex);
             }
         }
 
@@ -1216,9 +1209,9 @@ namespace GalneVan.Widgets.BriroNex
             {
                 DisposeMembers();
             }
-            catch (Exception erraa)
+            catch (Exception ex)
             {
-                MainUserControl.LogError(CLASS_NAME, "  Dispose", erraa);
+                MainUserControl.LogError(CLASS_NAME, "  Dispose", ex);
             }
             base.Dispose(disposing);
         }

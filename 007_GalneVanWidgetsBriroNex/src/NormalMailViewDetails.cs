@@ -324,14 +324,14 @@ namespace GalneVan.Widgets.BriroNex
         public void AddHeaderDetails(SelriVel.UI.MailPreview.MailControl.AttributeName p_attributeName, string p_value,
             SelriVel.UI.MailPreview.HighlightTokens[] p_HighlightTokensArray)
         {
-            MailHeaderDetails mailHeaderDetList = null;
+            MailHeaderDetails mailHeaderDetails = null;
 
             try
             {
                 // Builds the entry and defers to the other overload, which creates the list on
                 // first use.
-                mailHeaderDetList = new MailHeaderDetails(p_attributeName, p_value, p_HighlightTokensArray);
-                this.AddHeaderDetails(mailHeaderDetList);
+                mailHeaderDetails = new MailHeaderDetails(p_attributeName, p_value, p_HighlightTokensArray);
+                this.AddHeaderDetails(mailHeaderDetails);
             }
             catch (Exception ex)
             {
@@ -341,7 +341,7 @@ namespace GalneVan.Widgets.BriroNex
             {
                 p_value = null;
                 p_HighlightTokensArray = null;
-                mailHeaderDetList = null;
+                mailHeaderDetails = null;
             }
         }
 

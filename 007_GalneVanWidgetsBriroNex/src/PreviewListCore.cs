@@ -68,17 +68,17 @@ namespace GalneVan.Widgets.BriroNex
         /// </summary>
         public bool Contains(CustomProperty Value)
         {
-            bool oBln = false;
+            bool blFound = false;
             foreach (CustomProperty oCustomProp in List)
             {
                 if (oCustomProp.Name.Equals(Value.Name))
                 {
-                    oBln = true;
+                    blFound = true;
                     break;
                 }
             }
 
-            return oBln;
+            return blFound;
         }
         /// <summary>
         /// Items are cast on read, so the list must hold only CustomProperty instances.
@@ -154,7 +154,7 @@ namespace GalneVan.Widgets.BriroNex
             PropertyDescriptor[] newProps = new PropertyDescriptor[this.Count];
             for (int i = 0; i < this.Count; i++)
             {
-                CustomProperty prop = (CustomProperty)this[i];
+                CustomProperty prop = this[i];
                 newProps[i] = new CustomPropertyDescriptor(ref prop, attributes);
             }
 

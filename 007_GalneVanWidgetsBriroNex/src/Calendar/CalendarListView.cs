@@ -535,7 +535,6 @@ namespace GalneVan.Widgets.BriroNex.Calendar
         private void EnableDisableTopCKBox(object p_bVal)
         {
             string Scope = "EnableDisableTopCKBox";
-            bool IsThreadLock = false;
             try
             {
                 if (this.InvokeRequired)
@@ -544,8 +543,7 @@ namespace GalneVan.Widgets.BriroNex.Calendar
                 }
                 else
                 {
-                    IsThreadLock = Convert.ToBoolean(p_bVal);
-                    m_chkBox.Enabled = IsThreadLock;
+                    m_chkBox.Enabled = Convert.ToBoolean(p_bVal);
                 }
             }
             catch (Exception e)

@@ -367,7 +367,6 @@ namespace GalneVan.Widgets.BriroNex.Contacts
         private void EnableDisableTopCKBox(object p_bVal)
         {
             string strFunctionName = "EnableDisableTopCKBox";
-            bool bValue = false;
             try
             {
                 if (this.InvokeRequired)
@@ -377,8 +376,7 @@ namespace GalneVan.Widgets.BriroNex.Contacts
                 }
                 else
                 {
-                    bValue = (bool)p_bVal;
-                    m_chkBox.Enabled = bValue;
+                    m_chkBox.Enabled = (bool)p_bVal;
                 }
             }
             catch (Exception Ex)
@@ -770,7 +768,6 @@ namespace GalneVan.Widgets.BriroNex.Contacts
             }
         }
         /// <summary>
-        /// CHANGED for changing language
         /// This function is called when user changes the language from the language option available in the status bar
         /// Changes the fixed colum headers to the current selected langauage
         /// </summary>
@@ -832,7 +829,6 @@ namespace GalneVan.Widgets.BriroNex.Contacts
         public int SetContactOfSelectedFolder(string p_StrUniqFolderID)
         {
             string strfunctionName = "SetContactOfSelectedFolder";
-            string strUniqFolderID = string.Empty;
             DataView dvSelectedList = null;
 
             try

@@ -95,7 +95,7 @@ namespace GalneVan.Widgets.BriroNex.Journals
                 }
                 else if (!String.IsNullOrEmpty(JournalObj.Contacts))
                 {
-                    drJournal["Contact"] = JournalObj.Contacts.ToString().Trim();
+                    drJournal["Contact"] = JournalObj.Contacts.Trim();
                 }
 
                 drJournal["JournalID"] = JournalObj.Journal_ID;

@@ -27,7 +27,7 @@ namespace BriroNex.View
         const int PRF_CLIENT = 0x00000004;
         const int WM_PAINT = 0x000F;
 
-        // 1.1.2.5 | Here we define the constant for handling the double click
+        // Here we define the constant for handling the double click
         const int WM_LBUTTONDBLCLK = 0x0203;
         #endregion
 
@@ -59,7 +59,7 @@ namespace BriroNex.View
                     // not paint over the buffer.
                     m.Result = (IntPtr)1;
                     break;
-                // 1.1.2.5 | Here we indercept the node double click message
+                // Here we intercept the node double click message
                 case WM_LBUTTONDBLCLK:
                     // The message never reaches the base control, so the native double-click
                     // handling does not run.
