@@ -20,7 +20,7 @@ namespace GalneVan.Widgets.BriroNex.TabPages.Presenter
         {
             try
             {
-                CLASS_NAME = Convert.ToString(this.GetType().Name);
+                CLASS_NAME = this.GetType().Name;
             }
             catch (Exception excep)
             {
@@ -32,7 +32,6 @@ namespace GalneVan.Widgets.BriroNex.TabPages.Presenter
         {
             string filePath = null;
             Attachment objItemToPreview = null;
-            string strItemID = string.Empty;
             try
             {
                 objItemToPreview = (Attachment)p_objectToView;

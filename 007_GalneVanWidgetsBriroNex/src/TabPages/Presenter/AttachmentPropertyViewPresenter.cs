@@ -17,7 +17,7 @@ namespace GalneVan.Widgets.BriroNex.TabPages.Presenter
         {
             try
             {
-                CLASS_NAME = Convert.ToString(this.GetType().Name);
+                CLASS_NAME = this.GetType().Name;
             }
             catch (Exception excep)
             {
@@ -57,26 +57,26 @@ namespace GalneVan.Widgets.BriroNex.TabPages.Presenter
                     PropertyInfo[] collProperties = objItemToShow.FileMetaDataProperties.GetType().GetProperties();
                     for (int m = 0; m < collProperties.Length; m++)
                     {
-                        PropertyInfo objProperty2 = collProperties[m];
+                        PropertyInfo metaProperty = collProperties[m];
                         // Each property is read in its own try so one failing getter logs and
                         // skips just that row.
                         try
                         {
                             // For a "filename" property the attachment's own FileName replaces the
                             // metadata value, but only when that name is non-empty.
-                            if (objProperty2.Name.ToLower() == "filename" && !string.IsNullOrEmpty(objItemToShow.FileName))
+                            if (metaProperty.Name.ToLower() == "filename" && !string.IsNullOrEmpty(objItemToShow.FileName))
                             {
                                 propertyType = "Attachment file Details";
                                 category = objItemToShow.FileName;
-                                customProperty = new CustomProperty(objProperty2.Name, objItemToShow.FileName, true, true, propertyType, category);
+                                customProperty = new CustomProperty(metaProperty.Name, objItemToShow.FileName, true, true, propertyType, category);
                             }
                             else
                             {
                                 propertyType = "Attachment file Details";
-                                category = objProperty2.Name;
+                                category = metaProperty.Name;
                                 customProperty = new CustomProperty(
-                                objProperty2.Name,
-                                objItemToShow.FileMetaDataProperties.GetType().GetProperty(objProperty2.Name).GetValue(objItemToShow.FileMetaDataProperties, null),
+                                metaProperty.Name,
+                                objItemToShow.FileMetaDataProperties.GetType().GetProperty(metaProperty.Name).GetValue(objItemToShow.FileMetaDataProperties, null),
                                 true, true, propertyType, category);
                             }
                             cpgc.Add(customProperty);

@@ -33,7 +33,7 @@ namespace GalneVan.Widgets.BriroNex.TabPages.Presenter
         {
             try
             {
-                CLASS_NAME = Convert.ToString(this.GetType().Name);
+                CLASS_NAME = this.GetType().Name;
             }
             catch (Exception excep)
             {
@@ -82,9 +82,9 @@ namespace GalneVan.Widgets.BriroNex.TabPages.Presenter
             byte[] attChmentIcon = null;
             try
             {
-                Type tItemClassName = ItemObj.GetType();
-                arrAttachments = (ArrayList)tItemClassName.GetProperty("Attachments").GetValue(ItemObj, null);
-                mailSubject = Convert.ToString(tItemClassName.GetProperty("Subject").GetValue(ItemObj, null));
+                Type tItemType = ItemObj.GetType();
+                arrAttachments = (ArrayList)tItemType.GetProperty("Attachments").GetValue(ItemObj, null);
+                mailSubject = Convert.ToString(tItemType.GetProperty("Subject").GetValue(ItemObj, null));
 
                 Attachment objAttachment = null;
                 if (arrAttachments != null && arrAttachments.Count > 0)
@@ -101,7 +101,7 @@ namespace GalneVan.Widgets.BriroNex.TabPages.Presenter
                         {
                             objAttachment = (Attachment)arrAttachments[i];
                             // A size of zero is raised to 1 so the row never shows zero.
-                            intAttchmentSize = Convert.ToInt32(objAttachment.FileSize) == 0 ? 1 : objAttachment.FileSize;
+                            intAttchmentSize = objAttachment.FileSize == 0 ? 1 : objAttachment.FileSize;
                             fileName = objAttachment.FileName;
                             // Invalid file-name characters become underscores before the
                             // embedded-name handling below.
@@ -254,7 +254,6 @@ namespace GalneVan.Widgets.BriroNex.TabPages.Presenter
         /// </summary>
         internal void LoadAttachmentCategoryAndIcon(string CategoryXmlFilePath)
         {
-            XmlNodeList subChildNodeList = null;
             try
             {
                 if (System.IO.File.Exists(CategoryXmlFilePath))
@@ -289,16 +288,16 @@ namespace GalneVan.Widgets.BriroNex.TabPages.Presenter
                                         {
                                             m_dtCategoryAndIcon.Rows.Add(new object[]
                                             {
-                                                Convert.ToString(subChildNode.Attributes[MessageClass.Attachment.DISPLAY_NAME].Value).ToLower(),
-                                                Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().Location) + "\\Images\\" + Convert.ToString(subChildNode.Attributes["Icon"].Value),null
+                                                subChildNode.Attributes[MessageClass.Attachment.DISPLAY_NAME].Value.ToLower(),
+                                                Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().Location) + "\\Images\\" + subChildNode.Attributes["Icon"].Value,null
                                             });
                                         }
                                         else
                                         {
                                             m_dtCategoryAndIcon.Rows.Add(new object[]
                                             {
-                                                Convert.ToString(childNode.Attributes[MessageClass.Attachment.DISPLAY_NAME].Value).ToLower(),
-                                                Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().Location) + "\\Images\\" + Convert.ToString(childNode.Attributes["Icon"].Value),null
+                                                childNode.Attributes[MessageClass.Attachment.DISPLAY_NAME].Value.ToLower(),
+                                                Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().Location) + "\\Images\\" + childNode.Attributes["Icon"].Value,null
                                             });
                                         }
                                     }
@@ -319,10 +318,6 @@ namespace GalneVan.Widgets.BriroNex.TabPages.Presenter
             catch (Exception excep)
             {
                 MainUserControl.LogError(CLASS_NAME, "LoadAttachmentCategoryAndIcon", excep);
-            }
-            finally
-            {
-                subChildNodeList = null;
             }
         }
 

@@ -216,11 +216,11 @@ namespace GalneVan.Widgets.BriroNex.TabPages.Presenter
 					l_DisplayName = ResourceFetcher.GetString("CALENDARPROPERTYDETAILS_DISPNAME_HASATTACHMENTS");
 					l_Category = ResourceFetcher.GetString("CALENDARPROPERTYDETAILS_CATEGORY_MESSAGEFLAGS");
 					l_Description = ResourceFetcher.GetString("CALENDARPROPERTYDETAILS_DESCRIP_HASATTACHMENT");
-					// The item is cast to GenericMessageItem to reach Attachments, and the result
+					// Attachments is inherited from GenericMessageItem, and the result
 					// is shown as the text "Yes" or "No" rather than a bool. A null list and an
 					// empty list both give "No".
 					OCPro = new CustomProperty(l_DisplayName,
-						(((GenericMessageItem)l_AppointmentItem).Attachments != null && ((GenericMessageItem)l_AppointmentItem).Attachments.Count > 0) ? "Yes" : "No",
+						(l_AppointmentItem.Attachments != null && l_AppointmentItem.Attachments.Count > 0) ? "Yes" : "No",
 						true, true, //the data type is driven from the object that you assign to the properties
 						l_Category, l_Description);
 
@@ -330,9 +330,6 @@ namespace GalneVan.Widgets.BriroNex.TabPages.Presenter
 					l_DisplayName = ResourceFetcher.GetString("CALENDARPROPERTYDETAILS_DISPNAME_REMINDER");
 					l_Category = ResourceFetcher.GetString("CALENDARPROPERTYDETAILS_CATEGORY_ADDITIONALINFO");
 					l_Description = ResourceFetcher.GetString("CALENDARPROPERTYDETAILS_DESCRIP_REMINDER");
-				    // This value is not used again. The property below reads ReminderTime a second
-				    // time.
-				    var x = l_AppointmentItem.ReminderTime;
 					// Convert.ToString formats the value with the current culture, so the text
 					// shown depends on the machine's regional settings. The same applies to the
 					// other date entries below.

@@ -25,7 +25,7 @@ namespace GalneVan.Widgets.BriroNex.TabPages.Presenter
             {
                 // Takes the runtime type name, so a subclass logs under its own name rather than
                 // this literal.
-                CLASS_NAME = Convert.ToString(this.GetType().Name);
+                CLASS_NAME = this.GetType().Name;
             }
             catch (Exception ex)
             {
@@ -60,8 +60,6 @@ namespace GalneVan.Widgets.BriroNex.TabPages.Presenter
                     string str_DispName = ResourceFetcher.GetString("CONTACTPROPERTYDETAILS_DISPNAME_MSGCLASS");
                     str_category = ResourceFetcher.GetString("CONTACTPROPERTYDETAILS_CATEGORY_ADDINFO");
                     str_desc = ResourceFetcher.GetString("CONTACTPROPERTYDETAILS_DESCRIP_MSGCLASS");
-                    // MessageClass is passed as the value directly, while most other rows go
-                    // through Convert.ToString, which turns null into an empty string.
                     objProp = new CustomProperty(str_DispName, obj_ContactItem.MessageClass, true, true, str_category, str_desc);
                     objProperties.Add(objProp);
 
@@ -89,7 +87,7 @@ namespace GalneVan.Widgets.BriroNex.TabPages.Presenter
                     str_DispName = ResourceFetcher.GetString("CONTACTPROPERTYDETAILS_DISPNAME_HOMEADDR");
                     str_category = ResourceFetcher.GetString("CONTACTPROPERTYDETAILS_CATEGORY_HOME");
                     str_desc = ResourceFetcher.GetString("CONTACTPROPERTYDETAILS_DESCRIP_HOMEADDR");
-                    objProp = new CustomProperty(str_DispName, Convert.ToString(obj_ContactItem.HomeAddress), true, true, str_category, str_desc);
+                    objProp = new CustomProperty(str_DispName, obj_ContactItem.HomeAddress, true, true, str_category, str_desc);
                     objProperties.Add(objProp);
 
                     str_DispName = ResourceFetcher.GetString("CONTACTPROPERTYDETAILS_DISPNAME_HOMECITY");
@@ -97,19 +95,19 @@ namespace GalneVan.Widgets.BriroNex.TabPages.Presenter
                     // The description key used here is the display-name key, so the description
                     // text repeats the label.
                     str_desc = ResourceFetcher.GetString("CONTACTPROPERTYDETAILS_DISPNAME_HOMECITY");
-                    objProp = new CustomProperty(str_DispName, Convert.ToString(obj_ContactItem.HomeAddressCity), true, true, str_category, str_desc);
+                    objProp = new CustomProperty(str_DispName, obj_ContactItem.HomeAddressCity, true, true, str_category, str_desc);
                     objProperties.Add(objProp);
 
                     str_DispName = ResourceFetcher.GetString("CONTACTPROPERTYDETAILS_DISPNAME_HOMECOUNTRY");
                     str_category = ResourceFetcher.GetString("CONTACTPROPERTYDETAILS_CATEGORY_HOME");
                     str_desc = ResourceFetcher.GetString("CONTACTPROPERTYDETAILS_DESCRIP_HOMECOUNTRY");
-                    objProp = new CustomProperty(str_DispName, Convert.ToString(obj_ContactItem.HomeAddressCountry), true, true, str_category, str_desc);
+                    objProp = new CustomProperty(str_DispName, obj_ContactItem.HomeAddressCountry, true, true, str_category, str_desc);
                     objProperties.Add(objProp);
 
                     str_DispName = ResourceFetcher.GetString("CONTACTPROPERTYDETAILS_DISPNAME_HOMEFAX");
                     str_category = ResourceFetcher.GetString("CONTACTPROPERTYDETAILS_CATEGORY_HOME");
                     str_desc = ResourceFetcher.GetString("CONTACTPROPERTYDETAILS_DESCRIP_HOMEFAX");
-                    objProp = new CustomProperty(str_DispName, Convert.ToString(obj_ContactItem.HomeFaxNumber), true, true, str_category, str_desc);
+                    objProp = new CustomProperty(str_DispName, obj_ContactItem.HomeFaxNumber, true, true, str_category, str_desc);
                     objProperties.Add(objProp);
 
                     str_DispName = ResourceFetcher.GetString("CONTACTPROPERTYDETAILS_DISPNAME_HOMEMOBILE");
@@ -119,19 +117,19 @@ namespace GalneVan.Widgets.BriroNex.TabPages.Presenter
                     str_desc = ResourceFetcher.GetString("CONTACTPROPERTYDETAILS_DISPNAME_HOMECITY");
                     // MobileTelephoneNumber is listed under the home category; the work mobile row
                     // further down reads Business2TelephoneNumber.
-                    objProp = new CustomProperty(str_DispName, Convert.ToString(obj_ContactItem.MobileTelephoneNumber), true, true, str_category, str_desc);
+                    objProp = new CustomProperty(str_DispName, obj_ContactItem.MobileTelephoneNumber, true, true, str_category, str_desc);
                     objProperties.Add(objProp);
 
                     str_DispName = ResourceFetcher.GetString("CONTACTPROPERTYDETAILS_DISPNAME_HOMEPHONE");
                     str_category = ResourceFetcher.GetString("CONTACTPROPERTYDETAILS_CATEGORY_HOME");
                     str_desc = ResourceFetcher.GetString("CONTACTPROPERTYDETAILS_DESCRIP_HOMEPHONE");
-                    objProp = new CustomProperty(str_DispName, Convert.ToString(obj_ContactItem.HomeTelephoneNumber), true, true, str_category, str_desc);
+                    objProp = new CustomProperty(str_DispName, obj_ContactItem.HomeTelephoneNumber, true, true, str_category, str_desc);
                     objProperties.Add(objProp);
 
                     str_DispName = ResourceFetcher.GetString("CONTACTPROPERTYDETAILS_DISPNAME_HOMESTATE");
                     str_category = ResourceFetcher.GetString("CONTACTPROPERTYDETAILS_CATEGORY_HOME");
                     str_desc = ResourceFetcher.GetString("CONTACTPROPERTYDETAILS_DESCRIP_HOMESTATE");
-                    objProp = new CustomProperty(str_DispName, Convert.ToString(obj_ContactItem.HomeAddressState), true, true, str_category, str_desc);
+                    objProp = new CustomProperty(str_DispName, obj_ContactItem.HomeAddressState, true, true, str_category, str_desc);
                     objProperties.Add(objProp);
 
                     str_DispName = ResourceFetcher.GetString("CONTACTPROPERTYDETAILS_DISPNAME_HOMEWEBSITE");
@@ -139,13 +137,13 @@ namespace GalneVan.Widgets.BriroNex.TabPages.Presenter
                     // The description again uses the display-name key, so the label text is shown
                     // as the description.
                     str_desc = ResourceFetcher.GetString("CONTACTPROPERTYDETAILS_DISPNAME_HOMEWEBSITE");
-                    objProp = new CustomProperty(str_DispName, Convert.ToString(obj_ContactItem.WebPage), true, true, str_category, str_desc);
+                    objProp = new CustomProperty(str_DispName, obj_ContactItem.WebPage, true, true, str_category, str_desc);
                     objProperties.Add(objProp);
 
                     str_DispName = ResourceFetcher.GetString("CONTACTPROPERTYDETAILS_DISPNAME_HOMEZIP");
                     str_category = ResourceFetcher.GetString("CONTACTPROPERTYDETAILS_CATEGORY_HOME");
                     str_desc = ResourceFetcher.GetString("CONTACTPROPERTYDETAILS_DESCRIP_HOMEZIP");
-                    objProp = new CustomProperty(str_DispName, Convert.ToString(obj_ContactItem.HomeAddressPostalCode), true, true, str_category, str_desc);
+                    objProp = new CustomProperty(str_DispName, obj_ContactItem.HomeAddressPostalCode, true, true, str_category, str_desc);
                     objProperties.Add(objProp);
                     #endregion
 
@@ -155,9 +153,9 @@ namespace GalneVan.Widgets.BriroNex.TabPages.Presenter
                     // The literal YES/NO is not taken from the resource strings, so it stays in
                     // English whatever the UI language is.
                     string strAttachmentCount = "NO";
-                    // The contact is cast to GenericMessageItem to reach Attachments; a null
+                    // Attachments is inherited from GenericMessageItem; a null
                     // collection counts as no attachments.
-                    if (((GenericMessageItem)obj_ContactItem).Attachments != null && ((GenericMessageItem)obj_ContactItem).Attachments.Count > 0)
+                    if (obj_ContactItem.Attachments != null && obj_ContactItem.Attachments.Count > 0)
                     {
                         strAttachmentCount = "YES";
                     }
@@ -188,7 +186,7 @@ namespace GalneVan.Widgets.BriroNex.TabPages.Presenter
                     str_DispName = ResourceFetcher.GetString("CONTACTPROPERTYDETAILS_DISPNAME_NOTES");
                     str_category = ResourceFetcher.GetString("CONTACTPROPERTYDETAILS_CATEGORY_NOTES");
                     str_desc = ResourceFetcher.GetString("CONTACTPROPERTYDETAILS_DESCRIP_NOTES");
-                    objProp = new CustomProperty(str_DispName, Convert.ToString(obj_ContactItem.Body), true, true, str_category, str_desc);
+                    objProp = new CustomProperty(str_DispName, obj_ContactItem.Body, true, true, str_category, str_desc);
                     objProperties.Add(objProp);
 
                     str_DispName = ResourceFetcher.GetString("CONTACTPROPERTYDETAILS_DISPNAME_OTHEREMAIL");
@@ -201,7 +199,7 @@ namespace GalneVan.Widgets.BriroNex.TabPages.Presenter
                     str_DispName = ResourceFetcher.GetString("CONTACTPROPERTYDETAILS_DISPNAME_OTHERPHONE");
                     str_category = ResourceFetcher.GetString("CONTACTPROPERTYDETAILS_CATEGORY_OTHER");
                     str_desc = ResourceFetcher.GetString("CONTACTPROPERTYDETAILS_DESCRIP_OTHERPHONE");
-                    objProp = new CustomProperty(str_DispName, Convert.ToString(obj_ContactItem.OtherTelephoneNumber), true, true, str_category, str_desc);
+                    objProp = new CustomProperty(str_DispName, obj_ContactItem.OtherTelephoneNumber, true, true, str_category, str_desc);
                     objProperties.Add(objProp);
 
                     #region Personal
@@ -220,57 +218,57 @@ namespace GalneVan.Widgets.BriroNex.TabPages.Presenter
                     str_DispName = ResourceFetcher.GetString("CONTACTPROPERTYDETAILS_DISPNAME_PERSONAL_EMAILS");
                     str_category = ResourceFetcher.GetString("CONTACTPROPERTYDETAILS_CATEGORY_PERSONAL");
                     str_desc = ResourceFetcher.GetString("CONTACTPROPERTYDETAILS_DESCRIP_PERSONAL_EMAILS");
-                    objProp = new CustomProperty(str_DispName, Convert.ToString(strPersonalEmails), true, true, str_category, str_desc);
+                    objProp = new CustomProperty(str_DispName, strPersonalEmails, true, true, str_category, str_desc);
                     objProperties.Add(objProp);
                     string str_Title = ResourceFetcher.GetString("CONTACTPROPERTYDETAILS_DISPNAME_WORK_TITLE");
 
                     str_DispName = ResourceFetcher.GetString("CONTACTPROPERTYDETAILS_DISPNAME_PERSONAL_FIRST");
                     str_category = ResourceFetcher.GetString("CONTACTPROPERTYDETAILS_CATEGORY_PERSONAL");
                     str_desc = ResourceFetcher.GetString("CONTACTPROPERTYDETAILS_DESCRIP_PERSONAL_FIRST");
-                    objProp = new CustomProperty(str_DispName, Convert.ToString(obj_ContactItem.FirstName), true, true, str_category, str_desc);
+                    objProp = new CustomProperty(str_DispName, obj_ContactItem.FirstName, true, true, str_category, str_desc);
                     objProperties.Add(objProp);
 
                     str_DispName = ResourceFetcher.GetString("CONTACTPROPERTYDETAILS_DISPNAME_PERSONAL_MIDNAME");
                     str_category = ResourceFetcher.GetString("CONTACTPROPERTYDETAILS_CATEGORY_PERSONAL");
                     str_desc = ResourceFetcher.GetString("CONTACTPROPERTYDETAILS_DESCRIP_PERSONAL_MIDNAME");
-                    objProp = new CustomProperty(str_DispName, Convert.ToString(obj_ContactItem.MiddleName), true, true, str_category, str_desc);
+                    objProp = new CustomProperty(str_DispName, obj_ContactItem.MiddleName, true, true, str_category, str_desc);
                     objProperties.Add(objProp);
 
                     str_DispName = ResourceFetcher.GetString("CONTACTPROPERTYDETAILS_DISPNAME_PERSONAL_LASTNAME");
                     str_category = ResourceFetcher.GetString("CONTACTPROPERTYDETAILS_CATEGORY_PERSONAL");
                     str_desc = ResourceFetcher.GetString("CONTACTPROPERTYDETAILS_DESCRIP_PERSONAL_LASTNAME");
-                    objProp = new CustomProperty(str_DispName, Convert.ToString(obj_ContactItem.LastName), true, true, str_category, str_desc);
+                    objProp = new CustomProperty(str_DispName, obj_ContactItem.LastName, true, true, str_category, str_desc);
                     objProperties.Add(objProp);
 
                     str_DispName = ResourceFetcher.GetString("CONTACTPROPERTYDETAILS_DISPNAME_PERSONAL_NICKNAME");
                     str_category = ResourceFetcher.GetString("CONTACTPROPERTYDETAILS_CATEGORY_PERSONAL");
                     str_desc = ResourceFetcher.GetString("CONTACTPROPERTYDETAILS_DESCRIP_PERSONAL_NICKNAME");
-                    objProp = new CustomProperty(str_DispName, Convert.ToString(obj_ContactItem.NickName), true, true, str_category, str_desc);
+                    objProp = new CustomProperty(str_DispName, obj_ContactItem.NickName, true, true, str_category, str_desc);
                     objProperties.Add(objProp);
                     #endregion
 
                     str_DispName = ResourceFetcher.GetString("CONTACTPROPERTYDETAILS_DISPNAME_SENDER_FROM");
                     str_category = ResourceFetcher.GetString("CONTACTPROPERTYDETAILS_CATEGORY_SENDER");
                     str_desc = ResourceFetcher.GetString("CONTACTPROPERTYDETAILS_DESCRIP_SENDER_FROM");
-                    objProp = new CustomProperty(str_DispName, Convert.ToString(obj_ContactItem.SenderEmailAddress), true, true, str_category, str_desc);
+                    objProp = new CustomProperty(str_DispName, obj_ContactItem.SenderEmailAddress, true, true, str_category, str_desc);
                     objProperties.Add(objProp);
 
                     str_DispName = ResourceFetcher.GetString("CONTACTPROPERTYDETAILS_DISPNAME_SENDER_EMAILTYPE");
                     str_category = ResourceFetcher.GetString("CONTACTPROPERTYDETAILS_CATEGORY_SENDER");
                     str_desc = ResourceFetcher.GetString("CONTACTPROPERTYDETAILS_DESCRIP_SENDER_EMAILTYPE");
-                    objProp = new CustomProperty(str_DispName, Convert.ToString(obj_ContactItem.SenderEmailType), true, true, str_category, str_desc);
+                    objProp = new CustomProperty(str_DispName, obj_ContactItem.SenderEmailType, true, true, str_category, str_desc);
                     objProperties.Add(objProp);
 
                     str_DispName = ResourceFetcher.GetString("CONTACTPROPERTYDETAILS_DISPNAME_SENDER_Name");
                     str_category = ResourceFetcher.GetString("CONTACTPROPERTYDETAILS_CATEGORY_SENDER");
                     str_desc = ResourceFetcher.GetString("CONTACTPROPERTYDETAILS_DESCRIP_SENDER_Name");
-                    objProp = new CustomProperty(str_DispName, Convert.ToString(obj_ContactItem.SenderName), true, true, str_category, str_desc);
+                    objProp = new CustomProperty(str_DispName, obj_ContactItem.SenderName, true, true, str_category, str_desc);
                     objProperties.Add(objProp);
 
                     str_DispName = ResourceFetcher.GetString("CONTACTPROPERTYDETAILS_DISPNAME_SUBJECT");
                     str_category = ResourceFetcher.GetString("CONTACTPROPERTYDETAILS_CATEGORY_SUBJECT");
                     str_desc = ResourceFetcher.GetString("CONTACTPROPERTYDETAILS_DESCRIP_SUBJECT");
-                    objProp = new CustomProperty(str_DispName, Convert.ToString(obj_ContactItem.Subject), true, true, str_category, str_desc);
+                    objProp = new CustomProperty(str_DispName, obj_ContactItem.Subject, true, true, str_category, str_desc);
                     objProperties.Add(objProp);
 
                     #region Work
@@ -278,66 +276,66 @@ namespace GalneVan.Widgets.BriroNex.TabPages.Presenter
                     str_category = ResourceFetcher.GetString("CONTACTPROPERTYDETAILS_CATEGORY_WORK");
                     str_desc = ResourceFetcher.GetString("CONTACTPROPERTYDETAILS_DESCRIP_WORK_ORG");
                     // The organisation row shows OrganizationalIDNumber.
-                    objProp = new CustomProperty(str_DispName, Convert.ToString(obj_ContactItem.OrganizationalIDNumber), true, true, str_category, str_desc);
+                    objProp = new CustomProperty(str_DispName, obj_ContactItem.OrganizationalIDNumber, true, true, str_category, str_desc);
                     objProperties.Add(objProp);
 
                     str_category = ResourceFetcher.GetString("CONTACTPROPERTYDETAILS_CATEGORY_WORK");
                     str_desc = ResourceFetcher.GetString("CONTACTPROPERTYDETAILS_DESCRIP_WORK_TITLE");
-                    objProp = new CustomProperty(str_Title, Convert.ToString(obj_ContactItem.Title), true, true, str_category, str_desc);
+                    objProp = new CustomProperty(str_Title, obj_ContactItem.Title, true, true, str_category, str_desc);
                     objProperties.Add(objProp);
 
                     str_DispName = ResourceFetcher.GetString("CONTACTPROPERTYDETAILS_DISPNAME_WORK_ADDR");
                     str_category = ResourceFetcher.GetString("CONTACTPROPERTYDETAILS_CATEGORY_WORK");
                     str_desc = ResourceFetcher.GetString("CONTACTPROPERTYDETAILS_DESCRIP_WORK_ADDR");
-                    objProp = new CustomProperty(str_DispName, Convert.ToString(obj_ContactItem.BusinessAddress), true, true, str_category, str_desc);
+                    objProp = new CustomProperty(str_DispName, obj_ContactItem.BusinessAddress, true, true, str_category, str_desc);
                     objProperties.Add(objProp);
 
                     str_DispName = ResourceFetcher.GetString("CONTACTPROPERTYDETAILS_DISPNAME_WORK_CITY");
                     str_category = ResourceFetcher.GetString("CONTACTPROPERTYDETAILS_CATEGORY_WORK");
                     str_desc = ResourceFetcher.GetString("CONTACTPROPERTYDETAILS_DESCRIP_WORK_CITY");
-                    objProp = new CustomProperty(str_DispName, Convert.ToString(obj_ContactItem.BusinessAddressCity), true, true, str_category, str_desc);
+                    objProp = new CustomProperty(str_DispName, obj_ContactItem.BusinessAddressCity, true, true, str_category, str_desc);
                     objProperties.Add(objProp);
 
                     str_DispName = ResourceFetcher.GetString("CONTACTPROPERTYDETAILS_DISPNAME_WORK_COUNTRY");
                     str_category = ResourceFetcher.GetString("CONTACTPROPERTYDETAILS_CATEGORY_WORK");
                     str_desc = ResourceFetcher.GetString("CONTACTPROPERTYDETAILS_DESCRIP_WORK_COUNTRY");
-                    objProp = new CustomProperty(str_DispName, Convert.ToString(obj_ContactItem.BusinessAddressCountry), true, true, str_category, str_desc);
+                    objProp = new CustomProperty(str_DispName, obj_ContactItem.BusinessAddressCountry, true, true, str_category, str_desc);
                     objProperties.Add(objProp);
 
                     str_DispName = ResourceFetcher.GetString("CONTACTPROPERTYDETAILS_DISPNAME_WORK_FAX");
                     str_category = ResourceFetcher.GetString("CONTACTPROPERTYDETAILS_CATEGORY_WORK");
                     str_desc = ResourceFetcher.GetString("CONTACTPROPERTYDETAILS_DESCRIP_WORK_FAX");
-                    objProp = new CustomProperty(str_DispName, Convert.ToString(obj_ContactItem.BusinessFaxNumber), true, true, str_category, str_desc);
+                    objProp = new CustomProperty(str_DispName, obj_ContactItem.BusinessFaxNumber, true, true, str_category, str_desc);
                     objProperties.Add(objProp);
 
                     str_DispName = ResourceFetcher.GetString("CONTACTPROPERTYDETAILS_DISPNAME_WORK_MOBILE");
                     str_category = ResourceFetcher.GetString("CONTACTPROPERTYDETAILS_CATEGORY_WORK");
                     str_desc = ResourceFetcher.GetString("CONTACTPROPERTYDETAILS_DESCRIP_WORK_MOBILE");
-                    objProp = new CustomProperty(str_DispName, Convert.ToString(obj_ContactItem.Business2TelephoneNumber), true, true, str_category, str_desc);
+                    objProp = new CustomProperty(str_DispName, obj_ContactItem.Business2TelephoneNumber, true, true, str_category, str_desc);
                     objProperties.Add(objProp);
 
                     str_DispName = ResourceFetcher.GetString("CONTACTPROPERTYDETAILS_DISPNAME_WORK_PHONE");
                     str_category = ResourceFetcher.GetString("CONTACTPROPERTYDETAILS_CATEGORY_WORK");
                     str_desc = ResourceFetcher.GetString("CONTACTPROPERTYDETAILS_DESCRIP_WORK_PHONE");
-                    objProp = new CustomProperty(str_DispName, Convert.ToString(obj_ContactItem.BusinessTelephoneNumber), true, true, str_category, str_desc);
+                    objProp = new CustomProperty(str_DispName, obj_ContactItem.BusinessTelephoneNumber, true, true, str_category, str_desc);
                     objProperties.Add(objProp);
 
                     str_DispName = ResourceFetcher.GetString("CONTACTPROPERTYDETAILS_DISPNAME_WORK_STATE");
                     str_category = ResourceFetcher.GetString("CONTACTPROPERTYDETAILS_CATEGORY_WORK");
                     str_desc = ResourceFetcher.GetString("CONTACTPROPERTYDETAILS_DESCRIP_WORK_STATE");
-                    objProp = new CustomProperty(str_DispName, Convert.ToString(obj_ContactItem.BusinessAddressState), true, true, str_category, str_desc);
+                    objProp = new CustomProperty(str_DispName, obj_ContactItem.BusinessAddressState, true, true, str_category, str_desc);
                     objProperties.Add(objProp);
 
                     str_DispName = ResourceFetcher.GetString("CONTACTPROPERTYDETAILS_DISPNAME_WORK_WEB");
                     str_category = ResourceFetcher.GetString("CONTACTPROPERTYDETAILS_CATEGORY_WORK");
                     str_desc = ResourceFetcher.GetString("CONTACTPROPERTYDETAILS_DESCRIP_WORK_WEB");
-                    objProp = new CustomProperty(str_DispName, Convert.ToString(obj_ContactItem.BusinessHomePage), true, true, str_category, str_desc);
+                    objProp = new CustomProperty(str_DispName, obj_ContactItem.BusinessHomePage, true, true, str_category, str_desc);
                     objProperties.Add(objProp);
 
                     str_DispName = ResourceFetcher.GetString("CONTACTPROPERTYDETAILS_DISPNAME_WORK_ZIP");
                     str_category = ResourceFetcher.GetString("CONTACTPROPERTYDETAILS_CATEGORY_WORK");
                     str_desc = ResourceFetcher.GetString("CONTACTPROPERTYDETAILS_DESCRIP_WORK_ZIP");
-                    objProp = new CustomProperty(str_DispName, Convert.ToString(obj_ContactItem.BusinessAddressPostalCode), true, true, str_category, str_desc);
+                    objProp = new CustomProperty(str_DispName, obj_ContactItem.BusinessAddressPostalCode, true, true, str_category, str_desc);
                     objProperties.Add(objProp);
                     #endregion
                     #endregion

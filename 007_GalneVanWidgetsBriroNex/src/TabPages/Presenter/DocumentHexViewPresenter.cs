@@ -44,7 +44,7 @@ namespace GalneVan.Widgets.BriroNex.TabPages.Presenter
             return strFilePath;
         }
 
-        private string ConvertAttachmentItemToEml(DocumentItem p_objAttachment)
+        private string ConvertAttachmentItemToEml(DocumentItem p_objDocument)
         {
             string strMsgPath = string.Empty;
 
@@ -52,11 +52,11 @@ namespace GalneVan.Widgets.BriroNex.TabPages.Presenter
             {
                 #region Create it in TEMP folder and return FilePath
 
-                if (p_objAttachment != null)
+                if (p_objDocument != null)
                 {
                     // Builds a path under the preview folder from the attachment's file name; no
                     // file is written here, and the path is only reported through m_FileCreated.
-                    strMsgPath = Path.Combine(MessageClass.str_AppFilePreviewPath, p_objAttachment.FileName);
+                    strMsgPath = Path.Combine(MessageClass.str_AppFilePreviewPath, p_objDocument.FileName);
                     m_FileCreated(strMsgPath);
                 }
                 #endregion
@@ -67,7 +67,7 @@ namespace GalneVan.Widgets.BriroNex.TabPages.Presenter
             }
             finally
             {
-                p_objAttachment = null;
+                p_objDocument = null;
             }
             return strMsgPath;
         }

@@ -18,7 +18,7 @@ namespace GalneVan.Widgets.BriroNex.TabPages.Presenter
         {
             try
             {
-                CLASS_NAME = Convert.ToString(this.GetType().Name);
+                CLASS_NAME = this.GetType().Name;
             }
             catch (Exception ex)
             {
@@ -50,7 +50,6 @@ namespace GalneVan.Widgets.BriroNex.TabPages.Presenter
                         #region Fetch File details from MetaData Property and populate Property Grid
                         CustomPropertyGridClass objProperty = new CustomPropertyGridClass();
 
-                        string strDispName = "";
                         string strCategory = "";
                         string strDesc = "";
                         CustomProperty objProp;
@@ -61,7 +60,6 @@ namespace GalneVan.Widgets.BriroNex.TabPages.Presenter
                         {
                             try
                             {
-                                string strPropName = objPropInfo.Name;
                                 strCategory = "Attachment file Details";
                                 strDesc = objPropInfo.Name;
 
@@ -96,7 +94,6 @@ namespace GalneVan.Widgets.BriroNex.TabPages.Presenter
                                     // that has no value gets no row at all.
                                     if (objProps.Key != null && objProps.Value != null)
                                     {
-                                        string strPropName = objProps.Key;
                                         strCategory = "Attachment file Details";
                                         strDesc = objProps.Key;
 

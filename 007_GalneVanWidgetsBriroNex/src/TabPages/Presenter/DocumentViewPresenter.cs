@@ -109,7 +109,7 @@ namespace GalneVan.Widgets.BriroNex.TabPages.Presenter
                             objAttachment = (Attachment)objAttachments[count];
 
                             //Fomatting the size of attachment
-                            intSize = (Convert.ToInt32(objAttachment.FileSize) == 0) ? 1 : objAttachment.FileSize;
+                            intSize = (objAttachment.FileSize == 0) ? 1 : objAttachment.FileSize;
 
                             //Fectching the File-Name
                             strFileName = objAttachment.FileName;
@@ -230,18 +230,18 @@ namespace GalneVan.Widgets.BriroNex.TabPages.Presenter
         /// <returns>byte[]</returns>
         internal byte[] GetCategoryIconImage(string Category)
         {
-            byte[] l_ImagePath = null;
+            byte[] l_ImageBytes = null;
             try
             {
                 // Single quotes are doubled so the name is valid inside a DataTable filter
-                // literal. For example, O'Neil becomes O''Neil. A null category becomes an empty
-                // string and matches nothing.
-                DataRow[] l_CategoryRows = m_dtCategoryAndIcon.Select("Category='" + Convert.ToString(Category).Replace("'", "''") + "'");
+                // literal. For example, O'Neil becomes O''Neil. A null category throws here; the
+                // error is logged and null is returned.
+                DataRow[] l_CategoryRows = m_dtCategoryAndIcon.Select("Category='" + Category.Replace("'", "''") + "'");
                 if (l_CategoryRows != null && l_CategoryRows.Length != 0 && l_CategoryRows[0] != null)
                 {
                     // Only the first matching row is used. The icon file is read from disk on
                     // every call.
-                    l_ImagePath = System.IO.File.ReadAllBytes(Convert.ToString(l_CategoryRows[0]["IconPath"]));
+                    l_ImageBytes = System.IO.File.ReadAllBytes(Convert.ToString(l_CategoryRows[0]["IconPath"]));
                 }
             }
             catch (Exception ex)
@@ -250,7 +250,7 @@ namespace GalneVan.Widgets.BriroNex.TabPages.Presenter
             }
 
             // Null when the category is unknown or the file cannot be read.
-            return l_ImagePath;
+            return l_ImageBytes;
         }
         #endregion
 
@@ -304,15 +304,15 @@ namespace GalneVan.Widgets.BriroNex.TabPages.Presenter
                                             // Category names are stored lower-cased. The icon path
                                             // is the Images folder beside the executing assembly,
                                             // plus the file name from the Icon attribute.
-                                            m_dtCategoryAndIcon.Rows.Add(new object[] { Convert.ToString(l_ElementNode.Attributes[MessageClass.Attachment.DISPLAY_NAME].Value).ToLower(),
+                                            m_dtCategoryAndIcon.Rows.Add(new object[] { l_ElementNode.Attributes[MessageClass.Attachment.DISPLAY_NAME].Value.ToLower(),
                                     Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location) + "\\Images\\" +
-                                    Convert.ToString(l_ElementNode.Attributes["Icon"].Value),null});
+                                    l_ElementNode.Attributes["Icon"].Value,null});
                                         }
                                         else
                                         {
-                                            m_dtCategoryAndIcon.Rows.Add(new object[] { Convert.ToString(l_CategoryElement.Attributes[MessageClass.Attachment.DISPLAY_NAME].Value).ToLower(),
+                                            m_dtCategoryAndIcon.Rows.Add(new object[] { l_CategoryElement.Attributes[MessageClass.Attachment.DISPLAY_NAME].Value.ToLower(),
                                     Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location) + "\\Images\\" +
-                                    Convert.ToString(l_CategoryElement.Attributes["Icon"].Value),null});
+                                    l_CategoryElement.Attributes["Icon"].Value,null});
                                         }
                                     }
                                 }

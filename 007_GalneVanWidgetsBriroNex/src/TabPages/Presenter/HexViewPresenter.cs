@@ -14,7 +14,7 @@ namespace GalneVan.Widgets.BriroNex.TabPages.Presenter
         {
             try
             {
-                CLASS_NAME = Convert.ToString(this.GetType().Name);
+                CLASS_NAME = this.GetType().Name;
             }
             catch (Exception excep)
             {

@@ -25,7 +25,7 @@ namespace GalneVan.Widgets.BriroNex.TabPages.Presenter
         {
             try
             {
-                CLASS_NAME = Convert.ToString(GetType().Name);
+                CLASS_NAME = GetType().Name;
             }
             catch (Exception exp)
             {

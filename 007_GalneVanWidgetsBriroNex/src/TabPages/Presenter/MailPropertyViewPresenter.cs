@@ -28,7 +28,7 @@ namespace GalneVan.Widgets.BriroNex.TabPages.Presenter
             {
                 // Uses GetType() rather than a literal so the logged class name follows the actual
                 // runtime type.
-                CLASS_NAME = Convert.ToString(this.GetType().Name);
+                CLASS_NAME = this.GetType().Name;
             }
             catch (Exception exp)
             {
@@ -219,7 +219,7 @@ namespace GalneVan.Widgets.BriroNex.TabPages.Presenter
                     // body. That result may still be null if no encoding can be resolved.
                     if (string.IsNullOrEmpty(HtmlBody))
                     {
-                        HtmlBody = GetHtmlBodyFromByteArr((TORTEZA.SysMessagingItems.Mail)p_objectToView);
+                        HtmlBody = GetHtmlBodyFromByteArr(objMail);
                     }
                     objCustomProperty = new CustomProperty(name, HtmlBody, true, true, strAdditionalInfoGrpCaption, strAdditionalInfoGrpDesc);
                     objPropGridClass.Add(objCustomProperty);
@@ -295,7 +295,7 @@ namespace GalneVan.Widgets.BriroNex.TabPages.Presenter
             {
                 if (objMail != null && objMail.ByteArrHtmlBody != null && objMail.ByteArrHtmlBody.Length > 0)
                 {
-                    string content = Convert.ToString((new System.Text.UTF8Encoding()).GetString(objMail.ByteArrHtmlBody));
+                    string content = (new System.Text.UTF8Encoding()).GetString(objMail.ByteArrHtmlBody);
                     enc = getEncodingFromHtmlStr(objMail, content);
                     if (enc != null)
                     {
@@ -348,10 +348,10 @@ namespace GalneVan.Widgets.BriroNex.TabPages.Presenter
             {
                 // IsDeleted is compared through its string form, so only a value whose text is
                 // "true" (any case) gives "Yes"; anything else gives "No".
-                string strDelComments = Convert.ToString(p_objMail.IsDeleted);
-                if (!string.IsNullOrEmpty(strDelComments))
+                string strIsDeleted = Convert.ToString(p_objMail.IsDeleted);
+                if (!string.IsNullOrEmpty(strIsDeleted))
                 {
-                    if (strDelComments.ToLower() == "true")
+                    if (strIsDeleted.ToLower() == "true")
                     {
                         strDeleted = "Yes";
                     }

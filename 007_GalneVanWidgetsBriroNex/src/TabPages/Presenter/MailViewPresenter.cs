@@ -24,7 +24,7 @@ namespace GalneVan.Widgets.BriroNex.TabPages.Presenter
             {
                 if (objMail != null && objMail.ByteArrHtmlBody != null && objMail.ByteArrHtmlBody.Length > 0)
                 {
-                    string content = Convert.ToString((new System.Text.UTF8Encoding()).GetString(objMail.ByteArrHtmlBody));
+                    string content = (new System.Text.UTF8Encoding()).GetString(objMail.ByteArrHtmlBody);
                     enc = getEncodingFromHtmlStr(objMail, content);
                     if (enc != null)
                     {
@@ -188,7 +188,7 @@ namespace GalneVan.Widgets.BriroNex.TabPages.Presenter
             {
                 if (!string.IsNullOrEmpty(RtfScript))
                 {
-                    using (var tempRTBox = new Tarro.Windows.Forms.RichTextBox())
+                    using (var tempRTBox = new System.Windows.Forms.RichTextBox())
                     {
                         tempRTBox.Rtf = RtfScript;
                         strPlainText = tempRTBox.Text;

@@ -69,7 +69,7 @@ namespace GalneVan.Widgets.BriroNex.TabPages.Presenter
         {
             try
             {
-                CLASS_NAME = Convert.ToString(GetType().Name);
+                CLASS_NAME = GetType().Name;
             }
             catch (Exception ex)
             {
@@ -83,29 +83,29 @@ namespace GalneVan.Widgets.BriroNex.TabPages.Presenter
 
         internal override object InitViewDetails(object p_objectToView)
         {
-            Attachment objAttachmnetobj = null;
+            Attachment objAttachment = null;
             DocumentItem objDocumentItem;
-            PreviewAttachmentsDetails attachmnetDetails = null;
+            PreviewAttachmentsDetails attachmentDetails = null;
             try
             {
                 if (p_objectToView is Attachment)
                 {
-                    objAttachmnetobj = (Attachment)p_objectToView;
+                    objAttachment = (Attachment)p_objectToView;
                     // Attachment holds an embedded message. Send it directly
-                    if (objAttachmnetobj.AsArray == null && objAttachmnetobj.EmbeddedMessage != null)
+                    if (objAttachment.AsArray == null && objAttachment.EmbeddedMessage != null)
                     {
-                        return objAttachmnetobj;
+                        return objAttachment;
                     }
-                    if (WriteAttachmentArrayInFile(objAttachmnetobj, out attachmnetDetails))
+                    if (WriteAttachmentArrayInFile(objAttachment, out attachmentDetails))
                     {
                     }
                 }
                 else
                 {
                     objDocumentItem = (DocumentItem)p_objectToView;
-                    WriteDocumentArrayInFile(objDocumentItem, out attachmnetDetails);
+                    WriteDocumentArrayInFile(objDocumentItem, out attachmentDetails);
                 }
-                return attachmnetDetails;
+                return attachmentDetails;
             }
             catch (Exception ex)
             {
@@ -114,9 +114,9 @@ namespace GalneVan.Widgets.BriroNex.TabPages.Presenter
             finally
             {
                 p_objectToView = null;
-                objAttachmnetobj = null;
+                objAttachment = null;
             }
-            return attachmnetDetails;
+            return attachmentDetails;
         }
 
         #endregion
@@ -349,23 +349,23 @@ namespace GalneVan.Widgets.BriroNex.TabPages.Presenter
                         GetOfficeComponentPath(OfficeComponent.WORD2003ORBELOW),
                         GetOfficeComponentPath(OfficeComponent.EXCEL2003ORBELOW),
                         GetOfficeComponentPath(OfficeComponent.PPT2003ORBELOW));
-                    MSOfficeFileDetails FileType = GetMSOfficeFileVersionAndType(p_filePath);
-                    if (FileType != null)
+                    MSOfficeFileDetails fileDetails = GetMSOfficeFileVersionAndType(p_filePath);
+                    if (fileDetails != null)
                     {
-                        if (FileType.FileType == MSOfficeFileType.Word)
+                        if (fileDetails.FileType == MSOfficeFileType.Word)
                         {
                             if (OFFICEINSTALLED.word != OfficeComponent.NONE)
                             {
                                 if(OFFICEINSTALLED.word == OfficeComponent.WORD2007ORABOVE){
                                     isWord2007 = true;
                                 }
-                                if (FileType.OfficeVersion == OfficeComponent.WORD2007ORABOVE)
+                                if (fileDetails.OfficeVersion == OfficeComponent.WORD2007ORABOVE)
                                 {
                                     if (isWord2007)
                                         return true;
                                     return false;
                                 }
-                                else if (FileType.OfficeVersion == OfficeComponent.WORD2003ORBELOW)
+                                else if (fileDetails.OfficeVersion == OfficeComponent.WORD2003ORBELOW)
                                 {
                                     if (isWord2007)// We can view old version files in Newer Version by converting it to Newer version. So anyway File will be opened.
                                         return true;
@@ -379,20 +379,20 @@ namespace GalneVan.Widgets.BriroNex.TabPages.Presenter
                                 return false;
                             }
                         }
-                        else if (FileType.FileType == MSOfficeFileType.Excel)
+                        else if (fileDetails.FileType == MSOfficeFileType.Excel)
                         {
                             if (OFFICEINSTALLED.excel != OfficeComponent.NONE)
                             {
                                 if(OFFICEINSTALLED.excel == OfficeComponent.EXCEL2007ORABOVE){
                                     isExcel2007 = true;
                                 }
-                                if (FileType.OfficeVersion == OfficeComponent.EXCEL2007ORABOVE)
+                                if (fileDetails.OfficeVersion == OfficeComponent.EXCEL2007ORABOVE)
                                 {
                                     if (isExcel2007)// Will open definitely
                                         return true;
                                     return false;
                                 }
-                                else if (FileType.OfficeVersion == OfficeComponent.EXCEL2003ORBELOW)
+                                else if (fileDetails.OfficeVersion == OfficeComponent.EXCEL2003ORBELOW)
                                 {
                                     if (isExcel2007)// We can view old version files in Newer Version by converting it to Newer version. So anyway File will be opened.
                                         return true;
@@ -407,20 +407,20 @@ namespace GalneVan.Widgets.BriroNex.TabPages.Presenter
                             }
                             return false;
                         }
-                        else if (FileType.FileType == MSOfficeFileType.Powerpoint)
+                        else if (fileDetails.FileType == MSOfficeFileType.Powerpoint)
                         {
                             if (OFFICEINSTALLED.ppt != OfficeComponent.NONE)
                             {
                                 if(OFFICEINSTALLED.ppt == OfficeComponent.PPT2007ORABOVE){
                                     isPPt2007 = true;
                                 }
-                                if (FileType.OfficeVersion == OfficeComponent.PPT2007ORABOVE)
+                                if (fileDetails.OfficeVersion == OfficeComponent.PPT2007ORABOVE)
                                 {
                                     if (isPPt2007)
                                         return true;
                                     return false;
                                 }
-                                else if (FileType.OfficeVersion == OfficeComponent.PPT2003ORBELOW)
+                                else if (fileDetails.OfficeVersion == OfficeComponent.PPT2003ORBELOW)
                                 {
                                     if (isPPt2007)// We can view old version files in Newer Version by converting it to Newer version. So anyway File will be opened.
                                         return true;

@@ -24,7 +24,7 @@ namespace GalneVan.Widgets.BriroNex.TabPages.Presenter
             {
                 // CLASS_NAME starts as a literal so the catch below has a name to log under.
                 // Reading the runtime type lets a derived presenter log under its own name.
-                CLASS_NAME = Convert.ToString(this.GetType().Name);
+                CLASS_NAME = this.GetType().Name;
             }
             catch (Exception ex)
             {
@@ -538,11 +538,11 @@ namespace GalneVan.Widgets.BriroNex.TabPages.Presenter
         public bool WriteAttachmentArrayInFile(Attachment p_objAttachmentobj, out PreviewAttachmentsDetails p_attachmnetDetails)
         {
 
-            string strModifiedExtension = string.Empty;
+            string strPreviewFileName = string.Empty;
             string strAttachmentOrignalExtension = string.Empty;
 
             string strNewMovedFile = string.Empty;
-            bool bNO_DOCUMENT_MSG = false;
+            bool bIsEmbedded = false;
             p_attachmnetDetails = null;
             try
             {
@@ -581,21 +581,21 @@ namespace GalneVan.Widgets.BriroNex.TabPages.Presenter
                     {
                         return false;
                     }
-                    bNO_DOCUMENT_MSG = p_objAttachmentobj.IsEmbeded;
+                    bIsEmbedded = p_objAttachmentobj.IsEmbeded;
                     // Base preview name, e.g. ".docx" gives "Attachment.docx".
-                    strModifiedExtension = "Attachment" + strAttachmentOrignalExtension;
+                    strPreviewFileName = "Attachment" + strAttachmentOrignalExtension;
                     // When there are no bytes and the item is not embedded, nothing is written.
                     // True is still returned, with a details object whose path is unset.
-                    if ((p_objAttachmentobj.AsArray != null || strAttachmentOrignalExtension.ToUpper() == (".eml")) | bNO_DOCUMENT_MSG)
+                    if ((p_objAttachmentobj.AsArray != null || strAttachmentOrignalExtension.ToUpper() == (".eml")) | bIsEmbedded)
                     {
                         string strFileName = string.Empty;
                         try
                         {
                             // Embedded items are not written. They return false after the details
                             // object has been created.
-                            if (!bNO_DOCUMENT_MSG)
+                            if (!bIsEmbedded)
                             {
-                                strNewMovedFile = Path.Combine(MessageClass.str_AppFilePreviewPath, strModifiedExtension);
+                                strNewMovedFile = Path.Combine(MessageClass.str_AppFilePreviewPath, strPreviewFileName);
                                 // The name is already taken, for example when DeletePreviewFiles
                                 // could not remove an earlier file. A numbered name is worked out
                                 // instead, e.g. "Attachment0.docx", then "Attachment1.docx".
@@ -604,7 +604,7 @@ namespace GalneVan.Widgets.BriroNex.TabPages.Presenter
 
                                     try
                                     {
-                                        string strFName = strModifiedExtension.Substring(0, strModifiedExtension.LastIndexOf("."));
+                                        string strFName = strPreviewFileName.Substring(0, strPreviewFileName.LastIndexOf("."));
                                         string strFPath = strNewMovedFile.Substring(0, strNewMovedFile.LastIndexOf("\\"));
                                         strFPath += "\\";
                                         // A message file gets the .mht extension here, and that
@@ -657,9 +657,9 @@ namespace GalneVan.Widgets.BriroNex.TabPages.Presenter
                                                 // In this branch the file on disk is named after the
                                                 // attachment's own file name with .mht. The reported
                                                 // FileExtension stays the original one.
-                                                strModifiedExtension = Path.GetFileNameWithoutExtension(p_objAttachmentobj.FileName);
-                                                strModifiedExtension += ".mht";
-                                                strNewMovedFile = MessageClass.str_AppFilePreviewPath + "\\" + strModifiedExtension;
+                                                strPreviewFileName = Path.GetFileNameWithoutExtension(p_objAttachmentobj.FileName);
+                                                strPreviewFileName += ".mht";
+                                                strNewMovedFile = MessageClass.str_AppFilePreviewPath + "\\" + strPreviewFileName;
                                             }
                                             if(!WriteFile(strNewMovedFile, p_objAttachmentobj.AsArray))
                                             {
@@ -717,9 +717,9 @@ namespace GalneVan.Widgets.BriroNex.TabPages.Presenter
                 // Key Action Raise 
                 m_FileCreated(f_strMovedFilePath);
             }
-            catch (Exception ertreter)
+            catch (Exception ex)
             {
-                MainUserControl.LogError(CLASS_NAME, " WriteAttachmentArrayInFile", ertreter);
+                MainUserControl.LogError(CLASS_NAME, " WriteAttachmentArrayInFile", ex);
                 return false;
             }
             finally

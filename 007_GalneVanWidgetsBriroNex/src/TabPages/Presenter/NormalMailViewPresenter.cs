@@ -28,7 +28,7 @@ namespace GalneVan.Widgets.BriroNex.TabPages.Presenter
             {
                 // Uses GetType rather than a constant, so a subclass logs under its own name
                 // without overriding this field.
-                CLASS_NAME = Convert.ToString(this.GetType().Name);
+                CLASS_NAME = this.GetType().Name;
             }
             catch (Exception ex)
             {
@@ -45,7 +45,7 @@ namespace GalneVan.Widgets.BriroNex.TabPages.Presenter
         {
             // Stays null for anything that is not a Mail, and also when a later step throws, so
             // callers must treat null as "nothing to show".
-            NormalMailViewDetails viewoDetails = null;
+            NormalMailViewDetails viewDetails = null;
             ArrayList attachmentsArrayList = null;
             string content = null;
             try
@@ -56,7 +56,7 @@ namespace GalneVan.Widgets.BriroNex.TabPages.Presenter
                 if (!(p_objectToView is Mail))
                 {
                     //Return as is invalid
-                    return viewoDetails;
+                    return viewDetails;
                 }
                 //Type cast as mail
                 Mail mailToProcess = (Mail)p_objectToView;
@@ -65,17 +65,15 @@ namespace GalneVan.Widgets.BriroNex.TabPages.Presenter
                 if (mailToProcess == null)
                 {
                     //Return as is invalid
-                    return viewoDetails;
+                    return viewDetails;
                 }
                 #endregion
 
                 #region Create view details
 
                 //Create view details
-                viewoDetails = new NormalMailViewDetails();
+                viewDetails = new NormalMailViewDetails();
 
-                //Intialize content
-                content = string.Empty;
                
                 #endregion
 
@@ -91,7 +89,7 @@ namespace GalneVan.Widgets.BriroNex.TabPages.Presenter
                 {
                     // The HTML body gets no highlight tokens here, unlike the RTF and plain-text
                     // bodies below.
-                    viewoDetails.AddBodyDetails(content, MailControl.BodyType.Html, null);
+                    viewDetails.AddBodyDetails(content, MailControl.BodyType.Html, null);
                 }
 
                 //Support for RTF Body
@@ -110,7 +108,7 @@ namespace GalneVan.Widgets.BriroNex.TabPages.Presenter
                         //Set the content
                         content = mailToProcess.RTFBody;
                         //Add body ojbect to view details
-                        viewoDetails.AddBodyDetails(content, MailControl.BodyType.Rtf, GetToken(Tokens, "Body"));
+                        viewDetails.AddBodyDetails(content, MailControl.BodyType.Rtf, GetToken(Tokens, "Body"));
                     }
                 }
 
@@ -122,7 +120,7 @@ namespace GalneVan.Widgets.BriroNex.TabPages.Presenter
                     // one wins.
                     content = mailToProcess.Body;
                     //Add to view details
-                    viewoDetails.AddBodyDetails(content, MailControl.BodyType.PlainText, GetToken(Tokens, "Body"));
+                    viewDetails.AddBodyDetails(content, MailControl.BodyType.PlainText, GetToken(Tokens, "Body"));
                 }
 
                 //Compare with the BodyPrefix plain text one
@@ -132,7 +130,7 @@ namespace GalneVan.Widgets.BriroNex.TabPages.Presenter
                     // are added at all.
                     content = mailToProcess.BodyPrefix;
                     //Add to view details
-                    viewoDetails.AddBodyDetails(content, MailControl.BodyType.PlainText, GetToken(Tokens, "Body"));
+                    viewDetails.AddBodyDetails(content, MailControl.BodyType.PlainText, GetToken(Tokens, "Body"));
                 }
 
                 string sendName = null;
@@ -155,24 +153,24 @@ namespace GalneVan.Widgets.BriroNex.TabPages.Presenter
                 // The field keys passed for tokens ("SenderEmailAddress", "To", ...) must match
                 // the names the token provider expects. From is looked up under the address key,
                 // even though it shows the combined name.
-                viewoDetails.AddHeaderDetails(MailControl.AttributeName.From, content, m_onGetHighlightingTokesForField("SenderEmailAddress", content));
+                viewDetails.AddHeaderDetails(MailControl.AttributeName.From, content, m_onGetHighlightingTokesForField("SenderEmailAddress", content));
                 //To
                 content = mailToProcess.To;
-                viewoDetails.AddHeaderDetails(MailControl.AttributeName.To, content, m_onGetHighlightingTokesForField("To", content));
+                viewDetails.AddHeaderDetails(MailControl.AttributeName.To, content, m_onGetHighlightingTokesForField("To", content));
                 //Cc
                 content = mailToProcess.CC;
-                viewoDetails.AddHeaderDetails(MailControl.AttributeName.Cc, content, m_onGetHighlightingTokesForField("CC", content));
+                viewDetails.AddHeaderDetails(MailControl.AttributeName.Cc, content, m_onGetHighlightingTokesForField("CC", content));
                 //Bcc
                 content = mailToProcess.BCC;
-                viewoDetails.AddHeaderDetails(MailControl.AttributeName.Bcc, content, m_onGetHighlightingTokesForField("BCC", content));
+                viewDetails.AddHeaderDetails(MailControl.AttributeName.Bcc, content, m_onGetHighlightingTokesForField("BCC", content));
                 //Subject
                 content = mailToProcess.Subject;
-                viewoDetails.AddHeaderDetails(MailControl.AttributeName.Subject, content, m_onGetHighlightingTokesForField("Subject", content));
+                viewDetails.AddHeaderDetails(MailControl.AttributeName.Subject, content, m_onGetHighlightingTokesForField("Subject", content));
                 //FolderPath
                 content = mailToProcess.FolderPath;
                 // Null or empty header values are still passed on; AddHeaderDetails decides
                 // whether they are shown.
-                viewoDetails.AddHeaderDetails(MailControl.AttributeName.FolderPath, content, m_onGetHighlightingTokesForField("FolderPath", content));
+                viewDetails.AddHeaderDetails(MailControl.AttributeName.FolderPath, content, m_onGetHighlightingTokesForField("FolderPath", content));
                 //Sent on
                 if (mailToProcess.SentOn != DateTime.MinValue)
                 {
@@ -185,12 +183,12 @@ namespace GalneVan.Widgets.BriroNex.TabPages.Presenter
                     content = mailToProcess.ReceivedDateTime.ToString();
                 }
                 //Add it to viewDetails
-                viewoDetails.AddHeaderDetails(MailControl.AttributeName.SentOn, content, m_onGetHighlightingTokesForField("SentOn", content));
+                viewDetails.AddHeaderDetails(MailControl.AttributeName.SentOn, content, m_onGetHighlightingTokesForField("SentOn", content));
 
                 #region Attachments
 
                 //Get attachments from mail
-                attachmentsArrayList = ((GenericMessageItem)mailToProcess).Attachments;
+                attachmentsArrayList = mailToProcess.Attachments;
 
                 #region Add to view details
 
@@ -198,7 +196,7 @@ namespace GalneVan.Widgets.BriroNex.TabPages.Presenter
                 try
                 {
                     //Add the entire attachment collection at one go
-                    AddAttachments(attachmentsArrayList, ref viewoDetails);
+                    AddAttachments(attachmentsArrayList, ref viewDetails);
                 }
                 catch (Exception ex)
                 {
@@ -223,14 +221,14 @@ namespace GalneVan.Widgets.BriroNex.TabPages.Presenter
                 if (MessageClass.ShowTagListInContrl && mailToProcess.m_TagList != null)
                 {
                     //Set tag list
-                    viewoDetails.m_List = mailToProcess.m_TagList;
+                    viewDetails.m_List = mailToProcess.m_TagList;
                     //Set object id
-                    viewoDetails.m_objMailID = mailToProcess.m_objMailID;
+                    viewDetails.m_objMailID = mailToProcess.m_objMailID;
                 }
                 #endregion
 
                 //Return view details
-                return viewoDetails;
+                return viewDetails;
             }
             catch (Exception exc)
             {
@@ -244,7 +242,7 @@ namespace GalneVan.Widgets.BriroNex.TabPages.Presenter
                 p_objectToView = null;
                 attachmentsArrayList = null;
             }
-            return viewoDetails;
+            return viewDetails;
         }
 
 
@@ -272,19 +270,19 @@ namespace GalneVan.Widgets.BriroNex.TabPages.Presenter
                     if (p_highlightTokens.ContainsKey(p_tokenName))
                     {
                         //Get tokens for the requested object
-                        HighlightTokens[] t = p_highlightTokens[p_tokenName];
+                        HighlightTokens[] fieldTokens = p_highlightTokens[p_tokenName];
 
                         //Process
-                        if (t != null && t.Length > 0)
+                        if (fieldTokens != null && fieldTokens.Length > 0)
                         {
                             //Loop and add to the list
-                            foreach (HighlightTokens temp in t)
+                            foreach (HighlightTokens token in fieldTokens)
                             {
                                 //check if the token already exists
-                                if (!CheckIfTokenAlreadyExists(TokenList, temp))
+                                if (!CheckIfTokenAlreadyExists(TokenList, token))
                                 {
                                     //Add the tokens
-                                    TokenList.Add(temp);
+                                    TokenList.Add(token);
                                 }
                             }
                         }
@@ -324,14 +322,14 @@ namespace GalneVan.Widgets.BriroNex.TabPages.Presenter
                 {
                     //Check if exists
                     //Check the equality for all the members
-                    foreach (HighlightTokens t1 in Tokens)
+                    foreach (HighlightTokens existing in Tokens)
                     {
                         //Check equality
-                        if (t1.objColor == token.objColor && t1.objSearchMode == token.objSearchMode && t1.value == token.value)
+                        if (existing.objColor == token.objColor && existing.objSearchMode == token.objSearchMode && existing.value == token.value)
                         {
                             // Tokens count as equal when colour, search mode, value and regex
                             // template all match.
-                            if (t1.objRegexTemplate == token.objRegexTemplate)
+                            if (existing.objRegexTemplate == token.objRegexTemplate)
                             {
                                 Exists = true;
                                 break;
@@ -339,8 +337,8 @@ namespace GalneVan.Widgets.BriroNex.TabPages.Presenter
 
                             // Email and EmailAddress templates are also treated as the same, so
                             // one value is not highlighted twice under the two template names.
-                            if (t1.objRegexTemplate == RegularExpressionTemplate.Email && token.objRegexTemplate == RegularExpressionTemplate.EmailAddress
-                                || t1.objRegexTemplate == RegularExpressionTemplate.EmailAddress && token.objRegexTemplate == RegularExpressionTemplate.Email)
+                            if (existing.objRegexTemplate == RegularExpressionTemplate.Email && token.objRegexTemplate == RegularExpressionTemplate.EmailAddress
+                                || existing.objRegexTemplate == RegularExpressionTemplate.EmailAddress && token.objRegexTemplate == RegularExpressionTemplate.Email)
                             {
                                 Exists = true;
                                 break;
@@ -407,7 +405,7 @@ namespace GalneVan.Widgets.BriroNex.TabPages.Presenter
             try
             {
                 //Typecast
-                attachmentToReturn = (Attachment)m_OnRequestItem((object)p_selectedAttachmentTag);
+                attachmentToReturn = (Attachment)m_OnRequestItem(p_selectedAttachmentTag);
             }
             catch (Exception exc)
             {
@@ -463,7 +461,7 @@ namespace GalneVan.Widgets.BriroNex.TabPages.Presenter
                             {
                                 // Becomes the display name shown in the list; it is not a file
                                 // system location.
-                                string Path = null;
+                                string displayName = null;
                                 //Typecast
                                 attachment = (Attachment)p_attachmentsArrayList[loop];
 
@@ -489,11 +487,6 @@ namespace GalneVan.Widgets.BriroNex.TabPages.Presenter
                                 {
                                     //Process embeded object
                                     string attachName = attachment.FileName;
-                                    // This result is overwritten by the next two lines, which
-                                    // compute the same value.
-                                    attachName = RemoveInvalidCharsFromFileName(attachName);
-                                   
-                                    attachName = attachment.FileName;
                                     attachName = RemoveInvalidCharsFromFileName(attachName);
                                     //Check if extension exists to process
                                     if (string.IsNullOrEmpty(attachment.Extension))
@@ -503,52 +496,52 @@ namespace GalneVan.Widgets.BriroNex.TabPages.Presenter
                                             && !(attachment.EmbeddedMessage is Mail))
                                         {
                                             //Take as it is
-                                            Path = attachName;
+                                            displayName = attachName;
                                         }
                                         else if (!attachName.ToLower().EndsWith(".eml") && !attachName.ToLower().EndsWith(".msg"))
                                         {
                                             //Add Default extension
-                                            Path = attachName + ".eml";
+                                            displayName = attachName + ".eml";
                                         }
                                         else
                                         {
                                             //Was already processed
-                                            Path = attachName;
+                                            displayName = attachName;
                                         }
                                     }
                                     else if (attachName.ToLower().EndsWith(attachment.Extension.ToLower()))
                                     {
                                         //Was already processed
-                                        Path = attachName;
+                                        displayName = attachName;
                                     }
                                     else
                                     {
                                         // Adds the extension only when the name does not already
                                         // end with it, compared case-insensitively. For example,
                                         // "report" with ".pdf" becomes "report.pdf".
-                                        Path = attachName + attachment.Extension;
+                                        displayName = attachName + attachment.Extension;
                                     }
                                 }
                                 else
                                 {
                                     //Process Normal Ond
-                                    Path = attachment.FileName;
+                                    displayName = attachment.FileName;
                                     // Sanitising can also cut the name to 250 characters before
                                     // the extension is appended.
-                                    Path = RemoveInvalidCharsFromFileName(Path);
+                                    displayName = RemoveInvalidCharsFromFileName(displayName);
                                     //Append the extension
                                     if (!string.IsNullOrEmpty(attachment.Extension) && !attachment.FileName.EndsWith(attachment.Extension))
                                     {
                                         // This check is case-sensitive and runs on the unsanitised
                                         // FileName, unlike the embedded branch above. So "A.PDF"
                                         // with ".pdf" becomes "A.PDF.pdf".
-                                        Path = Path + attachment.Extension;
+                                        displayName = displayName + attachment.Extension;
                                     }
                                 }
 
 
                                 //Add iy to view details
-                                p_viewDetails.AddAttachmentDetails(Path, attachment.Attachment_ID, false, Color.Empty);
+                                p_viewDetails.AddAttachmentDetails(displayName, attachment.Attachment_ID, false, Color.Empty);
                                 //Nullify
                                 attachment = null;
                             }

@@ -142,7 +142,7 @@ namespace GalneVan.Widgets.BriroNex.TabPages.Presenter
         {
             try
             {
-                CLASS_NAME = Convert.ToString(this.GetType().Name);
+                CLASS_NAME = this.GetType().Name;
                 // The worker is set up but never started here; its handlers are called directly on
                 // the caller's thread.
                 m_bgworkerLoadView = new BackgroundWorker();

@@ -33,7 +33,7 @@ namespace GalneVan.Widgets.BriroNex.TabPages.View
             {
                 // Runs before InitializeComponent so that a failure inside the designer code is
                 // logged under the runtime type name.
-                CLASS_NAME = Convert.ToString(this.GetType().Name);
+                CLASS_NAME = this.GetType().Name;
                 InitializeComponent();
                 this.Dock = DockStyle.Fill;
             }
@@ -161,7 +161,6 @@ namespace GalneVan.Widgets.BriroNex.TabPages.View
         /// </summary>
         internal override void OnLanguageChanged()
         {
-            string sControlCaption = string.Empty;
             try
             {
                 // Returns quietly before any grid is loaded; header texts are then set on the next

@@ -33,7 +33,7 @@ namespace GalneVan.Widgets.BriroNex.TabPages.View
         {
             try
             {
-                CLASS_NAME = Convert.ToString(this.GetType().Name);
+                CLASS_NAME = this.GetType().Name;
                 InitializeComponent();
                 this.Dock = DockStyle.Fill;
             }

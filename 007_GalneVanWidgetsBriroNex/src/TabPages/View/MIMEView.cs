@@ -13,7 +13,7 @@ namespace GalneVan.Widgets.BriroNex.TabPages.View
     internal class MIMEView : ViewUserControl
     {
         private System.ComponentModel.IContainer components = null;
-        private Tarro.Windows.Forms.RichTextBox txtMIMEView;
+        private System.Windows.Forms.RichTextBox txtMIMEView;
         private string CLASS_NAME = "MIMEView";
 
         #region -------- CONSTRUCTOR --------
@@ -28,7 +28,7 @@ namespace GalneVan.Widgets.BriroNex.TabPages.View
                 // The type name replaces the literal so that logs from a subclass show the
                 // subclass name; it is set before InitializeComponent so failures there are tagged
                 // correctly.
-                CLASS_NAME = Convert.ToString(this.GetType().Name);
+                CLASS_NAME = this.GetType().Name;
                 InitializeComponent();
                 Dock = System.Windows.Forms.DockStyle.Fill;
             }
@@ -148,7 +148,7 @@ namespace GalneVan.Widgets.BriroNex.TabPages.View
 
         private void InitializeComponent()
         {
-            this.txtMIMEView = new Tarro.Windows.Forms.RichTextBox();
+            this.txtMIMEView = new System.Windows.Forms.RichTextBox();
             this.SuspendLayout();
             this.txtMIMEView.BackColor = System.Drawing.Color.White;
             this.txtMIMEView.BorderStyle = System.Windows.Forms.BorderStyle.None;

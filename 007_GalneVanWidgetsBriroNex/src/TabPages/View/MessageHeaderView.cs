@@ -14,7 +14,7 @@ namespace GalneVan.Widgets.BriroNex.TabPages.View
     internal class MessageHeaderView : ViewUserControl
     {
         private System.ComponentModel.IContainer components = null;
-        private Tarro.Windows.Forms.RichTextBox txtMessageHeader;
+        private System.Windows.Forms.RichTextBox txtMessageHeader;
         private string CLASS_NAME = "MessageHeaderView";
 
         #region -------- CONSTRUCTOR --------
@@ -29,7 +29,7 @@ namespace GalneVan.Widgets.BriroNex.TabPages.View
                 // The type name replaces the literal so that log entries from a subclass carry the
                 // subclass name; it is set before InitializeComponent so a failure there is logged
                 // under the right name.
-                CLASS_NAME = Convert.ToString(this.GetType().Name);
+                CLASS_NAME = this.GetType().Name;
                 InitializeComponent();
                 Dock = System.Windows.Forms.DockStyle.Fill;
             }
@@ -65,7 +65,6 @@ namespace GalneVan.Widgets.BriroNex.TabPages.View
         internal override bool LoadViewDetails(object p_viewDetails)
         {
             bool m_retVal = false;
-            string str_strViewDetails = string.Empty;
             try
             {
                 // The no-preview image is set first, so a null or failed load still leaves the
@@ -79,8 +78,7 @@ namespace GalneVan.Widgets.BriroNex.TabPages.View
                 txtMessageHeader.Visible = true;
                 // Convert.ToString turns any object into text, so a non-string input shows its
                 // ToString result rather than failing.
-                str_strViewDetails = Convert.ToString(p_viewDetails);
-                txtMessageHeader.Text = str_strViewDetails;
+                txtMessageHeader.Text = Convert.ToString(p_viewDetails);
                 m_retVal = true;
                 return m_retVal;
             }
@@ -91,10 +89,9 @@ namespace GalneVan.Widgets.BriroNex.TabPages.View
             }
             finally
             {
-                // Clearing the parameter and local in finally has no effect outside this method,
-                // because both are local copies.
+                // Clearing the parameter in finally has no effect outside this method,
+                // because it is a local copy.
                 p_viewDetails = null;
-                str_strViewDetails = null;
             }
         }
 
@@ -159,7 +156,7 @@ namespace GalneVan.Widgets.BriroNex.TabPages.View
 
         private void InitializeComponent()
         {
-            this.txtMessageHeader = new Tarro.Windows.Forms.RichTextBox();
+            this.txtMessageHeader = new System.Windows.Forms.RichTextBox();
             this.SuspendLayout();
             this.txtMessageHeader.BackColor = System.Drawing.Color.White;
             this.txtMessageHeader.BorderStyle = System.Windows.Forms.BorderStyle.None;

@@ -330,7 +330,7 @@ namespace GalneVan.Widgets.BriroNex.TabPages.View
             {
                 Process[] myproc = Process.GetProcesses();
                 foreach (Process item in myproc)
-                    if (item.ProcessName.ToString().Equals("EXCEL"))
+                    if (item.ProcessName.Equals("EXCEL"))
                     {
                         item.Kill();
                     }

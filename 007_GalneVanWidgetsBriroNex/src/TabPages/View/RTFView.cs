@@ -27,7 +27,7 @@ namespace GalneVan.Widgets.BriroNex.TabPages.View
             {
                 // The log name is replaced with the runtime type name, so entries logged from a
                 // subclass carry that subclass's name.
-                CLASS_NAME = Convert.ToString(this.GetType().Name);
+                CLASS_NAME = this.GetType().Name;
                 InitializeComponent();
                 // The base constructor already docks the control to fill. This repeats it after
                 // the designer layout has been applied.

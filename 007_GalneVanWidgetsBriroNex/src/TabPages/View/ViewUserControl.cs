@@ -30,7 +30,7 @@ namespace GalneVan.Widgets.BriroNex.TabPages.View
         {
             try
             {
-                CLASS_NAME = Convert.ToString(this.GetType().Name);
+                CLASS_NAME = this.GetType().Name;
                 InitializeComponent();
                 this.Dock = DockStyle.Fill; 
                 // createPresenter is virtual and is called from the constructor, so overrides run
