@@ -463,7 +463,7 @@ namespace Forensic.StorageFramework
                         if (Int32.TryParse(data[cnt], out dummy) == true)//numeric
                         {
                             //Condition wille execute here if Number values is Zero[Filename is 0]...!
-                            if (dummy == 0 && data[cnt].Length > 1 && (!data[cnt].Contains(".")))
+                            if ((dummy == 0 || data[cnt].StartsWith("0")) && data[cnt].Length > 1 && (!data[cnt].Contains(".")))
                                 valuesPart = valuesPart + "'" + data[cnt] + "',";
                             else
                                 valuesPart = valuesPart + data[cnt] + ",";
