@@ -1578,7 +1578,6 @@ namespace HtmlWriter2
             bool result = true;
             System.Text.StringBuilder buf = null;
             htmlFileName = string.Empty;
-            char[] delimiter = { ';' };
             DateTime timeSent;
             MailBee.Mime.MailMessage emlMessage = null;
             StringBuilder buffer = new StringBuilder();
@@ -1737,21 +1736,9 @@ namespace HtmlWriter2
                 if (collectionTo != null)
                 {
                     mail.To = emlMessage.To.ToString();
-                    string[] allToLink = mail.To.Split(delimiter, StringSplitOptions.RemoveEmptyEntries);
-
-                    if (allToLink.Length > 1)
-                    {
-                        buf.Append("<tr><td style = 'vertical-align:top;'><b>To:</b> </td>");
-                        buf.Append("<td><span style='max-width:700px;word-wrap:break-word;'><dt>" + To + "</dt></span></td>");
-                        buf.Append("</tr>");
-                    }
-
-                    else
-                    {
-                        buf.Append("<tr><td style = 'vertical-align:top;'><b>To:</b> </td>");
-                        buf.Append("<td><span style='max-width:700px;word-wrap:break-word;'><dt>" + To + "</dt></span></td>");
-                        buf.Append("</tr>");
-                    }
+                    buf.Append("<tr><td style = 'vertical-align:top;'><b>To:</b> </td>");
+                    buf.Append("<td><span style='max-width:700px;word-wrap:break-word;'><dt>" + To + "</dt></span></td>");
+                    buf.Append("</tr>");
 
                 }
 
@@ -1762,40 +1749,16 @@ namespace HtmlWriter2
                 if (collectionCc != null)
                 {
                     mail.CC = emlMessage.Cc.ToString();
-                    string[] allCCLink = mail.CC.Split(delimiter, StringSplitOptions.RemoveEmptyEntries);
-
-                    if (allCCLink.Length > 1)
-                    {
-                        buf.Append("<tr><td style = 'vertical-align:top;'><b>Cc:</b> </td>");
-                        buf.Append("<td><span style='max-width:700px;word-wrap:break-word;'><dt>" + Cc + "</dt></span></td>");
-                        buf.Append("</tr>");
-                    }
-
-                    else
-                    {
-                        buf.Append("<tr><td style = 'vertical-align:top;'><b>Cc:</b> </td>");
-                        buf.Append("<td><span style='max-width:700px;word-wrap:break-word;'><dt>" + Cc + "</dt></span></td>");
-                        buf.Append("</tr>");
-                    }
+                    buf.Append("<tr><td style = 'vertical-align:top;'><b>Cc:</b> </td>");
+                    buf.Append("<td><span style='max-width:700px;word-wrap:break-word;'><dt>" + Cc + "</dt></span></td>");
+                    buf.Append("</tr>");
                 }
                 if (emlMessage.Bcc != null)
                 {
                     mail.BCC = emlMessage.Bcc.ToString();
-                    string[] allBccLink = mail.BCC.Split(delimiter, StringSplitOptions.RemoveEmptyEntries);
-
-                    if (allBccLink.Length > 1)
-                    {
-                        buf.Append("<tr><td style = 'vertical-align:top;'><b>Bcc:</b> </td>");
-                        buf.Append("<td><span style='max-width:700px;word-wrap:break-word;'><dt>" + Bcc + "</dt></span></td>");
-                        buf.Append("</tr>");
-                    }
-
-                    else
-                    {
-                        buf.Append("<tr><td style = 'vertical-align:top;'><b>Bcc:</b> </td>");
-                        buf.Append("<td><span style='max-width:700px;word-wrap:break-word;'><dt>" + Bcc + "</dt></span></td>");
-                        buf.Append("</tr>");
-                    }
+                    buf.Append("<tr><td style = 'vertical-align:top;'><b>Bcc:</b> </td>");
+                    buf.Append("<td><span style='max-width:700px;word-wrap:break-word;'><dt>" + Bcc + "</dt></span></td>");
+                    buf.Append("</tr>");
                 }
 
                 if (!string.IsNullOrEmpty(Importance))
