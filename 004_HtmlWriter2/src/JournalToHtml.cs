@@ -168,16 +168,17 @@ namespace HtmlWriter2
                 }
                 _objbuild.Append("</table></html>");
 
-                FileStream _objFile = new FileStream(_htmlFilePath, FileMode.Create, FileAccess.ReadWrite, FileShare.ReadWrite);
-                _arr_b = Encoding.UTF8.GetBytes(_objbuild.ToString()); //prevent for junk char
-                _objFile.Write(_arr_b, 0, _arr_b.Length);
-                _objFile.Dispose();
+                using (FileStream _objFile = new FileStream(_htmlFilePath, FileMode.Create, FileAccess.ReadWrite, FileShare.ReadWrite))
+                {
+                    _arr_b = Encoding.UTF8.GetBytes(_objbuild.ToString()); //prevent for junk char
+                    _objFile.Write(_arr_b, 0, _arr_b.Length);
+                }
                 _arr_b = null;
 
                 string AskedFilePath = SavedFilePath;
                 GetShortFilePathIfExceedsLongPath(p_Params.ShortFolderPath, ref SavedFilePath);
                 FileNameChanged = SavedFilePath != AskedFilePath;
-                SaveAllAttachmentsToDestFolder(p_Params, null, SavedFilePath, f_diskFullInfo);
+                bool _attachmentsSaved = SaveAllAttachmentsToDestFolder(p_Params, null, SavedFilePath, f_diskFullInfo);
                 SavedFilePath = RemoveInvalidCharsFromFilePath(SavedFilePath);
 
                 while (f_diskFullInfo)
@@ -185,7 +186,7 @@ namespace HtmlWriter2
                     try
                     {
                         File.Copy(_htmlFilePath, SavedFilePath, true);
-                        _result = true;
+                        _result = _attachmentsSaved;
                         break;
                     }
                     catch (Exception e)

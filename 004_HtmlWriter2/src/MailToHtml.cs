@@ -48,6 +48,7 @@ namespace HtmlWriter2
         internal bool SaveMail(CreateParams p_Params, out string SavedFilePath, out bool FileNameChanged, bool p_diskFullInfo)
         {
             bool IsCreated = false;
+            bool IsEmlConverted = true;
             string HtmlCreated = p_Params.TempStorageFolderPath + "\\Sys_Html.html";
             List<string> AttchList = new List<string>();
             SavedFilePath = null;
@@ -104,7 +105,7 @@ namespace HtmlWriter2
                 #region EML to HTML CONVERSION
                 if (!string.IsNullOrEmpty(EmlFile) && File.Exists(EmlFile))
                 {
-                    GenerateHtmlFromEml(out HtmlCreated, EmlFile, p_Params, p_Params.TempStorageFolderPath, true);
+                    IsEmlConverted = GenerateHtmlFromEml(out HtmlCreated, EmlFile, p_Params, p_Params.TempStorageFolderPath, true);
                 }
                 #endregion
                 else if (mailObj != null)
@@ -131,7 +132,7 @@ namespace HtmlWriter2
 
                 IsCreated = SaveAllAttachmentsToDestFolder(p_Params, AttchList, SavedFilePath, HtmlCreated, p_diskFullInfo);
                 
-                IsCreated = CreateHtml(SavedFilePath, p_diskFullInfo, HtmlCreated);
+                IsCreated = CreateHtml(SavedFilePath, p_diskFullInfo, HtmlCreated) && IsCreated && IsEmlConverted;
 
                 if (Directory.Exists(strAppDataPath))
                 {
@@ -1508,11 +1509,11 @@ namespace HtmlWriter2
                         Directory.CreateDirectory(p_Params.TempStorageFolderPath);
                     }
                     htmlFileName = p_Params.TempStorageFolderPath + "\\Sys_Html.html";
-                    FileStream fs = new FileStream(htmlFileName, FileMode.Create, FileAccess.Write, FileShare.None);
-                    byte[] bytes = System.Text.Encoding.UTF8.GetBytes(body);
-                    fs.Write(bytes, 0, bytes.Length);
-                    fs.Close();
-                    fs.Dispose();
+                    using (FileStream fs = new FileStream(htmlFileName, FileMode.Create, FileAccess.Write, FileShare.None))
+                    {
+                        byte[] bytes = System.Text.Encoding.UTF8.GetBytes(body);
+                        fs.Write(bytes, 0, bytes.Length);
+                    }
                 }
                 else
                 {
@@ -1622,9 +1623,9 @@ namespace HtmlWriter2
                     MailBee.Outlook.MsgConvert MsgConvertor = new MailBee.Outlook.MsgConvert();
                     MsgConvertor.MsgAsUnicode = true;
                     MsgConvertor.MsgToEml(emlFile, emlpath);
-                    GenerateHtmlFromEml(out htmlFileName, emlpath, objWriterParam, tempFolder, p_MailBee);
+                    result = GenerateHtmlFromEml(out htmlFileName, emlpath, objWriterParam, tempFolder, p_MailBee);
                     emlpath = null;
-                    return true;
+                    return result;
                 }
                 emlMessage = new MailBee.Mime.MailMessage();
 
@@ -1681,11 +1682,11 @@ namespace HtmlWriter2
                 }
                 else if (!string.IsNullOrEmpty(msgBody))
                 {
-                    msgBody = "<html>" + msgBody.Replace("\r\n", "<br>") + "</html>";
+                    msgBody = "<html>" + _FormatHtmlTag(msgBody).Replace("\r\n", "<br>") + "</html>";
                 }
                 else
                 {
-                    msgBody = "<html>" + emlMessage.BodyPlainText.Replace("\r\n", "<br>") + "</html>";
+                    msgBody = "<html>" + _FormatHtmlTag(emlMessage.BodyPlainText).Replace("\r\n", "<br>") + "</html>";
                 }
 
                 buf = new StringBuilder();
@@ -1737,7 +1738,7 @@ namespace HtmlWriter2
                 {
                     mail.To = emlMessage.To.ToString();
                     buf.Append("<tr><td style = 'vertical-align:top;'><b>To:</b> </td>");
-                    buf.Append("<td><span style='max-width:700px;word-wrap:break-word;'><dt>" + To + "</dt></span></td>");
+                    buf.Append("<td><span style='max-width:700px;word-wrap:break-word;'><dt>" + _FormatHtmlTag(To) + "</dt></span></td>");
                     buf.Append("</tr>");
 
                 }
@@ -1750,14 +1751,14 @@ namespace HtmlWriter2
                 {
                     mail.CC = emlMessage.Cc.ToString();
                     buf.Append("<tr><td style = 'vertical-align:top;'><b>Cc:</b> </td>");
-                    buf.Append("<td><span style='max-width:700px;word-wrap:break-word;'><dt>" + Cc + "</dt></span></td>");
+                    buf.Append("<td><span style='max-width:700px;word-wrap:break-word;'><dt>" + _FormatHtmlTag(Cc) + "</dt></span></td>");
                     buf.Append("</tr>");
                 }
                 if (emlMessage.Bcc != null)
                 {
                     mail.BCC = emlMessage.Bcc.ToString();
                     buf.Append("<tr><td style = 'vertical-align:top;'><b>Bcc:</b> </td>");
-                    buf.Append("<td><span style='max-width:700px;word-wrap:break-word;'><dt>" + Bcc + "</dt></span></td>");
+                    buf.Append("<td><span style='max-width:700px;word-wrap:break-word;'><dt>" + _FormatHtmlTag(Bcc) + "</dt></span></td>");
                     buf.Append("</tr>");
                 }
 
@@ -1855,7 +1856,7 @@ namespace HtmlWriter2
                             tempAtt = string.Format("{0}\\{1}", tempFolder, fileName);
                             if (ExportType == "HTML")
                             {
-                                SaveAllAttachmentsToDestFolder(objWriterParam, out tempAtt, att, m_diskFullInfo);
+                                result = SaveAllAttachmentsToDestFolder(objWriterParam, out tempAtt, att, m_diskFullInfo) && result;
                                 if (i == AttachCount - 1)
                                     buffer.Append("<a href='" + tempAtt + "'><font color='blue'><u>" + Path.DirectorySeparatorChar + Path.GetFileName(tempAtt) + "</u></font></a>");
                                 else
@@ -1966,7 +1967,7 @@ namespace HtmlWriter2
                                 }
                                 headerValue[0] = wrappedValue.ToString();
                             }
-                            hearderbuf.Append(HeaderKey[i] + " : " + headerValue[0] + "<br>");
+                            hearderbuf.Append(HeaderKey[i] + " : " + _FormatHtmlTag(headerValue[0]) + "<br>");
                         }
                         hearderbuf.Append("</body></html>");
                         msgBody = msgBody + hearderbuf?.ToString();
@@ -1986,11 +1987,11 @@ namespace HtmlWriter2
                 {
                     htmlFileName = objWriterParam.TempStorageFolderPath + "\\Sys_Html.html";
                     byte[] bytes = null;
-                    FileStream fs = new FileStream(htmlFileName, FileMode.Create, FileAccess.Write, FileShare.None);
-                    bytes = System.Text.Encoding.UTF8.GetBytes(msgBody);
-                    fs.Write(bytes, 0, bytes.Length);
-                    fs.Close();
-                    fs.Dispose();
+                    using (FileStream fs = new FileStream(htmlFileName, FileMode.Create, FileAccess.Write, FileShare.None))
+                    {
+                        bytes = System.Text.Encoding.UTF8.GetBytes(msgBody);
+                        fs.Write(bytes, 0, bytes.Length);
+                    }
                 }
 
                 objWriterParam.HtmlContent = null;

@@ -160,22 +160,23 @@ namespace HtmlWriter2
                     }
                 }
                 htmlBuilder.Append("</table></html>");
-                FileStream file = new FileStream(tempPath, FileMode.Create, System.IO.FileAccess.ReadWrite, System.IO.FileShare.ReadWrite);
-                info = (new System.Text.UTF8Encoding(true)).GetBytes(htmlBuilder.ToString());
-                file.Write(info, 0, info.Length);
-                file.Dispose();
+                using (FileStream file = new FileStream(tempPath, FileMode.Create, System.IO.FileAccess.ReadWrite, System.IO.FileShare.ReadWrite))
+                {
+                    info = (new System.Text.UTF8Encoding(true)).GetBytes(htmlBuilder.ToString());
+                    file.Write(info, 0, info.Length);
+                }
                 info = null;
                 string AskedFilePath = SavedFilePath;
                 GetShortFilePathIfExceedsLongPath(p_Params.ShortFolderPath, ref SavedFilePath);
                 FileNameChanged = SavedFilePath != AskedFilePath;
-                SaveAllAttachmentsToDestFolder(p_Params, null, SavedFilePath, f_diskFullInfo);
+                bool attachmentsSaved = SaveAllAttachmentsToDestFolder(p_Params, null, SavedFilePath, f_diskFullInfo);
                 SavedFilePath = RemoveInvalidCharsFromFilePath(SavedFilePath);
                 while (f_diskFullInfo)
                 {
                     try
                     {
                         File.Copy(tempPath, SavedFilePath, true);
-                        isTaskSaved = true;
+                        isTaskSaved = attachmentsSaved;
                         break;
                     }
                     catch (Exception ex)

@@ -30,6 +30,8 @@ namespace Tests.Writers
             Assert.Contains("14:35:12", File.ReadAllText(l_strHtml));
             // The From line keeps the address's closing bracket.
             Assert.Contains("Alice &lt;alice@example.com&gt;", File.ReadAllText(l_strHtml));
+            // So does the To line, as text.
+            Assert.Contains("&lt;bob@example.com&gt;", File.ReadAllText(l_strHtml));
         }
 
         [Fact]
@@ -62,6 +64,7 @@ namespace Tests.Writers
             Assert.False(File.Exists(Path.Combine(l_strDest, "m.html")));
             Assert.Contains("Figures attached.", l_objParams.HtmlContent);
             Assert.Contains("Email Header:", l_objParams.HtmlContent);
+            Assert.DoesNotContain("<bob@example.com>", l_objParams.HtmlContent);
             Assert.Equal(3, l_objParams.AttachmentsName.Count);
         }
 
@@ -75,6 +78,39 @@ namespace Tests.Writers
             bool l_bChanged;
             Assert.True(WriterInput.Write(m_objWriter, new CreateParams { objGenericMsgItem = l_objMail, DestinationFolderPath = l_strDest, DestinationFileNameWithoutExtension = "m" }, out l_strSaved, out l_bChanged));
             Assert.Contains("Figures attached.", File.ReadAllText(Path.Combine(l_strDest, "m.html")));
+        }
+
+        [Fact]
+        public void PlainTextBodyIsShownAsText()
+        {
+            string l_strDest = WriterInput.NewFolder();
+            Mail l_objMail = new Mail { m_strEMLFilePath = WriterInput.MakeEml(l_strDest, false, "Use <b> for bold.") };
+            string l_strSaved;
+            bool l_bChanged;
+            Assert.True(WriterInput.Write(m_objWriter, new CreateParams { objGenericMsgItem = l_objMail, DestinationFolderPath = l_strDest, DestinationFileNameWithoutExtension = "m" }, out l_strSaved, out l_bChanged));
+            Assert.Contains("Use &lt;b&gt; for bold.", File.ReadAllText(Path.Combine(l_strDest, "m.html")));
+        }
+
+        [Fact]
+        public void AnAttachmentThatCannotBeSavedFailsTheExport()
+        {
+            string l_strDest = WriterInput.NewFolder();
+            Mail l_objEmlMail = new Mail { m_strEMLFilePath = WriterInput.MakeEml(l_strDest) };
+            TaskItem l_objTask = new TaskItem { Subject = "Call" };
+            JournalItem l_objJournal = new JournalItem { Subject = "Phone call" };
+            l_objTask.Attachments.Add(new Attachment { FileName = "report.pdf", Extension = ".pdf", AsArray = new byte[] { 1 } });
+            l_objJournal.Attachments.Add(new Attachment { FileName = "report.pdf", Extension = ".pdf", AsArray = new byte[] { 1 } });
+            string l_strSaved;
+            bool l_bChanged;
+            int l_intItem = 0;
+            foreach (GenericMessageItem l_objItem in new GenericMessageItem[] { l_objEmlMail, l_objTask, l_objJournal })
+            {
+                // A folder already stands where the attachment file goes.
+                string l_strName = "item" + l_intItem++;
+                Directory.CreateDirectory(Path.Combine(l_strDest, l_strName, "report.pdf"));
+                Assert.False(WriterInput.Write(m_objWriter, new CreateParams { objGenericMsgItem = l_objItem, DestinationFolderPath = l_strDest, DestinationFileNameWithoutExtension = l_strName, TempStorageFolderPath = l_objItem is Mail ? null : l_strDest }, out l_strSaved, out l_bChanged), l_strName);
+                Assert.True(File.Exists(Path.Combine(l_strDest, l_strName + ".html")), l_strName);
+            }
         }
 
         [Fact]

@@ -23,13 +23,13 @@ namespace Tests.Writers
             return Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "wr-" + Guid.NewGuid().ToString("N"))).FullName;
         }
 
-        internal static string MakeEml(string p_strFolder, bool p_bWithAttachments = true)
+        internal static string MakeEml(string p_strFolder, bool p_bWithAttachments = true, string p_strTextBody = null)
         {
             MimeMessage l_objMessage = new MimeMessage();
             l_objMessage.From.Add(new MailboxAddress("Alice", "alice@example.com"));
             l_objMessage.To.Add(new MailboxAddress("Bob", "bob@example.com"));
             l_objMessage.Subject = "Report";
-            BodyBuilder l_objBody = new BodyBuilder { HtmlBody = HtmlBody };
+            BodyBuilder l_objBody = p_strTextBody == null ? new BodyBuilder { HtmlBody = HtmlBody } : new BodyBuilder { TextBody = p_strTextBody };
             if (p_bWithAttachments)
             {
                 l_objBody.LinkedResources.Add("logo.png", m_arrImage).ContentId = "logo@x";
