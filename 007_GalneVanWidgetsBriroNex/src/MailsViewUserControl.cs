@@ -485,7 +485,7 @@ namespace GalneVan.Widgets.BriroNex
                     // column 0.
                     if (ColumnIndex == sysDataGridView.m_dtCacheSource.Columns["Select All"].ColumnName.IndexOf("Select All"))
                     {
-                        if (Convert.ToBoolean(sysDataGridView.SelectedRows[ColumnIndex][RowIndex].Value) == true)
+                        if (Convert.ToBoolean(sysDataGridView.SelectedRows[0][ColumnIndex].Value) == true)
                         {
                             if (sysDataGridView.RowCount == sysDataGridView.m_dtCacheSource.Select("[Select All] = true").Length)
                             {
@@ -509,7 +509,7 @@ namespace GalneVan.Widgets.BriroNex
                                 m_CkBox.CheckState = CheckState.Indeterminate;
                             }
                         }
-                        else if (Convert.ToBoolean(sysDataGridView.SelectedRows[ColumnIndex][RowIndex].Value) == false)
+                        else if (Convert.ToBoolean(sysDataGridView.SelectedRows[0][ColumnIndex].Value) == false)
                         {
 
                             if (sysDataGridView.RowCount == sysDataGridView.m_dtCacheSource.Select("[Select All] = false").Length)
@@ -582,7 +582,7 @@ namespace GalneVan.Widgets.BriroNex
                     menu.Items.Add(menuItem);
                     menu.Show(MousePosition.X, MousePosition.Y);
                     if (this.evt_RightClick != null)
-                            evt_RightClick(sysDataGridView.SelectedRows[RowIndex].Cells["Tag"].Value, RowIndex, ColumnIndex);
+                            evt_RightClick(sysDataGridView.Rows[RowIndex].Cells["Tag"].Value, RowIndex, ColumnIndex);
 
                 }
                 else if (e.Button == MouseButtons.Left)
@@ -877,7 +877,7 @@ namespace GalneVan.Widgets.BriroNex
                         int rowindex = 0;
                         for (int i = 0; i < sysDataGridView.m_dtCacheSource.Rows.Count; i++)
                         {
-                            if (this.sysDataGridView.m_dtCacheSource.Rows[i]["Mail Id"] == row.Cells[11].Value)
+                            if (Equals(this.sysDataGridView.m_dtCacheSource.Rows[i]["Mail Id"], row.Cells[11].Value))
                             {
                                 rowindex = i;
                                 break;

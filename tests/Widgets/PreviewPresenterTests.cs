@@ -32,11 +32,14 @@ namespace Tests.Widgets
             // Not an attachment: this entry throws before its row is added.
             l_mail.Attachments.Add("not an attachment");
             l_mail.Attachments.Add(new Attachment { FileName = "b.txt", Extension = ".txt", FileSize = 10, Attachment_ID = new AttachmentID("F", "M", "mail", "A2", null) });
+            // An attached mail without a file name is named after its subject.
+            l_mail.Attachments.Add(new Attachment { IsEmbeded = true, EmbeddedMessage = new Mail { Subject = "Fwd" }, Attachment_ID = new AttachmentID("F", "M", "mail", "A3", null) });
 
             using (var l_grid = (GalneVan.Tools.SysDataGridView.SysDataGridView)((ViewPresenter)Activator.CreateInstance(p_presenter)).InitViewDetails(l_mail))
             {
-                Assert.Equal(1, l_grid.Rows.Count);
+                Assert.Equal(2, l_grid.Rows.Count);
                 Assert.Equal("b.txt", l_grid.Rows[0].Cells[MessageClass.constants.AttachmentsDTCols.ATTACHMENT_NAME].Value);
+                Assert.Equal("Fwd.eml", l_grid.Rows[1].Cells[MessageClass.constants.AttachmentsDTCols.ATTACHMENT_NAME].Value);
             }
         }
 

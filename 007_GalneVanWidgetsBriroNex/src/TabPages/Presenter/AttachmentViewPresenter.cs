@@ -107,7 +107,7 @@ namespace GalneVan.Widgets.BriroNex.TabPages.Presenter
                             // embedded-name handling below.
                             foreach (char c in System.IO.Path.GetInvalidFileNameChars())
                             {
-                                fileName = fileName.Replace(c, '_');
+                                fileName = fileName?.Replace(c, '_');
                             }
 
                             // Embedded items get a ".eml" name: appended outright when there is no
