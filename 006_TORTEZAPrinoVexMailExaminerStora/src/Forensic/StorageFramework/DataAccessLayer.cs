@@ -1573,6 +1573,7 @@ namespace Forensic.StorageFramework
             }
             catch (Exception)
             {
+                throw;
             }
             finally
             {
@@ -1621,6 +1622,7 @@ namespace Forensic.StorageFramework
             }
             catch (Exception)
             {
+                throw;
             }
             finally
             {

@@ -558,9 +558,9 @@ namespace Forensic.StorageFramework
 
                     foreach (string MailId in p_objMailIds)
                     {
-                        // "IsPrivilege <> target" skips rows that already hold the requested flag,
-                        // so repeated calls do not rewrite them.
-                        whereExpresn = "CompMailId = '" + EscapeSqlValue(MailId) + "' AND IsPrivilege <> '" + data[0] + "'";
+                        // Rows that already hold both requested flags are skipped, so repeated
+                        // calls do not rewrite them.
+                        whereExpresn = "CompMailId = '" + EscapeSqlValue(MailId) + "' AND (IsPrivilege <> '" + data[0] + "' OR IsCommitPriv <> '" + data[1] + "')";
                         UpdateQueryVal = Convert.ToString(l_DAL.PrepareUpdateQuery("MD5_Header", field, data, whereExpresn));
 
                         if (!String.IsNullOrEmpty(UpdateQueryVal))
@@ -674,13 +674,13 @@ namespace Forensic.StorageFramework
                         {
                             case "MD5_Header":
                                 {
-                                    whereExpresn = "CompMailId = '" + EscapeSqlValue(MailId) + "' AND IsPrivilege <> '" + data[0] + "'";
+                                    whereExpresn = "CompMailId = '" + EscapeSqlValue(MailId) + "' AND (IsPrivilege <> '" + data[0] + "' OR IsCommitPriv <> '" + data[1] + "')";
                                     UpdateQueryVal = Convert.ToString(l_DAL.PrepareUpdateQuery("MD5_Header", field, data, whereExpresn));
                                     break;
                                 }
                             case "MD5_AppointmentHeader":
                                 {
-                                    whereExpresn = "CompAppontmentId = '" + EscapeSqlValue(MailId) + "' AND IsPrivilege <> '" + data[0] + "'";
+                                    whereExpresn = "CompAppontmentId = '" + EscapeSqlValue(MailId) + "' AND (IsPrivilege <> '" + data[0] + "' OR IsCommitPriv <> '" + data[1] + "')";
                                     UpdateQueryVal = Convert.ToString(l_DAL.PrepareUpdateQuery("MD5_AppointmentHeader", field, data, whereExpresn));
                                     break;
                                 }
